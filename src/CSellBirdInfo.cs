@@ -1,0 +1,14 @@
+public class CSellBirdInfo : Protocol
+{
+	public string m_nPlayerSID = string.Empty;
+	public string m_nBirdSID = string.Empty;
+
+	public CSellBirdInfo ()
+	{
+	}
+
+	public void MakeHash()
+	{
+		m_strHash = GetMD5("SELLBIRD" + m_nMemberSID + m_nPlayerSID + m_strAuth_key + m_nLoginTime + m_nBirdSID);
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Carries no behaviour; Start and Update are both empty.
+/// </summary>
+public class EnemyAnimation : MonoBehaviour {
+
+// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

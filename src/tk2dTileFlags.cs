@@ -1,0 +1,12 @@
+/// <summary>
+/// Flags occupy the top byte, for example 0x01000000, leaving the lower 24 bits free for the tile
+/// index; the flags combine with bitwise OR.
+/// </summary>
+[System.Flags]
+public enum tk2dTileFlags
+{
+	None = 0x00000000,
+	FlipX = 0x01000000,
+	FlipY = 0x02000000,
+	Rot90 = 0x04000000,
+}
