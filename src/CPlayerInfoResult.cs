@@ -203,6 +203,10 @@ public class CPlayerInfoData
     {
         get; set;
     }
+    public string config_skyship_tutorial
+    {
+        get; set;
+    }
 
 	public System.Collections.Generic.List<CPlayerItemInfoData> item_list {
 		get;set;

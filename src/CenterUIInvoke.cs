@@ -60,6 +60,7 @@ public class CenterUIInvoke : MonoBehaviour {
 		OnClickedBabyEquipSlot1,
 		OnClickedBabyEquipSlot2,
 		OnClickedBirdBookPosting,
+		OnClickedGiftBoxBtn,
 	} ;
 	public Trigger trigger = Trigger.OnClickedCenterChangeMySlotBtn;
 
@@ -305,6 +306,10 @@ public class CenterUIInvoke : MonoBehaviour {
 		{
 			GlobalGameData.GetInstance().m_bOpenSelectBird = false;
 			UIWaitRoom.GetInstance().OpenBabyWaitroomSelect( 2 );
+		}
+		else if( enabled && trigger == Trigger.OnClickedGiftBoxBtn )
+		{
+			UIWaitRoom.GetInstance().SetGiftBox();
 		}
 	}
 }

@@ -153,11 +153,11 @@ public class Character : CharacterBase
         // Guest and tutorial runs always use model Char_1. Other runs load the model by the
         // selected bird's br_code_sid.
         if (GlobalGameData.GetInstance().bGuestLogin == true)
-            ani = Instantiate(Resources.Load("Bird/Character/Char_" + (1))) as GameObject;
+            ani = GameObject.Instantiate(Resources.Load("Bird/Character/Char_" + (1))) as GameObject;
         else if (GlobalGameData.GetInstance().bTutorial == true)
-            ani = Instantiate(Resources.Load("Bird/Character/Char_" + (1))) as GameObject;
+            ani = GameObject.Instantiate(Resources.Load("Bird/Character/Char_" + (1))) as GameObject;
         else
-            ani = Instantiate(Resources.Load("Bird/Character/Char_" + birdinfo.br_code_sid)) as GameObject;
+            ani = GameObject.Instantiate(Resources.Load("Bird/Character/Char_" + birdinfo.br_code_sid)) as GameObject;
 
         m_CharacterController = m_oCharacter.GetComponent<cCharacterController>();
         m_CharacterController.AniObject = ani;
@@ -402,7 +402,7 @@ public class Character : CharacterBase
             {
                 AddScore(100000);
                 PlayAddScoreEffect(100000);
-                Destroy(oChick);
+                UnityEngine.Object.Destroy(oChick);
                 return;
             }
             else
@@ -1719,7 +1719,7 @@ public class Character : CharacterBase
                     oChick = Resources.Load(resourcePath) as GameObject;
                 }
             }
-            objects = Instantiate(oChick) as GameObject;
+            objects = GameObject.Instantiate(oChick) as GameObject;
             objects.name = objectname;
 
             GameObject oBG = GameObject.Find("GameLayer");
@@ -2057,18 +2057,18 @@ public class Character : CharacterBase
 
             if (chickdata.m_ChickController != null)
             {
-                Destroy(chickdata.m_ChickController);
+                UnityEngine.Object.Destroy(chickdata.m_ChickController);
             }
             chickdata.m_ChickController = null;
         }
         else if (m_sDiePet1 == "1")
         {
-            Destroy(m_oSlot1Pet);
+            UnityEngine.Object.Destroy(m_oSlot1Pet);
             m_sDiePet1 = "0";
         }
         else if (m_sDiePet2 == "2")
         {
-            Destroy(m_oSlot2Pet);
+            UnityEngine.Object.Destroy(m_oSlot2Pet);
             m_sDiePet2 = "0";
         }
         // Any chick or pet loss fires the collide-speed option while it is set.
@@ -2213,7 +2213,7 @@ public class Character : CharacterBase
             m_oChickObject = Resources.Load(resourcePath) as GameObject;			
         }
 
-        m_oCageBird = Instantiate(m_oChickObject) as GameObject;
+        m_oCageBird = GameObject.Instantiate(m_oChickObject) as GameObject;
         m_oCageBird.name =  objectname;
 
         GameObject oBG = GameObject.Find("GameLayer");
@@ -2328,7 +2328,7 @@ public class Character : CharacterBase
             oChick = Resources.Load(resourcePath) as GameObject;
         }
 
-        objects = Instantiate(oChick) as GameObject;
+        objects = GameObject.Instantiate(oChick) as GameObject;
         objects.name = objectname;
 
         GameObject oBG = GameObject.Find("GameLayer");
@@ -2377,7 +2377,7 @@ public class Character : CharacterBase
             m_oChickObject = Resources.Load("Bird/Bird_baby") as GameObject;
         }
 
-        GameObject objects = Instantiate(m_oChickObject) as GameObject;
+        GameObject objects = GameObject.Instantiate(m_oChickObject) as GameObject;
         objects.name = "Bird_baby";
         GameObject oBG = GameObject.Find("GameLayer");
         foreach (Transform child in oBG.gameObject.GetComponentsInChildren<Transform>())
@@ -3497,11 +3497,11 @@ public class Character : CharacterBase
 
         if (iSlot == "1")
         {
-            m_oSlot1Pet = Instantiate(oChick) as GameObject;
+            m_oSlot1Pet = GameObject.Instantiate(oChick) as GameObject;
         }
         else if (iSlot == "2")
         {
-            m_oSlot2Pet = Instantiate(oChick) as GameObject;
+            m_oSlot2Pet = GameObject.Instantiate(oChick) as GameObject;
         }
 
         Vector3 Pos = GlobalGameData.GetInstance().vBirdPos;
@@ -3524,7 +3524,7 @@ public class Character : CharacterBase
                     // pet is attached.
                     if (child.transform.Find("Pet_1") != null)
                     {
-                        Destroy(child.transform.Find("Pet_1").gameObject);
+                        UnityEngine.Object.Destroy(child.transform.Find("Pet_1").gameObject);
                     }
                     m_oSlot1Pet.transform.parent = child.transform;
                     break;
@@ -3558,7 +3558,7 @@ public class Character : CharacterBase
                 {
                     if (child.transform.Find("Pet_2") != null)
                     {
-                        Destroy(child.transform.Find("Pet_2").gameObject);
+                        UnityEngine.Object.Destroy(child.transform.Find("Pet_2").gameObject);
                     }
                     m_oSlot2Pet.transform.parent = child.transform;
                     break;
@@ -3690,7 +3690,7 @@ public class Character : CharacterBase
             }
         }
 
-        m_oCageBird = Instantiate(m_oChickObject) as GameObject;
+        m_oCageBird = GameObject.Instantiate(m_oChickObject) as GameObject;
         m_oCageBird.name = objectname;
 
         GameObject oBG = GameObject.Find("GameLayer");
@@ -4059,12 +4059,12 @@ public class Character : CharacterBase
                 cOptionCheck.GetInstance().BirdOptionCheckIngameStart(m_sCurBirdIndex, curbirdinfo.br_option3_sid, 2);
 
                 m_CharacterController.AniObject.SetActive(false);
-                m_CharacterController.AniObject = Instantiate(m_oRelayBird) as GameObject;
+                m_CharacterController.AniObject = GameObject.Instantiate(m_oRelayBird) as GameObject;
             }
             else
             {
                 m_CharacterController.AniObject.SetActive(false);
-                m_CharacterController.AniObject = Instantiate(m_oRelayBird2) as GameObject;
+                m_CharacterController.AniObject = GameObject.Instantiate(m_oRelayBird2) as GameObject;
             }
 
             m_CharacterController.AniObject.transform.parent = m_oCharacter.transform;
@@ -4506,7 +4506,7 @@ public class Character : CharacterBase
             }
         }
 
-        objects = Instantiate(oChick) as GameObject;
+        objects = GameObject.Instantiate(oChick) as GameObject;
         objects.name = objectname;
 
         GameObject oBG = GameObject.Find("GameLayer");

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using CodeStage.AntiCheat.ObscuredTypes;
 
-using mutoolib;
-using tblInfo = dalvorioObjUtil.stTblInfo;
 
 /// <summary>
 /// Per-run bonus modifiers, each starting at zero, which means no bonus. ObscuredFloat keeps the

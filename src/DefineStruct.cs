@@ -204,6 +204,7 @@ public struct stCharacterInfo
 	public string		m_sCheckEvent				;
 	public string		m_sHatchPrice				;
 	public string		m_sUpdateStar				;
+	public string		m_sSkyShipTutorial			;
 	public string		m_sPlayerName				;
 	public string		m_sCaInfo					;
 	public string		m_sCoInfo					;

@@ -22,6 +22,7 @@ public enum eOSType
 {
 	eOSType_And,
 	eOSType_IOS,
+	eOS_Win,
 }
 
 public enum eResult

@@ -20,6 +20,20 @@ public class CGameObject
 	public bool				m_bUse;
 }
 
+/// <summary>
+/// Both name the pool key (iStage) of cFileController. The game layers take and return their
+/// pieces under the literal key 1, so the objects GlobalGameData loads must sit under 1 too.
+/// </summary>
+public enum eLoadType
+{
+	eLoadType_Resources = 1,
+}
+
+public enum eFileControllerType
+{
+	eFileControllerType_Object = 1,
+}
+
 public class cFileController
 {
 	Dictionary< string , CStageObjectGroup>	m_hStageLoadObjectList = new Dictionary< string , CStageObjectGroup >();
@@ -101,6 +115,12 @@ public class cFileController
 		hReturnObject.m_bNew			= true;
 		
 		return hReturnObject;
+    }
+
+    //!< Loads a free copy into the pool ahead of play; Instantiate(iStage, strObject, true) later hands it out.
+    public CGameObject Instantiate(int iStage, string strObject)
+    {
+        return Instantiate(iStage, strObject, false);
     }
 
 

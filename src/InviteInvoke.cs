@@ -6,6 +6,7 @@ public class InviteInvoke : MonoBehaviour
 	{
 		OnClickedInviteGetBtn = 0,
 		OnClickedInviteFriendBtn,
+		OnClickedInviteOpenBtn,
 	};
 
 	/// <summary>
@@ -36,6 +37,10 @@ public class InviteInvoke : MonoBehaviour
 			// Needs an InviteFriendsList on the parent object. The clicked button is passed along
 			// with it.
 			UIWaitRoom.GetInstance().OnSendInvite( this.gameObject, this.transform.parent.gameObject.GetComponent<InviteFriendsList>().m_stFriends );
+		}
+		else if( enabled && trigger == Trigger.OnClickedInviteOpenBtn )
+		{
+			UIWaitRoom.GetInstance().SetInvite();
 		}
 	}
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using ICSharpCode.SharpZipLib;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using LitJson;
 using UnityEngine;
 

@@ -17,6 +17,8 @@ public class OptionInvoke : MonoBehaviour
 		OnClickedOptionCodeCancelBtn,
 		OnClickedOptionTutorialBtn,
 		OnClickedOptionComunityBtn,
+		OnClickedOptionOpenBtn,
+		OnClickedOptionCloseBtn,
 	} ;
 	
 	/// <summary>
@@ -77,6 +79,16 @@ public class OptionInvoke : MonoBehaviour
 		else if( enabled && trigger == Trigger.OnClickedOptionComunityBtn )
 		{
 			UIWaitRoom.GetInstance().OpenComunityUrl();
+		}
+		else if( enabled && trigger == Trigger.OnClickedOptionOpenBtn )
+		{
+			UIWaitRoom.GetInstance().SetOption();
+		}
+		else if( enabled && trigger == Trigger.OnClickedOptionCloseBtn )
+		{
+			// The options are written to Option.xml when the option window is left.
+			UIWaitRoom.GetInstance().SaveOption();
+			UIWaitRoom.GetInstance().SetWaitRoom();
 		}
 	}
 }

@@ -8,6 +8,7 @@ public class RankingInvoke : MonoBehaviour
 		OnClickedInviteFriendBtn,
 		OnClickedOpenUserInfoBtn,
 		OnClickedCloseUserInfoBtn,
+		OnClickedCloseLastWeekRankingBtn,
 	} ;
 	public	Trigger		trigger;
 
@@ -48,6 +49,10 @@ public class RankingInvoke : MonoBehaviour
 			else if( enabled && trigger == Trigger.OnClickedCloseUserInfoBtn )
 			{
 				UIWaitRoom.GetInstance().CloseUserInfo();
+			}
+			else if( enabled && trigger == Trigger.OnClickedCloseLastWeekRankingBtn )
+			{
+				UIWaitRoom.GetInstance().CloseLastWeekRanking();
 			}
 		}
 	}

@@ -19,6 +19,8 @@ public class ShopRoomInvoke : MonoBehaviour
 		OnClickedAutoGameBtn,
 
 		OnClickedEggSpawnBtn,
+
+		OnClickedShopRoomBtn,
 	} ;
 
 	public	Trigger		trigger = Trigger.OnClickedStartGameBtn;
@@ -95,6 +97,10 @@ public class ShopRoomInvoke : MonoBehaviour
 			// The tutorial is advanced before the egg spawn starts.
 			UIWaitRoom.GetInstance().NextWiatRoomTutorial();
 			UIWaitRoom.GetInstance().SpawnEgg( eSpawnStep.eSpawnStep_1 );
+		}
+		else if( enabled && trigger == Trigger.OnClickedShopRoomBtn )
+		{
+			UIWaitRoom.GetInstance().SetShopRoom();
 		}
 	}
 }

@@ -20,6 +20,7 @@ public enum eWaitRoomStatus
 	eWaitRoomStatus_AutoFlyWaitShop,
 	eWaitRoomStatus_Chargeroom,
     eWaitRoomStatus_NightMap,
+    eWaitRoomStatus_WaitRoom = eWaitRoomStatus_Main,
 }
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DigitalRuby.SmoothMoves;
 
 
 public class UILogin {

@@ -96,7 +96,7 @@ public partial class UIWaitRoom
 			{
 				C_Obj = null;
 				
-				C_Obj = Instantiate(Load) as GameObject;
+				C_Obj = GameObject.Instantiate (Load) as GameObject;
 				
 				SelBaby = C_Obj.transform.FindChild ("Baby1").gameObject;
 				iFlag = 1;
@@ -385,7 +385,7 @@ public partial class UIWaitRoom
 					}
 				}
 
-				GameObject C_Obj = Instantiate (Load) as GameObject;
+				GameObject C_Obj = GameObject.Instantiate (Load) as GameObject;
 
 				C_Obj.transform.parent =  m_UIShopSelect.m_UIShopSelectListMain.transform;
 			
@@ -529,7 +529,7 @@ public partial class UIWaitRoom
 					}
 				}
 
-				GameObject C_Obj = Instantiate (Load) as GameObject;
+				GameObject C_Obj = GameObject.Instantiate (Load) as GameObject;
 				
 				C_Obj.transform.parent =  m_UIShopSelect.m_UIShopSelectListMain.transform;
 				
@@ -599,7 +599,7 @@ public partial class UIWaitRoom
 					}
 				}
 
-				GameObject C_Obj = Instantiate (Load) as GameObject;
+				GameObject C_Obj = GameObject.Instantiate (Load) as GameObject;
 				
 				C_Obj.transform.parent =  m_UIShopSelect.m_UIShopSelectListMain.transform;
 				
@@ -697,7 +697,7 @@ public partial class UIWaitRoom
 			{
 				C_Obj = null;
 				
-				C_Obj = Instantiate (Load) as GameObject;
+				C_Obj = GameObject.Instantiate (Load) as GameObject;
 				
 				C_Obj.transform.parent =  m_UIBirdBook.m_UIBirdSelectGrid.transform;
 				

@@ -1,62 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-enum eWaitRoomStatus
-{
-    eWaitRoom_None      = 0,
-
-    /// <summary>
-    /// Each value is the previous one plus one, so the states run consecutively from 1. Inserting a
-    /// member in the middle shifts every later value.
-    /// </summary>
-    eWaitRoom_NoRent    = eWaitRoom_None + 1, // 등지 없는상태
-    eWaitRoom_CenterOpen = eWaitRoom_NoRent + 1,
-    eWaitRoom_BabyListOpen = eWaitRoom_CenterOpen + 1,
-    eWaitRoom_BirdListOpen = eWaitRoom_BabyListOpen + 1,
-    eWaitRoom_BabyInfo = eWaitRoom_BirdListOpen + 1,
-    eWaitRoom_BirdInfo = eWaitRoom_BabyInfo + 1,
-    eWaitRoom_Invite = eWaitRoom_BirdInfo + 1,
-    eWaitRoom_GiftBox = eWaitRoom_Invite + 1,
-    eWaitRoom_Option = eWaitRoom_GiftBox + 1,
-    eWaitRoom_Spawn = eWaitRoom_Option + 1,
-    eWaitRoom_Notice = eWaitRoom_Spawn + 1,
-    eWaitRoom_Stamina = eWaitRoom_Notice + 1,
-    eWaitRoom_WingCost = eWaitRoom_Stamina + 1,               // 날개 부족으로 가입불가
-    eWaitRoom_NightCost = eWaitRoom_WingCost + 1,             // 밤새기 실패했을때 나오는 UI
-    eWaitRoom_Event = eWaitRoom_NightCost + 1,
-    eWaitRoom_EventWindow = eWaitRoom_Event + 1,
-    eWaitRoom_CharacterChange = eWaitRoom_EventWindow + 1,
-    eWaitRoom_EventMoon = eWaitRoom_CharacterChange + 1,
-    eWaitRoom_AutoFly = eWaitRoom_EventMoon + 1,
-
-    eWaitRoom_BirdBook = eWaitRoom_AutoFly + 1,               // 새도감
-    eWaitRoom_BirdBookOption = eWaitRoom_BirdBook + 1,        // 새도감 옵션
-
-    eWaitRoom_ShopList = eWaitRoom_BirdBookOption + 1,        // 샵 리스트
-    eWaitRoom_ShopRoom = eWaitRoom_ShopList + 1,              // 아이템 샵
-    eWaitRoom_ShopSelect = eWaitRoom_ShopRoom + 1,            // 아이템 구매 확인
-
-
-    eWaitRoom_RewardMessage = eWaitRoom_ShopSelect + 1,       // 보상 메세지
-    /// <summary>
-    /// Max is an alias of the last real state, not a count, so a loop bounded by "&lt;
-    /// eWaitRoom_Max" skips RewardMessage. A state added after RewardMessage must also move Max.
-    /// </summary>
-    eWaitRoom_Max = eWaitRoom_RewardMessage,
-};
-
-public enum eNoticeConfirmType
-{
-    eNCT_None = 0,
-    /// <summary>
-    /// These are chained the same way as the wait-room states, so members must stay in order.
-    /// </summary>
-    eNCT_Sell = eNCT_None + 1,
-    eNCT_Sell_Check = eNCT_Sell + 1,
-    eNCT_Spawn = eNCT_Sell_Check + 1,
-    eNCT_Night = eNCT_Spawn + 1,
-};
-
 public partial class UIWaitRoom
 {
     eWaitRoomStatus m_eStatus;
@@ -135,8 +79,6 @@ public partial class UIWaitRoom
 
     private CBirdListInfoData tmepData = null;  // 날개 구매 시 날개 감소 연출 하는 데이터
 
-    public eSpawnStep m_eSpawnStep; // 알까기 단계
-
     private string m_sSellType;
 
     /// <summary>
@@ -209,8 +151,6 @@ public partial class UIWaitRoom
     cNightInfoData m_TempNightInfo;
 
     int m_iWaitRoomTutorialStep;
-
-    public bool m_bTutorial = false;   // 튜토리얼
 
     public bool m_bRankingList = false;
     GameObject m_oRankingObject = null;

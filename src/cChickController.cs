@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using LitJson;
 
 /// <summary>

@@ -24,6 +24,17 @@ public class cGameNetwork
     #region Login
     public void Login(string sID, bool bGuest)
     {
+        CLoginInfo login = new CLoginInfo();
+
+        login.m_strMemberID = sID;
+        login.m_nGroupID = (1).ToString();
+        login.m_strPassword = new Protocol().GetMD5(login.m_strMemberID + "<PASSWORD_SALT_PLACEHOLDER>");
+        login.m_nLoginType = bGuest ? Server.LOGIN_TYPE_INTERNAL : Server.LOGIN_TYPE_EXTERNAL;
+        login.m_nOS = (1).ToString();
+        login.m_nVersion = Server.APP_VERSION;
+
+        Server.GetInstance().Login(login, OnCompleteLogin);
+        Debug.Log("Send Login");
         return;
     }
 

@@ -7,11 +7,15 @@ using CodeStage.AntiCheat.ObscuredTypes;
 /// shared in-game offsets. Apply methods add into the same fields that the removal methods subtract
 /// from. A removal recomputes its amount from the bird's current data instead of remembering what
 /// was added, so it only cancels exactly when the bird, option, slot and option data are the same
-/// as at apply time. Options are matched by the OPTIONID member name with case-sensitive string
-/// equality, and a slot id of "0" marks an empty slot.
+/// as at apply time. Options are matched by the OPTIONID id as text (OptionDefine.cs), and a slot id
+/// of "0" marks an empty slot.
 /// </summary>
 public class cOptionCheck
 {
+    public enum OptionCode
+    {
+        PLUS_WINGMAX_CNT_BY_ITEM = OPTIONID.REBIRD_WING,    // the bird's extra wings over the max of 5
+    }
 
     public cOptionCheck () { }
 

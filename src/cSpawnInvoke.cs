@@ -11,6 +11,8 @@ public class cSpawnInvoke : MonoBehaviour
 		OnClickedSpawnCancelBtn,
 		OnClickedSpawnCompleteBtn,
 		OnClickedSpawnSellBtn,
+		OnClickedSpawnEggBtn,
+		OnClickedSpawnHatchBtn,
 	}
 	
 	public Trigger trigger = Trigger.OnClickedSpawnOKBtn;
@@ -54,6 +56,19 @@ public class cSpawnInvoke : MonoBehaviour
 		if (enabled && trigger == Trigger.OnClickedSpawnSellBtn)
 		{
 			UIWaitRoom.GetInstance().SellSpawnEgg();
+			return;
+		}		
+		
+		if (enabled && trigger == Trigger.OnClickedSpawnEggBtn)
+		{
+			UIWaitRoom.GetInstance().SpawnEgg( eSpawnStep.eSpawnStep_2_2 );
+			return;
+		}		
+		
+		// The pet is shown only once RecvHatchEgg has stored the hatch reply.
+		if (enabled && trigger == Trigger.OnClickedSpawnHatchBtn && UIWaitRoom.GetInstance().m_bHatchEgg)
+		{
+			UIWaitRoom.GetInstance().SpawnEgg( eSpawnStep.eSpawnStep_3 );
 			return;
 		}		
 	}

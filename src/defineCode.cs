@@ -181,6 +181,7 @@ public enum eEventType
 	eEventType_BurningTime,
 	eEventType_GoldenTime,
 	eEventType_Link,
+	eEventType_BirdRoad,
 }
 
 public enum eObjectState
@@ -193,6 +194,10 @@ public enum eObjectState
 public enum eItemPart
 {
 	eItemPart_Beak,
+	eItemPart_Head,
+	eItemPart_Body,
+	eItemPart_Leg,
+	eItemPart_Wing,
 }
 
 public enum eListType
@@ -376,4 +381,88 @@ public enum eBabySelect
 	eBabySelect_All,
 	eBabySelect_Safe,
 	eBabySelect_Buy,
+}
+
+/// <summary>
+/// Indices into the sound table (Resources/Documents/SoundList). The table's other indices are
+/// played by number: 2 block hit, 4 block break, 5 block hit under the magnet, 6 fire, 18 feather,
+/// 33 item bought, 36 baby reward, 37 level up and score count, 38 rank change, 39 result,
+/// 40 and 41 hatch steps.
+/// </summary>
+public enum EFFECT_OPTION_TYPE
+{
+    EFFECT_COLLIDE1 = 0,            // 큰 동전 (Coin3, Coin4)
+    EFFECT_COLLIDE2 = 1,            // Coin2
+    EFFECT_COLLIDE3 = 3,            // Coin1
+    EFFECT_GET_FLOWER = 7,
+    EFFECT_GET_SUNFLOWER = 8,
+    EFFECT_ITEM_COMMON = 9,
+    EFFECT_ITEM_MAGNET = 10,
+    EFFECT_ITEM_GROW = 11,
+    EFFECT_ITEM_SLOW = 12,
+    EFFECT_ROCKET = 13,
+    EFFECT_BREAK_SHIELD = 14,
+    EFFECT_FEVERON = 15,
+    EFFECT_FEVEROFF = 16,
+    EFFECT_BREAK_EGG = 17,
+    EFFECT_CAGE_OPEN = 19,
+    EFFECT_OPTION_TYPE_GETBABY = 20,
+    EFFECT_USE_REVIVE = 21,
+}
+
+public enum eGameSound
+{
+    eGameSound_BirdFlap = 22,
+    eGameSound_CoinPickUp = 23,
+    eGameSound_FeatherPickUp = 18,
+}
+
+public enum SoundEffect_Ingame
+{
+    SE_RELAY_CHANGE = 24,
+    SE_MISSIONSUCCESS = 25,
+    SE_MISSIONFAIL = 26,
+}
+
+/// <summary>
+/// Item code ids (im_code_sid) of the play items, in the shop's slots: 1100 slot 1, 1101 slot 2,
+/// 1102 slot 3, 1104 slot 4, 1105 slot 5 (1103, slot 0, and 1110, the star relay, go by number).
+/// </summary>
+public enum ITEMTYPE
+{
+    ITEMTYPE_ROCKET1 = 1100,        // 10000m 로켓
+    ITEMTYPE_ROCKET2 = 1101,        // 20000m 로켓
+    ITEMTYPE_RELAY = 1102,
+    ITEMTYPE_BABYPLUS = 1104,
+    ITEMTYPE_SHIELD = 1105,
+}
+
+public enum ItemKind
+{
+    eGOLDENROCKET_10000 = (int)ITEMTYPE.ITEMTYPE_ROCKET1,
+    eGOLDENROCKET_20000 = (int)ITEMTYPE.ITEMTYPE_ROCKET2,
+    eRELAY = (int)ITEMTYPE.ITEMTYPE_RELAY,
+    eBABYPLUS = (int)ITEMTYPE.ITEMTYPE_BABYPLUS,
+    eSHIELD = (int)ITEMTYPE.ITEMTYPE_SHIELD,
+}
+
+/// <summary>
+/// Night mission types (nm_type) that count rescued babies, as Ingame.CheckMissionComplete reads
+/// them: 3 all babies, 4 babies of code nm_cond1, 5 no bird "51" up to the distance, 6 chain length.
+/// </summary>
+public enum NightMissionType
+{
+    NightMissionType_CompensationBird = 3,
+    NightMissionType_CompensationBird1 = 4,
+    NightMissionType_CompensationBird2 = 5,
+    NightMissionType_CompensationBird3 = 6,
+}
+
+/// <summary>
+/// Button sets of the notice window, the eNoticeType numbers: 1 confirm and cancel, 3 one button.
+/// </summary>
+public enum eNoticeWindowType
+{
+    eNoticeWindowType_Confirm = 1,
+    eNoticeWindowType_JustConfirm = 3,
 }

@@ -1,0 +1,46 @@
+// Stand-in for Anti-Cheat Toolkit (CodeStage.AntiCheat.ObscuredTypes): ObscuredInt, an int kept in
+// memory only XOR-ed with a random key of its own; it converts to and from int implicitly.
+namespace CodeStage.AntiCheat.ObscuredTypes
+{
+    public struct ObscuredInt
+    {
+        int m_iKey;
+        int m_iEncoded;
+
+        ObscuredInt(int iValue)
+        {
+            m_iKey = ObscuredKey.NewKey();
+            m_iEncoded = iValue ^ m_iKey;
+        }
+
+        int Decode()
+        {
+            return m_iEncoded ^ m_iKey;
+        }
+
+        public static implicit operator ObscuredInt(int value)
+        {
+            return new ObscuredInt(value);
+        }
+
+        public static implicit operator int(ObscuredInt value)
+        {
+            return value.Decode();
+        }
+
+        public static ObscuredInt operator ++(ObscuredInt input)
+        {
+            return new ObscuredInt(input.Decode() + 1);
+        }
+
+        public static ObscuredInt operator --(ObscuredInt input)
+        {
+            return new ObscuredInt(input.Decode() - 1);
+        }
+
+        public override string ToString()
+        {
+            return Decode().ToString();
+        }
+    }
+}

@@ -1,0 +1,241 @@
+// Stand-in for the Unity editor (the host): the program's entry point and its typed commands.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+namespace Player
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            Host.Boot();
+            Console.WriteLine("[Host] ready; commands: frames N, click PATH [CLASS [TRIGGER]], press, release, key NAME, pause, resume, dump [PATH], scene, quit");
+            string strLine;
+            while (!EngineLoop.QuitRequested && (strLine = Console.ReadLine()) != null)
+            {
+                if (strLine.Trim().Length > 0)
+                    Host.Command(strLine);
+            }
+            if (!EngineLoop.QuitRequested)
+                Host.Quit();
+        }
+    }
+
+    static class Commands
+    {
+        internal static void Run(string strLine)
+        {
+            string[] arrWords = Split(strLine);
+            if (arrWords.Length == 0)
+                return;
+            switch (arrWords[0])
+            {
+                case "frames":
+                    Host.Frames(arrWords.Length > 1 ? int.Parse(arrWords[1]) : 1);
+                    break;
+                case "click":
+                    Click(arrWords);
+                    break;
+                case "press":
+                    Input.SetMouseButton(0, true);
+                    break;
+                case "release":
+                    Input.SetMouseButton(0, false);
+                    break;
+                case "key":
+                    KeyCode eKey = (KeyCode)Enum.Parse(typeof(KeyCode), arrWords[1], true);
+                    Input.SetKey(eKey, true);
+                    Host.Frames(1);
+                    Input.SetKey(eKey, false);
+                    break;
+                case "pause":
+                case "resume":
+                    EngineLoop.SendToAll("OnApplicationPause", arrWords[0] == "pause");
+                    break;
+                case "dump":
+                    Console.Write(Dump(arrWords.Length > 1 ? arrWords[1] : null));
+                    break;
+                case "scene":
+                    Console.WriteLine(EngineLoop.LoadedLevelName);
+                    break;
+                case "quit":
+                    Host.Quit();
+                    break;
+                default:
+                    Console.WriteLine("unknown command: " + arrWords[0]);
+                    break;
+            }
+        }
+
+        // Words split at blanks; "double quotes" keep a path with blanks in one word.
+        static string[] Split(string strLine)
+        {
+            List<string> listWords = new List<string>();
+            StringBuilder hWord = null;
+            bool bQuoted = false;
+            foreach (char c in strLine)
+            {
+                if (c == '"')
+                {
+                    bQuoted = !bQuoted;
+                    hWord = hWord ?? new StringBuilder();
+                }
+                else if (char.IsWhiteSpace(c) && !bQuoted)
+                {
+                    if (hWord != null)
+                        listWords.Add(hWord.ToString());
+                    hWord = null;
+                }
+                else
+                {
+                    hWord = (hWord ?? new StringBuilder()).Append(c);
+                }
+            }
+            if (hWord != null)
+                listWords.Add(hWord.ToString());
+            return listWords.ToArray();
+        }
+
+        // click PATH [CLASS [TRIGGER]]: the handler the unwritten scene held is added once.
+        static void Click(string[] arrWords)
+        {
+            string strPath = arrWords[1];
+            GameObject hObject = Find(strPath);
+            if (hObject == null && arrWords.Length > 2)
+                hObject = GameObject.Find(strPath);
+            if (hObject == null)
+            {
+                Console.WriteLine("no object at " + strPath);
+                return;
+            }
+            if (arrWords.Length > 2)
+            {
+                Component hHandler = hObject.GetComponent(arrWords[2]) ?? hObject.AddComponent(arrWords[2]);
+                if (hHandler == null)
+                    return;
+                if (arrWords.Length > 3)
+                    SetTrigger(hHandler, arrWords[3]);
+            }
+            hObject.SendMessage("OnClick");
+        }
+
+        static void SetTrigger(Component hHandler, string strTrigger)
+        {
+            Type hType = hHandler.GetType();
+            MemberInfo hMember = (MemberInfo)hType.GetField("Trigger") ?? hType.GetProperty("Trigger");
+            if (hMember == null)
+            {
+                foreach (FieldInfo hField in hType.GetFields(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    if (hField.FieldType.IsEnum)
+                    {
+                        hMember = hField;
+                        break;
+                    }
+                }
+            }
+            FieldInfo hTarget = hMember as FieldInfo;
+            PropertyInfo hProperty = hMember as PropertyInfo;
+            Type hEnum = hTarget != null ? hTarget.FieldType : hProperty != null ? hProperty.PropertyType : null;
+            if (hEnum == null || !hEnum.IsEnum)
+            {
+                Console.WriteLine(hType.Name + " has no trigger field");
+                return;
+            }
+            object hValue = Enum.Parse(hEnum, strTrigger, true);
+            if (hTarget != null)
+                hTarget.SetValue(hHandler, hValue);
+            else
+                hProperty.SetValue(hHandler, hValue);
+        }
+
+        // The scene object at that hierarchy path (from a root), active or not; never a new one.
+        static GameObject Find(string strPath)
+        {
+            string[] arrParts = strPath.Trim('/').Split('/');
+            foreach (GameObject hRoot in EngineLoop.Roots())
+            {
+                if (hRoot.name != arrParts[0])
+                    continue;
+                Transform hCurrent = hRoot.transform;
+                for (int i = 1; i < arrParts.Length && hCurrent != null; i++)
+                {
+                    Transform hNext = null;
+                    for (int c = 0; c < hCurrent.childCount; c++)
+                    {
+                        if (hCurrent.GetChild(c).name == arrParts[i])
+                        {
+                            hNext = hCurrent.GetChild(c);
+                            break;
+                        }
+                    }
+                    hCurrent = hNext;
+                }
+                if (hCurrent != null)
+                    return hCurrent.gameObject;
+            }
+            return null;
+        }
+
+        static readonly string[][] s_arrShown =
+        {
+            new[] { "UILabel", "text" }, new[] { "UISprite", "spriteName" }, new[] { "UIToggle", "value" }
+        };
+
+        // The active hierarchy, indented, with labels' text, sprites' names and toggles' values.
+        internal static string Dump(string strPath)
+        {
+            StringBuilder hText = new StringBuilder();
+            if (strPath != null)
+            {
+                GameObject hObject = Find(strPath);
+                if (hObject == null)
+                    return "no object at " + strPath + "\n";
+                DumpObject(hObject, 0, hText);
+                return hText.ToString();
+            }
+            foreach (GameObject hRoot in EngineLoop.Roots())
+                DumpObject(hRoot, 0, hText);
+            return hText.ToString();
+        }
+
+        static void DumpObject(GameObject hObject, int iDepth, StringBuilder hText)
+        {
+            if (!hObject.activeInHierarchy)
+                return;
+            hText.Append(' ', iDepth * 2).Append(hObject.name);
+            foreach (string[] arrShown in s_arrShown)
+            {
+                Component hComponent = FindComponent(hObject, arrShown[0]);
+                if (hComponent == null)
+                    continue;
+                Type hType = hComponent.GetType();
+                MemberInfo[] arrMembers = hType.GetMember(arrShown[1], BindingFlags.Public | BindingFlags.Instance);
+                object hValue = null;
+                if (arrMembers.Length > 0 && arrMembers[0] is PropertyInfo)
+                    hValue = ((PropertyInfo)arrMembers[0]).GetValue(hComponent);
+                else if (arrMembers.Length > 0 && arrMembers[0] is FieldInfo)
+                    hValue = ((FieldInfo)arrMembers[0]).GetValue(hComponent);
+                hText.Append(" [").Append(arrShown[1]).Append(": ").Append(hValue == null ? "" : hValue.ToString().Replace("\n", "\\n")).Append(']');
+            }
+            hText.Append('\n');
+            Transform hTransform = hObject.transform;
+            for (int i = 0; i < hTransform.childCount; i++)
+                DumpObject(hTransform.GetChild(i).gameObject, iDepth + 1, hText);
+        }
+
+        // Read without GetComponent, which would add the component to a placeholder.
+        static Component FindComponent(GameObject hObject, string strType)
+        {
+            foreach (Component hComponent in hObject.m_listComponents)
+            {
+                if (hComponent.GetType().Name == strType)
+                    return hComponent;
+            }
+            return null;
+        }
+    }
+}

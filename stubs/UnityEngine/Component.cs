@@ -1,0 +1,179 @@
+// Stand-in for the Unity engine (UnityEngine): Component, Behaviour and MonoBehaviour with the
+// lifecycle the engine loop drives, coroutines, Invoke and messages.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject m_hGameObject;
+
+        public Component()
+        {
+            m_hGameObject = EngineLoop.s_hConstructingFor;
+        }
+
+        internal override string GetName()
+        {
+            return m_hGameObject == null ? base.GetName() : m_hGameObject.name;
+        }
+
+        internal override void SetName(string strName)
+        {
+            if (m_hGameObject == null)
+                base.SetName(strName);
+            else
+                m_hGameObject.name = strName;
+        }
+
+        public GameObject gameObject
+        {
+            get { return m_hGameObject; }
+        }
+
+        public Transform transform
+        {
+            get { return m_hGameObject == null ? null : m_hGameObject.transform; }
+        }
+
+        public string tag
+        {
+            get { return m_hGameObject.tag; }
+            set { m_hGameObject.tag = value; }
+        }
+
+        public Animation animation
+        {
+            get { return m_hGameObject.animation; }
+        }
+
+        public AudioSource audio
+        {
+            get { return m_hGameObject.audio; }
+        }
+
+        public Camera camera
+        {
+            get { return m_hGameObject.camera; }
+        }
+
+        public Collider collider
+        {
+            get { return m_hGameObject.collider; }
+        }
+
+        public T GetComponent<T>() where T : Component
+        {
+            return m_hGameObject.GetComponent<T>();
+        }
+
+        public Component GetComponent(Type type)
+        {
+            return m_hGameObject.GetComponent(type);
+        }
+
+        public Component GetComponent(string type)
+        {
+            return m_hGameObject.GetComponent(type);
+        }
+
+        public T[] GetComponentsInChildren<T>() where T : Component
+        {
+            return m_hGameObject.GetComponentsInChildren<T>();
+        }
+
+        public void SendMessage(string methodName, object value = null)
+        {
+            m_hGameObject.SendMessage(methodName, value);
+        }
+
+        public void BroadcastMessage(string methodName, object value = null)
+        {
+            m_hGameObject.BroadcastMessage(methodName, value);
+        }
+    }
+
+    public class Behaviour : Component
+    {
+        internal bool m_bEnabled = true;
+
+        public bool enabled
+        {
+            get { return m_bEnabled; }
+            set
+            {
+                if (m_bEnabled == value)
+                    return;
+                m_bEnabled = value;
+                EngineLoop.EnabledChanged(this);
+            }
+        }
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool m_bAwoken;
+        internal bool m_bStarted;
+        internal List<Coroutine> m_listCoroutines = new List<Coroutine>();
+        internal List<InvokeEntry> m_listInvokes = new List<InvokeEntry>();
+
+        internal sealed class InvokeEntry
+        {
+            public string m_strMethod;
+            public float m_fTime;
+            public float m_fRepeat;
+        }
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            return EngineLoop.StartCoroutine(this, routine);
+        }
+
+        // By name this stops the routines of that method, however they were started.
+        public void StopCoroutine(string methodName)
+        {
+            foreach (Coroutine hCoroutine in m_listCoroutines.ToArray())
+            {
+                if (EngineLoop.IteratorName(hCoroutine.m_hRoutine) == methodName)
+                    EngineLoop.StopCoroutine(hCoroutine);
+            }
+        }
+
+        public void StopCoroutine(IEnumerator routine)
+        {
+            foreach (Coroutine hCoroutine in m_listCoroutines.ToArray())
+            {
+                if (hCoroutine.m_hRoutine == routine)
+                    EngineLoop.StopCoroutine(hCoroutine);
+            }
+        }
+
+        public void StopAllCoroutines()
+        {
+            foreach (Coroutine hCoroutine in m_listCoroutines.ToArray())
+                EngineLoop.StopCoroutine(hCoroutine);
+        }
+
+        public void Invoke(string methodName, float time)
+        {
+            m_listInvokes.Add(new InvokeEntry { m_strMethod = methodName, m_fTime = Time.time + time, m_fRepeat = -1f });
+        }
+
+        public void InvokeRepeating(string methodName, float time, float repeatRate)
+        {
+            m_listInvokes.Add(new InvokeEntry { m_strMethod = methodName, m_fTime = Time.time + time, m_fRepeat = repeatRate });
+        }
+
+        public void CancelInvoke()
+        {
+            m_listInvokes.Clear();
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            m_listInvokes.RemoveAll(e => e.m_strMethod == methodName);
+        }
+    }
+}

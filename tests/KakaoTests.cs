@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+/// <summary>
+/// The Kakao login button through KakaoAPI to the game server, and the star purchase through
+/// ExternalInterface and the device bridge, from the login screen the program shows.
+/// </summary>
+public class KakaoTests
+{
+    public KakaoTests()
+    {
+        Player.Host.Reset();
+        Player.Host.Boot();
+        File.Delete(XmlDatabase.GetInstance().GetOptionXmlDataPath("KakaoLogin.xml"));
+        FramesUntil(() => UnityEngine.Object.FindObjectOfType(typeof(Login)) != null);
+        Player.Host.Frames(2);
+        Server.GetInstance().m_strServerPath = GameServer.ServerHost.Start();
+        Server.GetInstance().m_nPlayerSID = string.Empty;
+        Character.GetInstance().m_stCharacterInfo.m_sUniqueID = "0";
+        GlobalGameData.GetInstance().m_bSendKakaoLogin = false;
+    }
+
+    // J6: the Kakao sign-in, then the game-server login whose reply LoginInvoke's handler takes:
+    // it stores the Kakao member and asks for the player.
+    [Fact]
+    public void KakaoButtonSignsInAndLogsInToTheGameServer()
+    {
+        int iFirst = GameServer.ServerHost.Requests.Count;
+
+        Player.Host.Command("click Login/KakaoBtn LoginInvoke OnClickedKakaoLoginBtn");
+        FramesUntil(() => Server.GetInstance().m_nPlayerSID != string.Empty);
+
+        List<string> listSent = RequestsSince(iFirst);
+        Assert.Contains("login", listSent);
+        Assert.Equal("playerinfo", listSent.Last());
+        Assert.Equal(KakaoLocalUser.Instance.userId, Character.GetInstance().m_stCharacterInfo.m_sUniqueID);
+        Assert.Equal(KakaoLocalUser.Instance.userId, SceneManager.GetInstance().ReadMemberID());
+        Assert.True(GlobalGameData.GetInstance().bKakaoLogined);
+    }
+
+    // A sign-in the user cancels reaches Login.OnKakaoLoginFail, which enables the button again;
+    // nothing goes to the game server.
+    [Fact]
+    public void CancelledSignInEnablesTheKakaoButtonAgain()
+    {
+        int iFirst = GameServer.ServerHost.Requests.Count;
+        KakaoNativeExtension.UserCancelsSignIn = true;
+        try
+        {
+            Player.Host.Command("click Login/KakaoBtn LoginInvoke OnClickedKakaoLoginBtn");
+            Assert.True(GlobalGameData.GetInstance().m_bSendKakaoLogin);
+            Player.Host.Frames(5);
+        }
+        finally
+        {
+            KakaoNativeExtension.UserCancelsSignIn = false;
+        }
+
+        Assert.False(GlobalGameData.GetInstance().m_bSendKakaoLogin);
+        Assert.False(GlobalGameData.GetInstance().bKakaoLogined);
+        Assert.DoesNotContain("login", RequestsSince(iFirst));
+    }
+
+    // J25: in the wait room a star item goes to the store, which answers unpaid: the cancel
+    // notice, and no charge is sent.
+    [Fact]
+    public void UnpaidStarPurchaseTakesTheCancelPath()
+    {
+        cGameNetwork.GetInstance().Register(string.Empty);
+        FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_WaitRoom_And");
+        Player.Host.Frames(2);
+        int iFirst = GameServer.ServerHost.Requests.Count;
+        UnityEngine.GameObject hItem = new UnityEngine.GameObject("StarItem");
+        ShopItemInfo hInfo = hItem.AddComponent<ShopItemInfo>();
+        hInfo.m_ItemInfo = new cItemInfoData();
+        hInfo.m_ItemInfo.im_code_type = "5";
+        hInfo.m_ItemInfo.im_code_name = "star_10";
+
+        hItem.SendMessage("OnClick");
+        Player.Host.Frames(3);
+
+        Assert.Equal(eNoticeConfirmType.eNoticeConfirmType_PurchaseCancel, UIWaitRoom.GetInstance().m_NoticConfirmType);
+        Assert.DoesNotContain("charge", RequestsSince(iFirst));
+    }
+
+    // Before billing is set up (the player's info sets it up) a purchase is refused: the store is
+    // not asked and the handler never hears back.
+    [Fact]
+    public void PurchaseBeforeBillingInitIsRefused()
+    {
+        string strReply = null;
+        PurchaseProtocol hPurchase = new PurchaseProtocol();
+        hPurchase.m_strSKU = "star_10";
+
+        ExternalInterface.Instance.Purchase(hPurchase, delegate(string strJSON) { strReply = strJSON; });
+        Player.Host.Frames(3);
+
+        Assert.Null(strReply);
+    }
+
+    static List<string> RequestsSince(int iFirst)
+    {
+        lock (GameServer.ServerHost.Requests)
+        {
+            return GameServer.ServerHost.Requests.Skip(iFirst).ToList();
+        }
+    }
+
+    static void FramesUntil(Func<bool> condition)
+    {
+        DateTime hEnd = DateTime.UtcNow.AddSeconds(10);
+        while (!condition() && DateTime.UtcNow < hEnd)
+        {
+            Player.Host.Frames(1);
+            Thread.Sleep(5);
+        }
+    }
+}
