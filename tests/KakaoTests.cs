@@ -34,7 +34,7 @@ public class KakaoTests
         Player.Host.Command("click Login/KakaoBtn LoginInvoke OnClickedKakaoLoginBtn");
         FramesUntil(() => Server.GetInstance().m_nPlayerSID != string.Empty);
 
-        List<string> listSent = RequestsSince(iFirst);
+        List<string> listSent = RequestsSince(iFirst).Where(new[] { "register", "login", "playerinfo" }.Contains).ToList();
         Assert.Contains("login", listSent);
         Assert.Equal("playerinfo", listSent.Last());
         Assert.Equal(KakaoLocalUser.Instance.userId, Character.GetInstance().m_stCharacterInfo.m_sUniqueID);

@@ -13,27 +13,38 @@ namespace Player
     {
         public const string BootScene = "Scene_Title";
 
-        // Scene -> its start objects: "object path: Class", or "object path" for a plain scene
-        // object, or "Class.field = object path" for an inspector slot the scene filled.
+        // Scene -> its start objects: "object path: Class", or "object path" for a plain scene object.
         static readonly Dictionary<string, string[]> s_dicScenes = new Dictionary<string, string[]>
         {
             { BootScene, new[] {
                 "SceneManager: SceneManager", "SceneManager: Command", "Title: Title",
-                "SceneManager/SoundObject/Sound_Music", "SceneManager/SoundObject/Sound_Effect",
-                "SceneManager.m_oUIMain = SceneManager/UI_Main",
-                "SceneManager.m_oNotice = SceneManager/UI_Main/Notice",
-                "SceneManager.m_oDisconnectNotice = SceneManager/UI_Main/DisconnectNotice",
-                "SceneManager.m_UIPopupExit = SceneManager/UI_Main/Popup_Exit",
-                "SceneManager.CommonBg = SceneManager/CommonBg" } },
+                "SceneManager/SoundObject/Sound_Music", "SceneManager/SoundObject/Sound_Effect" } },
             { "Scene_Loading_And", new[] { "Loading: Loading" } },
             { "Scene_Login_And", new[] { "Login: Login" } },
             { "Scene_Tutorial_And", new[] { "Tutorial: Tutorial" } },
             { "Scene_WaitRoom_And", new[] { "WaitRoom: WaitRoom" } },
             { "Scene_Ingame_And", new[] {
-                "Ingame: Ingame", "GameLayer: GameLayer",
-                "Layer1Root: Layer1", "Layer2Root: Layer2", "Layer3Root: Layer3", "Layer4Root: Layer4", "Layer5Root: Layer5",
-                "MyCharacter: cCharacterController", "FastUpDown: cFastUpDown" } },
+                "IngamePlay/Panel", "Ingame: Ingame", "GameLayer: GameLayer",
+                "Layer1Root: Layer1", "Layer2Root: Layer2", "Layer3Root: Layer3", "Layer5Root: Layer5",
+                "MyCharacter: cCharacterController", "FastUpDown: cFastUpDown",
+                "GameLayer/Panel", "GameLayer/Camera", "Layer3Root/Panel", "Layer3Root/EffectNight",
+                "Layer5Root/Panel" } },
             { "Scene_Result_And", new[] { "Result: Result" } },
+        };
+
+        // Inspector slots the scenes and prefabs filled: "Class.field = path", the path taken from
+        // the object the class sits on (a leading '/' looks in the whole scene; empty: that object),
+        // or "Class.field := value" for a value set there. They are filled when the class is put
+        // on a scene or prefab object.
+        static readonly string[] s_arrSlots =
+        {
+            "SceneManager.m_oUIMain = UI_Main",
+            "SceneManager.m_oNotice = UI_Main/Notice",
+            "SceneManager.m_oDisconnectNotice = UI_Main/DisconnectNotice",
+            "SceneManager.m_UIPopupExit = UI_Main/Popup_Exit",
+            "SceneManager.CommonBg = CommonBg",
+            "cWingVanish.aniSprite = ",
+            "UISpriteAnimationEx.mLoopCount := 1",
         };
 
         static string s_strDataPath;
@@ -61,6 +72,7 @@ namespace Player
             Application.dataPath = DataPath;
             StartServer();
             EngineLoop.SceneBuilder = BuildScene;
+            EngineLoop.PlaceholderComponentAdded = FillSlots;
             EngineLoop.SceneNames = new List<string>(s_dicScenes.Keys).ToArray();
             EngineLoop.LoadScene(BootScene);
         }
@@ -102,8 +114,8 @@ namespace Player
             return null;
         }
 
-        // Creates the scene's objects inactive, adds their classes, fills the inspector slots,
-        // then activates them, so every Awake sees the whole scene.
+        // Creates the scene's objects inactive, adds their classes, then activates them, so every
+        // Awake sees the whole scene.
         static void BuildScene(string strScene)
         {
             string[] arrEntries;
@@ -115,32 +127,44 @@ namespace Player
             List<GameObject> listRoots = new List<GameObject>();
             foreach (string strEntry in arrEntries)
             {
-                int iAssign = strEntry.IndexOf('=');
-                string strPath = (iAssign >= 0 ? strEntry.Substring(iAssign + 1) : strEntry.Split(':')[0]).Trim();
-                GameObject hObject = GameObject.Find(strPath);
+                string[] arrParts = strEntry.Split(':');
+                GameObject hObject = GameObject.Find(arrParts[0].Trim());
                 GameObject hRoot = hObject.transform.root.gameObject;
                 if (!listRoots.Contains(hRoot))
                 {
                     listRoots.Add(hRoot);
                     hRoot.SetActive(false);
                 }
-                if (iAssign >= 0)
-                {
-                    string[] arrSlot = strEntry.Substring(0, iAssign).Trim().Split('.');
-                    Component hOwner = GameObject.Find(arrSlot[0]).GetComponent(arrSlot[0]);
-                    FieldInfo hField = hOwner == null ? null : hOwner.GetType().GetField(arrSlot[1]);
-                    if (hField != null)
-                        hField.SetValue(hOwner, hObject);
-                }
-                else if (strEntry.Contains(":"))
-                {
-                    string strClass = strEntry.Split(':')[1].Trim();
-                    if (hObject.GetComponent(strClass) == null)
-                        Debug.LogWarning("Scene '" + strScene + "': no class " + strClass + " in this build");
-                }
+                if (arrParts.Length > 1 && hObject.GetComponent(arrParts[1].Trim()) == null)
+                    Debug.LogWarning("Scene '" + strScene + "': no class " + arrParts[1].Trim() + " in this build");
             }
             foreach (GameObject hRoot in listRoots)
                 hRoot.SetActive(true);
+        }
+
+        static void FillSlots(Component hComponent)
+        {
+            string strPrefix = hComponent.GetType().Name + ".";
+            foreach (string strSlot in s_arrSlots)
+            {
+                if (!strSlot.StartsWith(strPrefix))
+                    continue;
+                string[] arrParts = strSlot.Substring(strPrefix.Length).Split('=');
+                FieldInfo hField = hComponent.GetType().GetField(arrParts[0].TrimEnd(':', ' '), BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+                string strPath = arrParts[1].Trim();
+                if (arrParts[0].TrimEnd().EndsWith(":"))
+                {
+                    // "Class.field := value": a value the inspector held.
+                    hField.SetValue(hComponent, System.Convert.ChangeType(strPath, hField.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                    continue;
+                }
+                GameObject hTarget = strPath.StartsWith("/") ? GameObject.Find(strPath.Substring(1))
+                    : hComponent.transform.Find(strPath).gameObject;
+                if (hField.FieldType == typeof(GameObject))
+                    hField.SetValue(hComponent, hTarget);
+                else
+                    hField.SetValue(hComponent, hTarget.GetComponent(hField.FieldType));
+            }
         }
 
         public static void Frames(int n)
@@ -151,8 +175,28 @@ namespace Player
 
         public static void Reset()
         {
+            HasQuit = false;
             EngineLoop.Reset();
             Input.NextFrame();
+            ResetStatics();
+        }
+
+        // Pressing Play in the editor reloads the game's code: its static fields (singletons,
+        // counters) start again from their initial values.
+        static void ResetStatics()
+        {
+            foreach (Type hType in typeof(Host).Assembly.GetTypes())
+            {
+                if (hType.Namespace != null || hType.Name.Contains("<") || hType.ContainsGenericParameters)
+                    continue;
+                foreach (FieldInfo hField in hType.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!hField.IsLiteral && !hField.IsInitOnly && !hField.Name.Contains("<"))
+                        hField.SetValue(null, hField.FieldType.IsValueType ? Activator.CreateInstance(hField.FieldType) : null);
+                }
+                if (hType.TypeInitializer != null)
+                    hType.TypeInitializer.Invoke(null, null);
+            }
         }
 
         // Runs one typed command; returns what it printed (the game's log included).
@@ -210,8 +254,12 @@ namespace Player
             }
         }
 
+        internal static bool HasQuit;
+
+        // Sends OnApplicationQuit and stops the game-server stand-in the host started.
         internal static void Quit()
         {
+            HasQuit = true;
             EngineLoop.SendToAll("OnApplicationQuit", null);
             Type hServer = Type.GetType("GameServer.ServerHost");
             if (hServer != null && s_strServerUrl != null && string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_SERVER_URL")))

@@ -14,12 +14,12 @@ namespace Player
             Host.Boot();
             Console.WriteLine("[Host] ready; commands: frames N, click PATH [CLASS [TRIGGER]], press, release, key NAME, pause, resume, dump [PATH], scene, quit");
             string strLine;
-            while (!EngineLoop.QuitRequested && (strLine = Console.ReadLine()) != null)
+            while (!Host.HasQuit && !EngineLoop.QuitRequested && (strLine = Console.ReadLine()) != null)
             {
                 if (strLine.Trim().Length > 0)
                     Host.Command(strLine);
             }
-            if (!EngineLoop.QuitRequested)
+            if (!Host.HasQuit)
                 Host.Quit();
         }
     }
@@ -111,6 +111,11 @@ namespace Player
                 Console.WriteLine("no object at " + strPath);
                 return;
             }
+            if (!hObject.activeInHierarchy)
+            {
+                Console.WriteLine("not shown, cannot be tapped: " + strPath);
+                return;
+            }
             if (arrWords.Length > 2)
             {
                 Component hHandler = hObject.GetComponent(arrWords[2]) ?? hObject.AddComponent(arrWords[2]);
@@ -152,32 +157,11 @@ namespace Player
                 hProperty.SetValue(hHandler, hValue);
         }
 
-        // The scene object at that hierarchy path (from a root), active or not; never a new one.
+        // The scene object at that name or path (a leading '/' starts at a root), the active one
+        // first; never a new one.
         static GameObject Find(string strPath)
         {
-            string[] arrParts = strPath.Trim('/').Split('/');
-            foreach (GameObject hRoot in EngineLoop.Roots())
-            {
-                if (hRoot.name != arrParts[0])
-                    continue;
-                Transform hCurrent = hRoot.transform;
-                for (int i = 1; i < arrParts.Length && hCurrent != null; i++)
-                {
-                    Transform hNext = null;
-                    for (int c = 0; c < hCurrent.childCount; c++)
-                    {
-                        if (hCurrent.GetChild(c).name == arrParts[i])
-                        {
-                            hNext = hCurrent.GetChild(c);
-                            break;
-                        }
-                    }
-                    hCurrent = hNext;
-                }
-                if (hCurrent != null)
-                    return hCurrent.gameObject;
-            }
-            return null;
+            return EngineLoop.FindInScene(strPath, true);
         }
 
         static readonly string[][] s_arrShown =

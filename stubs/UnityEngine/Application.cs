@@ -2,6 +2,7 @@
 // the data folders are the one writable folder the Player prepares; scene loads go through the
 // Player's scene table (EngineLoop.LoadScene).
 using System;
+using System.Globalization;
 
 namespace UnityEngine
 {
@@ -33,9 +34,10 @@ namespace UnityEngine
 
         public static int targetFrameRate { get; set; }
 
+        // The machine's language, where the game has a use for it.
         public static SystemLanguage systemLanguage
         {
-            get { return SystemLanguage.Korean; }
+            get { return CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "ko" ? SystemLanguage.Korean : SystemLanguage.English; }
         }
 
         public static int loadedLevel

@@ -36,8 +36,8 @@ namespace UnityEngine
         internal static ScriptableObject CreateInstance(Type type)
         {
             ScriptableObject hObject = (ScriptableObject)Activator.CreateInstance(type, true);
-            EngineLoop.CallMethod(hObject, "Awake", null, true);
-            EngineLoop.CallMethod(hObject, "OnEnable", null, true);
+            EngineLoop.CallMethod(hObject, "Awake", null);
+            EngineLoop.CallMethod(hObject, "OnEnable", null);
             return hObject;
         }
     }

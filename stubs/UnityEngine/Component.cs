@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): Component, Behaviour and MonoBehaviour with the
-// lifecycle the engine loop drives, coroutines, Invoke and messages.
+// lifecycle the engine loop drives and coroutines.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -69,29 +69,9 @@ namespace UnityEngine
             return m_hGameObject.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return m_hGameObject.GetComponent(type);
-        }
-
         public Component GetComponent(string type)
         {
             return m_hGameObject.GetComponent(type);
-        }
-
-        public T[] GetComponentsInChildren<T>() where T : Component
-        {
-            return m_hGameObject.GetComponentsInChildren<T>();
-        }
-
-        public void SendMessage(string methodName, object value = null)
-        {
-            m_hGameObject.SendMessage(methodName, value);
-        }
-
-        public void BroadcastMessage(string methodName, object value = null)
-        {
-            m_hGameObject.BroadcastMessage(methodName, value);
         }
     }
 
@@ -117,14 +97,6 @@ namespace UnityEngine
         internal bool m_bAwoken;
         internal bool m_bStarted;
         internal List<Coroutine> m_listCoroutines = new List<Coroutine>();
-        internal List<InvokeEntry> m_listInvokes = new List<InvokeEntry>();
-
-        internal sealed class InvokeEntry
-        {
-            public string m_strMethod;
-            public float m_fTime;
-            public float m_fRepeat;
-        }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -141,39 +113,10 @@ namespace UnityEngine
             }
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine hCoroutine in m_listCoroutines.ToArray())
-            {
-                if (hCoroutine.m_hRoutine == routine)
-                    EngineLoop.StopCoroutine(hCoroutine);
-            }
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine hCoroutine in m_listCoroutines.ToArray())
                 EngineLoop.StopCoroutine(hCoroutine);
-        }
-
-        public void Invoke(string methodName, float time)
-        {
-            m_listInvokes.Add(new InvokeEntry { m_strMethod = methodName, m_fTime = Time.time + time, m_fRepeat = -1f });
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            m_listInvokes.Add(new InvokeEntry { m_strMethod = methodName, m_fTime = Time.time + time, m_fRepeat = repeatRate });
-        }
-
-        public void CancelInvoke()
-        {
-            m_listInvokes.Clear();
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            m_listInvokes.RemoveAll(e => e.m_strMethod == methodName);
         }
     }
 }

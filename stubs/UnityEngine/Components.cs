@@ -22,6 +22,8 @@ namespace UnityEngine
 
     public class Collider : Component
     {
+        internal int m_iContactId;
+
         public bool enabled = true;
 
         public bool isTrigger;

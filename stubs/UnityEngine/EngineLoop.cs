@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): the player loop. It keeps the scene's objects, runs
-// one frame at a time (Start, FixedUpdate, trigger contacts, Update, coroutines, Invoke, LateUpdate,
+// one frame at a time (Start, FixedUpdate, trigger contacts, Update, coroutines, LateUpdate,
 // OnGUI, end-of-frame destroys, scene loads) and sends the engine's messages by reflection.
 using System;
 using System.Collections;
@@ -17,7 +17,6 @@ namespace UnityEngine
         static Dictionary<long, KeyValuePair<Collider, Collider>> s_dicContacts = new Dictionary<long, KeyValuePair<Collider, Collider>>();
         static Dictionary<string, Type> s_dicTypes = new Dictionary<string, Type>();
         static Dictionary<Type, Dictionary<string, MethodInfo>> s_dicMethods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
-        static Dictionary<Collider, int> s_dicColliderIds = new Dictionary<Collider, int>();
         static int s_iNextColliderId;
 
         [ThreadStatic]
@@ -25,6 +24,9 @@ namespace UnityEngine
 
         // Builds a scene's start objects; set by the Player. The scene names, in build order.
         public static Action<string> SceneBuilder;
+        // Called when a component is put on a placeholder, before its Awake: the Player fills the
+        // inspector slots the scene or prefab held.
+        public static Action<Component> PlaceholderComponentAdded;
         public static string[] SceneNames = new string[0];
         public static string LoadedLevelName = "";
         public static bool QuitRequested;
@@ -67,6 +69,12 @@ namespace UnityEngine
         // An active object by name or path; else a placeholder made earlier for that name.
         internal static GameObject FindInScene(string strName)
         {
+            return FindInScene(strName, false);
+        }
+
+        // With bAny, an inactive object of that name or path serves too (the host's look-ups).
+        internal static GameObject FindInScene(string strName, bool bAny)
+        {
             bool bRooted = strName.StartsWith("/");
             string[] arrParts = strName.Trim('/').Split('/');
             GameObject hPlaceholder = null;
@@ -76,7 +84,7 @@ namespace UnityEngine
                     continue;
                 if (hObject.activeInHierarchy)
                     return hObject;
-                if (hPlaceholder == null && hObject.m_bPlaceholder)
+                if (hPlaceholder == null && (hObject.m_bPlaceholder || bAny))
                     hPlaceholder = hObject;
             }
             return hPlaceholder;
@@ -131,6 +139,8 @@ namespace UnityEngine
             }
             hComponent.m_hGameObject = hObject;
             hObject.m_listComponents.Add(hComponent);
+            if (hObject.m_bPlaceholder && PlaceholderComponentAdded != null)
+                PlaceholderComponentAdded(hComponent);
             MonoBehaviour hBehaviour = hComponent as MonoBehaviour;
             if (hBehaviour != null)
             {
@@ -146,10 +156,10 @@ namespace UnityEngine
             if (!hBehaviour.m_bAwoken)
             {
                 hBehaviour.m_bAwoken = true;
-                CallMethod(hBehaviour, "Awake", null, true);
+                CallMethod(hBehaviour, "Awake", null);
             }
             if (hBehaviour.m_bEnabled && !hBehaviour.m_bDestroyed && hBehaviour.gameObject.activeInHierarchy)
-                CallMethod(hBehaviour, "OnEnable", null, true);
+                CallMethod(hBehaviour, "OnEnable", null);
         }
 
         // The object's active-in-hierarchy state flipped: wake or disable its subtree.
@@ -167,7 +177,7 @@ namespace UnityEngine
                 else
                 {
                     if (hBehaviour.m_bEnabled && hBehaviour.m_bAwoken)
-                        CallMethod(hBehaviour, "OnDisable", null, true);
+                        CallMethod(hBehaviour, "OnDisable", null);
                     foreach (Coroutine hCoroutine in hBehaviour.m_listCoroutines.ToArray())
                         StopCoroutine(hCoroutine);
                 }
@@ -187,12 +197,14 @@ namespace UnityEngine
             if (hMono.m_bEnabled)
                 Wake(hMono);
             else
-                CallMethod(hMono, "OnDisable", null, true);
+                CallMethod(hMono, "OnDisable", null);
         }
 
         // ---- messages ----
 
-        static MethodInfo FindMethod(Type hType, string strName)
+        // The method of that name (private or inherited too) taking no argument or one; with an
+        // argument the one-parameter form is preferred, without it the parameterless one.
+        static MethodInfo FindMethod(Type hType, string strName, bool bWithArg)
         {
             Dictionary<string, MethodInfo> dicMethods;
             if (!s_dicMethods.TryGetValue(hType, out dicMethods))
@@ -200,36 +212,37 @@ namespace UnityEngine
                 dicMethods = new Dictionary<string, MethodInfo>();
                 s_dicMethods[hType] = dicMethods;
             }
+            string strKey = bWithArg ? strName + "/1" : strName;
             MethodInfo hMethod;
-            if (dicMethods.TryGetValue(strName, out hMethod))
+            if (dicMethods.TryGetValue(strKey, out hMethod))
                 return hMethod;
             for (Type hUp = hType; hUp != null && hUp != typeof(MonoBehaviour) && hUp != typeof(Object); hUp = hUp.BaseType)
             {
                 foreach (MethodInfo hCandidate in hUp.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (hCandidate.Name == strName && hCandidate.GetParameters().Length <= 1 && !hCandidate.IsGenericMethodDefinition)
-                    {
+                    int iParams = hCandidate.GetParameters().Length;
+                    if (hCandidate.Name != strName || iParams > 1 || hCandidate.IsGenericMethodDefinition)
+                        continue;
+                    if (hMethod == null || iParams == (bWithArg ? 1 : 0))
                         hMethod = hCandidate;
-                        break;
-                    }
                 }
                 if (hMethod != null)
                     break;
             }
-            dicMethods[strName] = hMethod;
+            dicMethods[strKey] = hMethod;
             return hMethod;
         }
 
         internal static bool HasMethod(object hTarget, string strName)
         {
-            return FindMethod(hTarget.GetType(), strName) != null;
+            return FindMethod(hTarget.GetType(), strName, false) != null;
         }
 
-        // Calls the target's method of that name (private too) with the optional argument; an
-        // exception is logged, as Unity does, and the loop goes on.
-        internal static object CallMethod(object hTarget, string strName, object hArg, bool bQuiet)
+        // Calls the target's method of that name with the optional argument; an exception is
+        // logged, as Unity does, and the loop goes on.
+        internal static object CallMethod(object hTarget, string strName, object hArg)
         {
-            MethodInfo hMethod = FindMethod(hTarget.GetType(), strName);
+            MethodInfo hMethod = FindMethod(hTarget.GetType(), strName, hArg != null);
             if (hMethod == null)
                 return null;
             object[] arrArgs = null;
@@ -261,7 +274,7 @@ namespace UnityEngine
             foreach (Component hComponent in hObject.m_listComponents.ToArray())
             {
                 if (hComponent is MonoBehaviour && !hComponent.m_bDestroyed)
-                    CallMethod(hComponent, strName, hArg, false);
+                    CallMethod(hComponent, strName, hArg);
             }
         }
 
@@ -271,7 +284,7 @@ namespace UnityEngine
             foreach (MonoBehaviour hBehaviour in s_listBehaviours.ToArray())
             {
                 if (!hBehaviour.m_bDestroyed && hBehaviour.gameObject.activeInHierarchy)
-                    CallMethod(hBehaviour, strName, hArg, true);
+                    CallMethod(hBehaviour, strName, hArg);
             }
         }
 
@@ -386,25 +399,6 @@ namespace UnityEngine
             }
         }
 
-        static void RunInvokes(MonoBehaviour[] arrBehaviours)
-        {
-            foreach (MonoBehaviour hBehaviour in arrBehaviours)
-            {
-                if (hBehaviour.m_listInvokes.Count == 0 || hBehaviour.m_bDestroyed || !hBehaviour.gameObject.activeInHierarchy)
-                    continue;
-                foreach (MonoBehaviour.InvokeEntry hEntry in hBehaviour.m_listInvokes.ToArray())
-                {
-                    if (Time.time < hEntry.m_fTime || !hBehaviour.m_listInvokes.Contains(hEntry))
-                        continue;
-                    if (hEntry.m_fRepeat > 0f)
-                        hEntry.m_fTime += hEntry.m_fRepeat;
-                    else
-                        hBehaviour.m_listInvokes.Remove(hEntry);
-                    CallMethod(hBehaviour, hEntry.m_strMethod, null, false);
-                }
-            }
-        }
-
         // ---- the frame ----
 
         static bool Runs(MonoBehaviour hBehaviour)
@@ -417,7 +411,7 @@ namespace UnityEngine
             foreach (MonoBehaviour hBehaviour in arrBehaviours)
             {
                 if (hBehaviour.m_bStarted && Runs(hBehaviour))
-                    CallMethod(hBehaviour, strName, null, true);
+                    CallMethod(hBehaviour, strName, null);
             }
         }
 
@@ -432,7 +426,7 @@ namespace UnityEngine
                         continue;
                     hBehaviour.m_bStarted = true;
                     bAny = true;
-                    IEnumerator hRoutine = CallMethod(hBehaviour, "Start", null, true) as IEnumerator;
+                    IEnumerator hRoutine = CallMethod(hBehaviour, "Start", null) as IEnumerator;
                     if (hRoutine != null)
                         StartCoroutine(hBehaviour, hRoutine);
                 }
@@ -450,7 +444,6 @@ namespace UnityEngine
             RunTriggers();
             Call(arrBehaviours, "Update");
             RunCoroutines(arrBehaviours);
-            RunInvokes(arrBehaviours);
             Call(arrBehaviours, "LateUpdate");
             Call(arrBehaviours, "OnGUI");
             RunDestroys();
@@ -520,11 +513,10 @@ namespace UnityEngine
             if (hBehaviour != null)
             {
                 if (bActive && hBehaviour.m_bEnabled)
-                    CallMethod(hBehaviour, "OnDisable", null, true);
+                    CallMethod(hBehaviour, "OnDisable", null);
                 if (hBehaviour.m_bAwoken)
-                    CallMethod(hBehaviour, "OnDestroy", null, true);
+                    CallMethod(hBehaviour, "OnDestroy", null);
                 hBehaviour.m_listCoroutines.Clear();
-                hBehaviour.m_listInvokes.Clear();
                 s_listBehaviours.Remove(hBehaviour);
             }
             hComponent.m_bDestroyed = true;
@@ -579,7 +571,6 @@ namespace UnityEngine
             s_listDestroy.Clear();
             s_listSceneLoads.Clear();
             s_dicContacts.Clear();
-            s_dicColliderIds.Clear();
             LoadedLevelName = "";
             QuitRequested = false;
             Resources.Clear();
@@ -590,13 +581,9 @@ namespace UnityEngine
 
         static int ColliderId(Collider hCollider)
         {
-            int iId;
-            if (!s_dicColliderIds.TryGetValue(hCollider, out iId))
-            {
-                iId = ++s_iNextColliderId;
-                s_dicColliderIds[hCollider] = iId;
-            }
-            return iId;
+            if (hCollider.m_iContactId == 0)
+                hCollider.m_iContactId = ++s_iNextColliderId;
+            return hCollider.m_iContactId;
         }
 
         static bool Listens(GameObject hObject)

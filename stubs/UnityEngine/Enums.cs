@@ -4,8 +4,6 @@ namespace UnityEngine
     public enum RuntimePlatform
     {
         OSXEditor = 0,
-        OSXPlayer = 1,
-        WindowsPlayer = 2,
         WindowsEditor = 7,
         IPhonePlayer = 8,
         Android = 11
@@ -23,7 +21,6 @@ namespace UnityEngine
     public enum SystemLanguage
     {
         English = 10,
-        Korean = 23,
-        Unknown = 42
+        Korean = 23
     }
 }

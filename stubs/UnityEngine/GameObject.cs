@@ -181,15 +181,6 @@ namespace UnityEngine
             EngineLoop.SendMessage(this, methodName, value);
         }
 
-        public void BroadcastMessage(string methodName, object value = null)
-        {
-            if (!activeInHierarchy)
-                return;
-            EngineLoop.SendMessage(this, methodName, value);
-            foreach (Transform hChild in m_hTransform.m_listChildren.ToArray())
-                hChild.gameObject.BroadcastMessage(methodName, value);
-        }
-
         // Active objects by name, or by path ("a/b/c"; a leading '/' anchors at the root). A name no
         // live object has gives a blank placeholder of that name, kept for later look-ups.
         public static GameObject Find(string name)

@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+/// <summary>
+/// The wait room as the Player runs it: the scene's start class WaitRoom sets up UIWaitRoom, and
+/// typed clicks reach the button handlers the scene held.
+/// </summary>
+public class WaitRoomTests
+{
+    // A new session: boot to the login scene with no stored login, register a member as the guest
+    // login does; its player info leads to the wait room, which shows the bird once the bird list
+    // is in.
+    public WaitRoomTests()
+    {
+        Player.Host.Reset();
+        GlobalGameData.GetInstance().InitVariable();
+        Player.Host.Boot();
+        File.Delete(XmlDatabase.GetInstance().GetOptionXmlDataPath("KakaoLogin.xml"));
+        FramesUntil(() => UnityEngine.Object.FindObjectOfType(typeof(Login)) != null);
+        Player.Host.Frames(2);
+        Character.GetInstance().m_stCharacterInfo.m_sUniqueID = "0";
+        cGameNetwork.GetInstance().Register(string.Empty);
+        FramesUntil(() => UnityEngine.Object.FindObjectOfType(typeof(WaitRoom)) != null);
+        FramesUntil(() => Player.Host.Command("dump WaitRoom_MyCharacter/Shop_MyCharacter1").Contains("Char_"));
+    }
+
+    // Shop room, hatch an egg through its steps, sell the new pet: the sale asks in the notice
+    // first, and only its Confirm sends sellbird; the reply takes the pet off the list.
+    [Fact]
+    public void SellingAPetAsksInTheNoticeAndConfirmSendsSellbird()
+    {
+        Player.Host.Command("click Window_WaitRoom/WaitRoom_Right/Btn_Shop ShopRoomInvoke OnClickedShopRoomBtn");
+        Player.Host.Command("click Window_WaitRoom_Shop/Btn_EggSpawn ShopRoomInvoke OnClickedEggSpawnBtn");
+        Player.Host.Command("click Panel_Spawn1/Btn_OK cSpawnInvoke OnClickedSpawnOKBtn");
+        FramesUntil(() => UIWaitRoom.GetInstance().m_bHatchEgg);
+        Player.Host.Command("click Panel_Spawn2/SpawnStep1 cSpawnInvoke OnClickedSpawnEggBtn");
+        Player.Host.Command("click Panel_Spawn2/SpawnStep3 cSpawnInvoke OnClickedSpawnHatchBtn");
+        string sPet = GlobalGameData.GetInstance().m_NewPetList.Last();
+        Assert.True(PetListed(sPet));
+
+        int iFirst = GameServer.ServerHost.Requests.Count;
+        Player.Host.Command("click Panel_Spawn3/Btn_Sell cSpawnInvoke OnClickedSpawnSellBtn");
+        Player.Host.Frames(5);
+
+        Assert.StartsWith("Panel_Notice", Player.Host.Command("dump Panel_Notice"));
+        Assert.Contains(cStringTable.GetInstance().GetUIStringDataByIndex(1).m_sText, Player.Host.Command("dump Label_NoticeMessage"));
+        Assert.DoesNotContain("sellbird", RequestsSince(iFirst));
+
+        Player.Host.Command("click Btn_NoticeConfirm cNoticeInvoke OnClickedConfirmBtn");
+        FramesUntil(() => !PetListed(sPet));
+
+        Assert.Contains("sellbird", RequestsSince(iFirst));
+        Assert.False(PetListed(sPet));
+        Assert.Equal(string.Empty, Player.Host.Command("dump Panel_Notice"));
+    }
+
+    static bool PetListed(string sSID)
+    {
+        return Character.GetInstance().m_stCharacterInfo.m_MyPetList.Any(x => x.br_sid == sSID);
+    }
+
+    static List<string> RequestsSince(int iFirst)
+    {
+        lock (GameServer.ServerHost.Requests)
+        {
+            return GameServer.ServerHost.Requests.Skip(iFirst).ToList();
+        }
+    }
+
+    static void FramesUntil(Func<bool> condition)
+    {
+        DateTime hEnd = DateTime.UtcNow.AddSeconds(10);
+        while (!condition() && DateTime.UtcNow < hEnd)
+        {
+            Player.Host.Frames(1);
+            Thread.Sleep(5);
+        }
+    }
+}
