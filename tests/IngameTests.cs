@@ -38,7 +38,7 @@ public class IngameTests
             Player.Host.Frames(60);
             GlobalGameData g = GlobalGameData.GetInstance();
             Character c = Character.GetInstance();
-            m_hOut.WriteLine($"t={i} pos={g.vBirdPos} ui={(float)g.fUIScoreAccumPos} stage={(int)g.m_iCurStage} chick={(int)c.ChickCount} feather={(float)c.FeatherCount} fever={g.bFever} over={g.bGameOver} coins={(int)c.CoinScore} score={(int)c.GameScore} relay={c.m_stCharacterInfo.m_iRelayCount} scene={UnityEngine.Application.loadedLevelName}");
+            m_hOut.WriteLine($"t={i} pos={g.vBirdPos} ui={(float)g.fUIScoreAccumPos} stage={(int)g.m_iCurStage} chick={(int)c.ChickCount} feather={(float)c.FeatherCount} fever={g.bFever} over={g.bGameOver} coins={(int)c.CoinScore} score={(int)c.GameScore} relay={c.m_stCharacterInfo.m_iRelayCount} scene={SceneManager.GetInstance().GetCurScene()}");
         }
     }
 

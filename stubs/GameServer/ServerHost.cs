@@ -25,8 +25,16 @@ namespace GameServer
         public static List<string> Requests { get; } = new List<string>();
 
         /// <summary>
+        /// While set (title, text, second line, progress in percent), every request is answered
+        /// with the maintenance notice. GAME_SERVER_MAINTENANCE="title|text|line|percent" sets it
+        /// at the first start.
+        /// </summary>
+        public static string[] Maintenance;
+
+        /// <summary>
         /// Starts the listener on a free port of 127.0.0.1 with an empty state and returns its base
-        /// URL. While it runs, a second call returns the same URL.
+        /// URL. While it runs, a second call returns the same URL; after Stop it comes back on the
+        /// same URL with the state it had, as a restarted server keeps its data.
         /// </summary>
         public static string Start()
         {
@@ -35,16 +43,21 @@ namespace GameServer
                 return m_strUrl;
             }
 
-            TcpListener hProbe = new TcpListener(IPAddress.Loopback, 0);
-            hProbe.Start();
-            int iPort = ((IPEndPoint)hProbe.LocalEndpoint).Port;
-            hProbe.Stop();
-
-            m_strUrl = "http://127.0.0.1:" + iPort;
-            m_hHandlers = new Handlers();
-            lock (Requests)
+            if (m_strUrl == null)
             {
-                Requests.Clear();
+                TcpListener hProbe = new TcpListener(IPAddress.Loopback, 0);
+                hProbe.Start();
+                int iPort = ((IPEndPoint)hProbe.LocalEndpoint).Port;
+                hProbe.Stop();
+
+                m_strUrl = "http://127.0.0.1:" + iPort;
+                m_hHandlers = new Handlers();
+                lock (Requests)
+                {
+                    Requests.Clear();
+                }
+                string strMaintenance = Environment.GetEnvironmentVariable("GAME_SERVER_MAINTENANCE");
+                Maintenance = string.IsNullOrEmpty(strMaintenance) ? null : strMaintenance.Split('|');
             }
             m_hListener = new HttpListener();
             m_hListener.Prefixes.Add(m_strUrl + "/");
@@ -95,7 +108,8 @@ namespace GameServer
                 string strReply;
                 try
                 {
-                    strReply = m_hHandlers.Answer(strType, ReadForm(hContext.Request));
+                    string[] arrMaintenance = Maintenance;
+                    strReply = arrMaintenance != null ? UnderMaintenance(arrMaintenance) : m_hHandlers.Answer(strType, ReadForm(hContext.Request));
                 }
                 catch (Exception e)
                 {
@@ -108,6 +122,17 @@ namespace GameServer
                 hContext.Response.OutputStream.Write(arrBody, 0, arrBody.Length);
                 hContext.Response.Close();
             }
+        }
+
+        /// <summary>
+        /// The reply the client takes for maintenance: DATA with UNDER_PROGRESS; the text may
+        /// hold "\\n" for a line break, as the client reads it.
+        /// </summary>
+        static string UnderMaintenance(string[] arrNotice)
+        {
+            return LitJson.JsonMapper.ToJson(Handlers.D("RESULT", "FAIL", "DATA", Handlers.D(
+                "ERROR_CODE", "UNDER_MAINTENANCE", "ERROR_DESC", arrNotice[1], "UNDER_PROGRESS_TITLE", arrNotice[0],
+                "UNDER_PROGRESS_TEXT", arrNotice[2], "UNDER_PROGRESS", arrNotice[3])));
         }
 
         /// <summary>

@@ -13,12 +13,14 @@ namespace Player
     {
         public const string BootScene = "Scene_Title";
 
-        // Scene -> its start objects: "object path: Class", or "object path" for a plain scene object.
+        // Scene -> its start objects: "object path: Class", or "object path" for a plain scene object;
+        // a leading '-' marks an object the scene held inactive.
         static readonly Dictionary<string, string[]> s_dicScenes = new Dictionary<string, string[]>
         {
             { BootScene, new[] {
-                "SceneManager: SceneManager", "SceneManager: Command", "Title: Title",
-                "SceneManager/SoundObject/Sound_Music", "SceneManager/SoundObject/Sound_Effect" } },
+                "SceneManager: SceneManager", "SceneManager: Command", "SceneManager: CrashReport", "Title: Title",
+                "SceneManager/SoundObject/Sound_Music", "SceneManager/SoundObject/Sound_Effect",
+                "-SceneManager/UI_Main/Notice", "-SceneManager/UI_Main/DisconnectNotice", "-SceneManager/UI_Main/Popup_Exit" } },
             { "Scene_Loading_And", new[] { "Loading: Loading" } },
             { "Scene_Login_And", new[] { "Login: Login" } },
             { "Scene_Tutorial_And", new[] { "Tutorial: Tutorial" } },
@@ -26,7 +28,7 @@ namespace Player
             { "Scene_Ingame_And", new[] {
                 "IngamePlay/Panel", "Ingame: Ingame", "GameLayer: GameLayer",
                 "Layer1Root: Layer1", "Layer2Root: Layer2", "Layer3Root: Layer3", "Layer5Root: Layer5",
-                "MyCharacter: cCharacterController", "FastUpDown: cFastUpDown",
+                "MyCharacter: cCharacterController", "MyCharacter: cCharacterCollideController", "FastUpDown: cFastUpDown",
                 "GameLayer/Panel", "GameLayer/Camera", "Layer3Root/Panel", "Layer3Root/EffectNight",
                 "Layer5Root/Panel" } },
             { "Scene_Result_And", new[] { "Result: Result" } },
@@ -127,8 +129,10 @@ namespace Player
             List<GameObject> listRoots = new List<GameObject>();
             foreach (string strEntry in arrEntries)
             {
-                string[] arrParts = strEntry.Split(':');
+                string[] arrParts = strEntry.TrimStart('-').Split(':');
                 GameObject hObject = GameObject.Find(arrParts[0].Trim());
+                if (strEntry.StartsWith("-"))
+                    hObject.SetActive(false);
                 GameObject hRoot = hObject.transform.root.gameObject;
                 if (!listRoots.Contains(hRoot))
                 {
@@ -256,16 +260,20 @@ namespace Player
 
         internal static bool HasQuit;
 
-        // Sends OnApplicationQuit and stops the game-server stand-in the host started.
+        // Sends OnApplicationQuit and, once the requests in flight are answered (the logout it
+        // sends), stops the game-server stand-in the host started.
         internal static void Quit()
         {
             HasQuit = true;
             EngineLoop.SendToAll("OnApplicationQuit", null);
+            for (int i = 0; i < 300 && WWW.s_iRunning > 0; i++)
+                System.Threading.Thread.Sleep(10);
             Type hServer = Type.GetType("GameServer.ServerHost");
             if (hServer != null && s_strServerUrl != null && string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_SERVER_URL")))
             {
                 hServer.GetMethod("Stop").Invoke(null, null);
                 s_strServerUrl = null;
+                Console.WriteLine("[Host] the game server received: " + string.Join(", ", (List<string>)hServer.GetProperty("Requests").GetValue(null)));
             }
             EngineLoop.QuitRequested = true;
         }

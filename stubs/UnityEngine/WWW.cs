@@ -10,6 +10,8 @@ namespace UnityEngine
     public class WWW
     {
         static readonly HttpClient s_hClient = new HttpClient(new HttpClientHandler { UseProxy = false });
+        // Requests still running (the host lets them finish before it stops the server).
+        internal static int s_iRunning;
 
         volatile bool m_bDone;
         byte[] m_arrBytes;
@@ -30,6 +32,7 @@ namespace UnityEngine
 
         void Begin(HttpRequestMessage hRequest)
         {
+            System.Threading.Interlocked.Increment(ref s_iRunning);
             Task.Run(async () =>
             {
                 try
@@ -54,6 +57,7 @@ namespace UnityEngine
                 {
                     hRequest.Dispose();
                     m_bDone = true;
+                    System.Threading.Interlocked.Decrement(ref s_iRunning);
                 }
             });
         }
