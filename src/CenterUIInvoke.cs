@@ -61,6 +61,18 @@ public class CenterUIInvoke : MonoBehaviour {
 		OnClickedBabyEquipSlot2,
 		OnClickedBirdBookPosting,
 		OnClickedGiftBoxBtn,
+		OnClickedBirdSelectRelayBtn,
+		OnClickedBirdSelectRelayCancelBtn,
+		OnClickedAutoFlyOpenBtn,
+		OnClickedAutoFlyCloseBtn,
+		OnClickedWaitRoomBackBtn,
+		OnClickedEventOpenBtn,
+		OnClickedEventViewBtn,
+		OnClickedEventCloseBtn,
+		OnClickedEventMoonTodayBtn,
+		OnClickedEventMoonGetBtn,
+		OnClickedBirdBookSelectBtn,
+		OnClickedBirdBookBuyBtn,
 	} ;
 	public Trigger trigger = Trigger.OnClickedCenterChangeMySlotBtn;
 
@@ -310,6 +322,55 @@ public class CenterUIInvoke : MonoBehaviour {
 		else if( enabled && trigger == Trigger.OnClickedGiftBoxBtn )
 		{
 			UIWaitRoom.GetInstance().SetGiftBox();
+		}
+		else if( enabled && trigger == Trigger.OnClickedBirdSelectRelayBtn )
+		{
+			UIWaitRoom.GetInstance().SetRelay();
+		}
+		else if( enabled && trigger == Trigger.OnClickedBirdSelectRelayCancelBtn )
+		{
+			UIWaitRoom.GetInstance().SetCancelRelay();
+		}
+		else if( enabled && trigger == Trigger.OnClickedAutoFlyOpenBtn )
+		{
+			UIWaitRoom.GetInstance().SetAutoFlyWaitroom();
+		}
+		else if( enabled && trigger == Trigger.OnClickedAutoFlyCloseBtn )
+		{
+			UIWaitRoom.GetInstance().CloseAutoFly();
+		}
+		else if( enabled && trigger == Trigger.OnClickedWaitRoomBackBtn )
+		{
+			// The back button of the gift box, invite and event list title bars.
+			UIWaitRoom.GetInstance().SetWaitRoom();
+		}
+		else if( enabled && trigger == Trigger.OnClickedEventOpenBtn )
+		{
+			UIWaitRoom.GetInstance().OpenEventList();
+		}
+		else if( enabled && trigger == Trigger.OnClickedEventViewBtn )
+		{
+			UIWaitRoom.GetInstance().OpenEventLink();
+		}
+		else if( enabled && trigger == Trigger.OnClickedEventCloseBtn )
+		{
+			UIWaitRoom.GetInstance().CloseLoginEventImage();
+		}
+		else if( enabled && trigger == Trigger.OnClickedEventMoonTodayBtn )
+		{
+			UIWaitRoom.GetInstance().SendMoonToday();
+		}
+		else if( enabled && trigger == Trigger.OnClickedEventMoonGetBtn )
+		{
+			UIWaitRoom.GetInstance().SendMoonSuccess();
+		}
+		else if( enabled && trigger == Trigger.OnClickedBirdBookSelectBtn )
+		{
+			UIWaitRoom.GetInstance().OpenSelectBirdBook( gameObject.GetComponent<cBirdBookInfo>().m_iIndexInList );
+		}
+		else if( enabled && trigger == Trigger.OnClickedBirdBookBuyBtn )
+		{
+			UIWaitRoom.GetInstance().OpenConfirmSelectBabySpawn();
 		}
 	}
 }

@@ -21,6 +21,11 @@ public class ShopRoomInvoke : MonoBehaviour
 		OnClickedEggSpawnBtn,
 
 		OnClickedShopRoomBtn,
+
+		OnClickedChargeStarBtn,
+		OnClickedChargeCoinBtn,
+		OnClickedChargeWingBtn,
+		OnClickedChargeCloseBtn,
 	} ;
 
 	public	Trigger		trigger = Trigger.OnClickedStartGameBtn;
@@ -101,6 +106,22 @@ public class ShopRoomInvoke : MonoBehaviour
 		else if( enabled && trigger == Trigger.OnClickedShopRoomBtn )
 		{
 			UIWaitRoom.GetInstance().SetShopRoom();
+		}
+		else if( enabled && trigger == Trigger.OnClickedChargeStarBtn )
+		{
+			UIWaitRoom.GetInstance().SetShopList( eShopSelect.eShopSelect_Star );
+		}
+		else if( enabled && trigger == Trigger.OnClickedChargeCoinBtn )
+		{
+			UIWaitRoom.GetInstance().SetShopList( eShopSelect.eShopSelect_Coin );
+		}
+		else if( enabled && trigger == Trigger.OnClickedChargeWingBtn )
+		{
+			UIWaitRoom.GetInstance().SetShopList( eShopSelect.eShopSelect_Wing );
+		}
+		else if( enabled && trigger == Trigger.OnClickedChargeCloseBtn )
+		{
+			UIWaitRoom.GetInstance().CloseShopList();
 		}
 	}
 }

@@ -568,6 +568,24 @@ public partial class UIWaitRoom
         OpenSelectEventMap();
     }
 
+    /// <summary>
+    /// The wait room's event button: the event list in place of the lobby; SetWaitRoom closes it.
+    /// </summary>
+    public void OpenEventList()
+    {
+        m_eStatus = eWaitRoomStatus.eWaitRoomStatus_Event;
+        m_UITopTitle.m_UITopMain.SetActive(false);
+        m_UICenter.m_UICenterUIWaitRoom.m_UICenterUIWaitRoom.SetActive(false);
+        m_UIWaitRoom.m_UIWaitRoomMain.SetActive(false);
+
+        m_UITopTitle.m_UITopEvent.SetActive(true);
+        m_UIEvent.m_UIEventCategory.SetActive(true);
+    }
+
+    /// <summary>
+    /// The entry's image is shown in the event window. cEventCategory.Start empties the entry's
+    /// info and nothing fills it again, so the image (and a link's address) may be empty.
+    /// </summary>
     public void OpenBurningTimeEvent(cEventCategory hOwner)
     {
         m_eStatus = eWaitRoomStatus.eWaitRoomStatus_Event;
@@ -575,7 +593,7 @@ public partial class UIWaitRoom
         m_UIEventWindow.m_UIEventMain.gameObject.SetActive(true);
         m_UIEventWindow.m_UIEventMain.transform.FindChild("Btn_Close1").gameObject.SetActive(true);
         m_UIEventWindow.m_UIEventMain.transform.FindChild("Btn_View").gameObject.SetActive(false);
-        LoadEventImage(hOwner.m_stEventInfo.m_sImgName);
+        LoadEventImage(hOwner.m_stEventInfo.m_sImgName ?? string.Empty);
     }
 
     public void OpenGoldenTimeEvent(cEventCategory hOwner)
@@ -585,7 +603,7 @@ public partial class UIWaitRoom
         m_UIEventWindow.m_UIEventMain.gameObject.SetActive(true);
         m_UIEventWindow.m_UIEventMain.transform.FindChild("Btn_Close1").gameObject.SetActive(true);
         m_UIEventWindow.m_UIEventMain.transform.FindChild("Btn_View").gameObject.SetActive(false);
-        LoadEventImage(hOwner.m_stEventInfo.m_sImgName);
+        LoadEventImage(hOwner.m_stEventInfo.m_sImgName ?? string.Empty);
     }
 
     /// <summary>
@@ -599,7 +617,7 @@ public partial class UIWaitRoom
         m_UIEventWindow.m_UIEventMain.transform.FindChild("Btn_Close1").gameObject.SetActive(false);
         m_UIEventWindow.m_UIEventMain.transform.FindChild("Btn_View").gameObject.SetActive(true);
         GlobalGameData.GetInstance().m_sEventURL = hOwner.m_stEventInfo.m_sURL;
-        LoadEventImage(hOwner.m_stEventInfo.m_sImgName);
+        LoadEventImage(hOwner.m_stEventInfo.m_sImgName ?? string.Empty);
     }
 
     /// <summary>

@@ -128,7 +128,7 @@ public partial class UIWaitRoom
 		else if (iSlot == "1")
 		{
 			TempString = "Baby_";
-			sName = GlobalGameData.GetInstance().GetBirdNameBYSID(iBabySID);
+			sName = GlobalGameData.GetInstance().GetPetNameBYSID(iBabySID);
 			TempString += temp.br_code_sid;
 			BundlePath = "Bird/Baby/Baby_" + temp.br_code_sid;
 			BabyFont = (GameObject)Resources.Load(BundlePath);	
@@ -173,7 +173,7 @@ public partial class UIWaitRoom
 		else if (iSlot == "2")
 		{
 			TempString = "Baby_";
-			sName = GlobalGameData.GetInstance().GetBirdNameBYSID(iBabySID);
+			sName = GlobalGameData.GetInstance().GetPetNameBYSID(iBabySID);
 			TempString += temp.br_code_sid;
 			BundlePath = "Bird/Baby/Baby_" + temp.br_code_sid;
 			BabyFont = (GameObject)Resources.Load(BundlePath);	

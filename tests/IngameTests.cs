@@ -25,6 +25,7 @@ public class IngameTests
         Player.Host.Frames(5);
     }
 
+    bool m_bLastFever;
     [Fact]
     public void Scratch()
     {
@@ -35,7 +36,11 @@ public class IngameTests
         {
             if (i % 3 == 0) Player.Host.Command("press");
             if (i % 3 == 2) Player.Host.Command("release");
-            Player.Host.Frames(60);
+            for (int f = 0; f < 60; f++) { Player.Host.Frames(1); if (GlobalGameData.GetInstance().bFever != m_bLastFever) { m_bLastFever = GlobalGameData.GetInstance().bFever; m_hOut.WriteLine("fever " + m_bLastFever + " chick=" + (int)Character.GetInstance().ChickCount); } }
+            if ((float)GlobalGameData.GetInstance().fTimeScale == 0f) { m_hOut.WriteLine(Player.Host.Command("dump Relay_Waiting")); m_hOut.WriteLine(Player.Host.Command("click Relay_Waiting/Btn_Close IngameInvoke OnClickedCloseStarRelayBtn")); }
+            if (i > 12) Thread.Sleep(100);
+            if (i == 200) m_hOut.WriteLine(Player.Host.Command("dump"));
+            m_hOut.WriteLine(string.Join(",", GameServer.ServerHost.Requests.Skip(Math.Max(0, GameServer.ServerHost.Requests.Count - 4))));
             GlobalGameData g = GlobalGameData.GetInstance();
             Character c = Character.GetInstance();
             m_hOut.WriteLine($"t={i} pos={g.vBirdPos} ui={(float)g.fUIScoreAccumPos} stage={(int)g.m_iCurStage} chick={(int)c.ChickCount} feather={(float)c.FeatherCount} fever={g.bFever} over={g.bGameOver} coins={(int)c.CoinScore} score={(int)c.GameScore} relay={c.m_stCharacterInfo.m_iRelayCount} scene={SceneManager.GetInstance().GetCurScene()}");

@@ -41,7 +41,7 @@ namespace GameServer
             return OkResult(D("pl_sid", p.m_iSID, "pl_name", Encrypt(p.m_hMember.m_strName), "pl_cash", p.m_iStar, "pl_coin", p.m_iCoin,
                 "pl_level", Level(p.m_iExp), "pl_exp", p.m_iExp, "pl_strength", p.m_iWings, "pl_strengthdate", p.m_lWingDate,
                 "pl_score", p.m_iScore, "pl_score_max", p.m_iScoreMax, "pl_score_last", p.m_iScoreLast, "pl_updatedate", p.m_lUpdateDate, "server_time", Now(),
-                "pl_bird", p.m_iBird, "pl_pet1", p.m_iPet1, "pl_pet2", p.m_iPet2,
+                "pl_bird", p.m_iBird, "pl_pet1", PetSlot(p, 1), "pl_pet2", PetSlot(p, 2),
                 "pl_bird_code", BirdCode(p, p.m_iBird), "pl_pet1_code", BirdCode(p, p.m_iPet1), "pl_pet2_code", BirdCode(p, p.m_iPet2),
                 "pl_birdnest_size", p.m_iBirdNest, "pl_petnest_size", p.m_iPetNest,
                 "pl_autofly_starttime", p.m_lAutoStart, "pl_autofly_progress", AutoDue(p), "pl_autofly_count", p.m_iAutoCount,
@@ -250,7 +250,7 @@ namespace GameServer
             long lNext;
 
             List<Dictionary<string, object>> listRows = listRanked.Select((x, i) => D("pl_rank", i + 1, "pl_sid", x.m_iSID, "mb_sid", x.m_hMember.m_iSID,
-                    "mb_id", x.m_hMember.m_strID, "mb_img_url", Encrypt(x.m_hMember.m_strImgUrl), "pl_name", Encrypt(x.m_hMember.m_strName), "pl_level", Level(x.m_iExp),
+                    "mb_id", x.m_hMember.m_strID, "mb_img_url", RankText(x.m_hMember.m_strImgUrl, bLastWeek), "pl_name", RankText(x.m_hMember.m_strName, bLastWeek), "pl_level", Level(x.m_iExp),
                     "pl_bird", x.m_iBird, "pl_pet1", x.m_iPet1, "pl_pet2", x.m_iPet2, "pl_bird_code", BirdCode(x, x.m_iBird), "pl_pet1_code", BirdCode(x, x.m_iPet1), "pl_pet2_code", BirdCode(x, x.m_iPet2),
                     "pl_score", bLastWeek ? x.m_iScoreLast : x.m_iScore, "pl_score_max", x.m_iScoreMax, "pl_score_last", x.m_iScoreLast,
                     "pl_meter", x.m_iMeter, "pl_meter_max", x.m_iMeterMax, "pl_meter_last", x.m_iMeterLast, "pl_updatedate", x.m_lUpdateDate,
@@ -262,6 +262,13 @@ namespace GameServer
                 "MYRANK_DATA", D("pl_rank", listRanked.IndexOf(p) + 1, "pl_score", bLastWeek ? p.m_iScoreLast : p.m_iScore, "pl_meter_mileage", p.m_lMeterSum % MILEAGE_METER,
                     "pl_meter_sum", p.m_lMeterSum, "pl_meter_mileage_coin", p.m_iMileageCoin),
                 "CHANGE_STAT", "0"));
+        }
+
+        // This week's rows are shown as they come (UIWaitRoom.UpdateScrollViewFriendsList,
+        // OpenUserInfo, UIResult); last week's are decrypted (UIWaitRoom.SetLastWeekRanking).
+        string RankText(string strText, bool bEncrypt)
+        {
+            return bEncrypt ? Encrypt(strText) : strText;
         }
 
         /// <summary>
@@ -287,7 +294,8 @@ namespace GameServer
             return OkResult(p.m_listBirds.Where(b => (strPetYN != "Y" && strPetYN != "N") || b.m_strPetYN == strPetYN).Select(BirdData).ToList());
         }
 
-        // Slot 0 takes a bird, slots 1 and 2 a pet or "0" to empty them.
+        // Slot 0 takes a bird, slots 1 and 2 a pet or "0" to empty them; the pet already in that
+        // slot comes out of it (the pet panel's Equip-off sends it again, UIWaitRoom.SelectBabyEquipOff).
         string EquipBird(Dictionary<string, string> f)
         {
             PlayerRecord p = PlayerOf(f);
@@ -301,9 +309,9 @@ namespace GameServer
             {
                 p.m_iBird = b.m_iSID;
             }
-            else if ((strSlot == "1" || strSlot == "2") && (Field(f, "m_nBirdSID") == "0" || (b != null && b.m_strPetYN == "Y")))
+            else if ((strSlot == "1" || strSlot == "2") && ToInt(strSlot) <= p.m_iPetSlot && (Field(f, "m_nBirdSID") == "0" || (b != null && b.m_strPetYN == "Y")))
             {
-                int iSID = b == null ? 0 : b.m_iSID;
+                int iSID = b == null || (strSlot == "1" ? p.m_iPet1 : p.m_iPet2) == b.m_iSID ? 0 : b.m_iSID;
                 p.m_iPet1 = strSlot == "1" ? iSID : p.m_iPet1 == iSID ? 0 : p.m_iPet1;
                 p.m_iPet2 = strSlot == "2" ? iSID : p.m_iPet2 == iSID ? 0 : p.m_iPet2;
             }
@@ -311,18 +319,34 @@ namespace GameServer
             {
                 return Fail("BIRD_NOT_EXIST", "This bird cannot go into that slot.");
             }
-            return OkResult(D("m_nSlot", strSlot, "m_nBirdSID", Field(f, "m_nBirdSID"), "pl_bird", p.m_iBird, "pl_pet1", p.m_iPet1, "pl_pet2", p.m_iPet2));
+            return OkResult(D("m_nSlot", strSlot, "m_nBirdSID", Field(f, "m_nBirdSID"), "pl_bird", p.m_iBird, "pl_pet1", PetSlot(p, 1), "pl_pet2", PetSlot(p, 2)));
+        }
+
+        // The star price of the bird book; 0: not for sale (UIWaitRoom.OpenSelectBirdBook).
+        // A pet slot not bought yet reads "-1" (UIWaitRoom.RecvBuyPetSlot), an empty one "0".
+        static int PetSlot(PlayerRecord p, int iSlot)
+        {
+            return iSlot > p.m_iPetSlot ? -1 : iSlot == 1 ? p.m_iPet1 : p.m_iPet2;
         }
 
         int PriceOf(Dictionary<string, string> dicCode)
         {
-            return Get(dicCode, "br_code_price") == "0" ? 10 : ToInt(Get(dicCode, "br_code_price"));
+            return ToInt(Get(dicCode, "br_code_price"));
+        }
+
+        // The birds of the book and of the eggs: those with an option of their own (not the
+        // chick of the night cage). The client reads each as row br_code_sid - 1 of its table.
+        List<Dictionary<string, string>> Hatchable()
+        {
+            return m_listCodes.Where(c => Get(c, "br_code_option") != "0").ToList();
         }
 
         /// <summary>
         /// m_nOpton 0..2: an egg priced by item row 1000+n (n = 2 takes the stars of the hatch
-        /// price) whose pet has at least grade n; 99: the free egg of the day (300 coins instead
-        /// when the pet nest is full); 100: the pet of code m_nBirdSID for its star price.
+        /// price) whose pet has at least grade n; 99: the free egg of the day of bird m_nBirdSID
+        /// (a star instead when that bird has the day-star option 1031, 300 coins when it has the
+        /// day-coin option 1032 or the pet nest is full); 100: the pet of code m_nBirdSID for its
+        /// star price.
         /// </summary>
         string HatchEgg(Dictionary<string, string> f)
         {
@@ -333,9 +357,10 @@ namespace GameServer
             }
             int iOption = ToInt(Field(f, "m_nOpton"));
             bool bNestFull = p.m_listBirds.Count(b => b.m_strPetYN == "Y") >= p.m_iPetNest;
-            string strCode = Get(m_listCodes[m_hRandom.Next(m_listCodes.Count)], "br_code_sid");
+            List<Dictionary<string, string>> listEggs = Hatchable();
+            string strCode = Get(listEggs[m_hRandom.Next(listEggs.Count)], "br_code_sid");
             int iGrade = m_hRandom.Next(0, 5);
-            int iAddCoin = 0;
+            int iAddCoin = 0, iAddStar = 0;
 
             if (bNestFull && iOption != 99)
             {
@@ -348,14 +373,16 @@ namespace GameServer
                     return Fail("ALREADY_HATCHED", "The next egg comes tomorrow.");
                 }
                 p.m_lDailyHatch = Day(Now());
-                iAddCoin = bNestFull ? 300 : 0;
+                BirdRecord hDayBird = FindBird(p, Field(f, "m_nBirdSID"));
+                iAddStar = hDayBird != null && hDayBird.m_arrOptionSID.Contains("1031") ? 1 : 0;
+                iAddCoin = iAddStar == 0 && (bNestFull || (hDayBird != null && hDayBird.m_arrOptionSID.Contains("1032"))) ? 300 : 0;
             }
             else if (iOption == 100)
             {
                 strCode = Field(f, "m_nBirdSID");
-                if (Code(strCode) == null)
+                if (Code(strCode) == null || PriceOf(Code(strCode)) == 0)
                 {
-                    return Fail("BIRD_NOT_EXIST", "This bird does not exist.");
+                    return Fail("BIRD_NOT_EXIST", "This bird is not for sale.");
                 }
                 if (p.m_iStar < PriceOf(Code(strCode)))
                 {
@@ -382,15 +409,17 @@ namespace GameServer
             }
 
             p.m_iCoin += iAddCoin;
-            BirdRecord hPet = iAddCoin > 0 ? new BirdRecord { m_strCode = "0" } : NewBird(p, strCode, "Y", iGrade);
+            p.m_iStar += iAddStar;
+            BirdRecord hPet = iAddCoin + iAddStar > 0 ? new BirdRecord { m_strCode = "0" } : NewBird(p, strCode, "Y", iGrade);
             return OkResult(D("br_sid", hPet.m_iSID, "br_grade", hPet.m_iGrade, "br_level", hPet.m_iLevel, "pl_star", p.m_iStar, "pl_coin", p.m_iCoin,
-                "add_coin", iAddCoin, "add_star", 0, "br_code_sid", hPet.m_strCode,
+                "add_coin", iAddCoin, "add_star", iAddStar, "br_code_sid", hPet.m_strCode,
                 "br_code_pet_option1", hPet.m_arrOptionSID[0] ?? "0", "br_code_pet_option2", hPet.m_arrOptionSID[1] ?? "0", "br_code_pet_option3", hPet.m_arrOptionSID[2] ?? "0",
                 "br_code_pet_option1_fix", hPet.m_arrOptionVal[0] ?? "0", "br_code_pet_option2_fix", hPet.m_arrOptionVal[1] ?? "0", "br_code_pet_option3_fix", hPet.m_arrOptionVal[2] ?? "0",
                 "br_beak", "1", "br_wing", "1", "br_eye", "1"));
         }
 
-        // A bird or pet sells for 100 coins a grade step and level; the bird in use cannot be sold.
+        // A bird sells for the price its panel shows (UIWaitRoom.OpenSelectBirdOption): 300 coins
+        // x level^2 x grade (grade 0 counts as 1), a pet for half; the bird in use cannot be sold.
         string SellBird(Dictionary<string, string> f)
         {
             PlayerRecord p = PlayerOf(f);
@@ -411,7 +440,7 @@ namespace GameServer
             p.m_iPet1 = p.m_iPet1 == b.m_iSID ? 0 : p.m_iPet1;
             p.m_iPet2 = p.m_iPet2 == b.m_iSID ? 0 : p.m_iPet2;
             p.m_iRelay = p.m_iRelay == b.m_iSID ? 0 : p.m_iRelay;
-            p.m_iCoin += (b.m_iGrade + 1) * 100 * b.m_iLevel;
+            p.m_iCoin += 300 * b.m_iLevel * b.m_iLevel * Math.Max(1, b.m_iGrade) / (b.m_strPetYN == "Y" ? 2 : 1);
             return OkResult(D("br_sid", b.m_iSID, "pl_coin", p.m_iCoin));
         }
 
@@ -687,6 +716,7 @@ namespace GameServer
         /// <summary>
         /// The moon event: every player's meters add up toward the moon. "GET_TODAY" pays a star
         /// once a day after TODAY_METER_GOAL meters, "GET_MOON" 10 stars once the moon is reached.
+        /// The list's names go plain: the moon panel shows them as they come (UIWaitRoom.SetEventMoon).
         /// </summary>
         string GetMoonMeter(Dictionary<string, string> f)
         {
@@ -719,7 +749,7 @@ namespace GameServer
             return OkResult(D("total_meter", lTotal, "today_meter", p.m_lTodayMeter, "pl_cash", p.m_iStar, "moon_meter_goal", MOON_METER_GOAL,
                 "today_meter_goal", TODAY_METER_GOAL, "pl_meter_moon", p.m_lMoonMeter,
                 "moon_list", listPlayers.OrderByDescending(x => x.m_lMoonMeter).Take(10)
-                    .Select(x => D("pl_name", Encrypt(x.m_hMember.m_strName), "pl_meter_sum", x.m_lMoonMeter, "mine", x == p ? "Y" : "N")).ToList()));
+                    .Select(x => D("pl_name", x.m_hMember.m_strName, "pl_meter_sum", x.m_lMoonMeter, "mine", x == p ? "Y" : "N")).ToList()));
         }
 
         // The relay bird takes over when the bird in use falls; "0" clears it.
@@ -783,8 +813,8 @@ namespace GameServer
             {
                 return NoSession();
             }
-            return OkResult(m_listCodes.Select(c => D("br_code_sid", Get(c, "br_code_sid"), "br_code_name", Get(c, "br_code_name", string.Empty),
-                "br_code_star", PriceOf(c), "br_code_sale", PriceOf(c))).ToList());
+            return OkResult(Hatchable().Select(c => D("br_code_sid", Get(c, "br_code_sid"), "br_code_name", Get(c, "br_code_name", string.Empty),
+                "br_code_star", PriceOf(c), "br_code_sale", "0")).ToList());
         }
     }
 }

@@ -128,6 +128,21 @@ namespace GameServer
                 Row("im_code_sid", "3001", "im_code_type", "3", "im_code_cash", "3", "im_code_amount", "5", "im_code_string", "wing_5"),
                 Row("im_code_sid", "5001", "im_code_type", "5", "im_code_dollar", "0.99", "im_code_amount", "10", "im_code_string", "star_10"),
             };
+
+            // The Kakao stand-in's friends who play the game (its appFriends) are members here, with
+            // scores of this week and last week (their last login): id, name, score, best score,
+            // meters, best meters, last week's score.
+            foreach (object[] arrFriend in new[] { new object[] { "88000002", "Hana", 12000, 20000, 1200, 2000, 9000 }, new object[] { "88000003", "Dool", 7000, 15000, 700, 1500, 15000 } })
+            {
+                Register(new Dictionary<string, string> { { "m_strMemberID", (string)arrFriend[0] }, { "m_strMemberName", (string)arrFriend[1] } });
+                PlayerRecord p = m_listMembers.Last().m_hPlayer;
+                p.m_iScore = (int)arrFriend[2];
+                p.m_iScoreMax = (int)arrFriend[3];
+                p.m_iMeter = (int)arrFriend[4];
+                p.m_iMeterMax = (int)arrFriend[5];
+                p.m_iScoreLast = (int)arrFriend[6];
+                p.m_hMember.m_lLastLogin = Now() - 7 * 86400;
+            }
         }
 
         /// <summary>
@@ -185,9 +200,17 @@ namespace GameServer
         }
 
         #region time
+        // The server keeps time with the Player: its clock starts at the wall clock and moves with
+        // the Player's frames (Time.realtimeSinceStartup) where they run ahead of the wall clock,
+        // as the game's own clock (TimeManager) does, so waiting N frames ages both sides alike
+        // (wings, auto flights).
+        static readonly DateTimeOffset s_hWallStart = DateTimeOffset.UtcNow;
+        static readonly float s_fFrameStart = UnityEngine.Time.realtimeSinceStartup;
+
         public static long Now()
         {
-            return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            double dPassed = Math.Max((DateTimeOffset.UtcNow - s_hWallStart).TotalSeconds, UnityEngine.Time.realtimeSinceStartup - s_fFrameStart);
+            return s_hWallStart.ToUnixTimeSeconds() + (long)dPassed;
         }
 
         static long Day(long lTime)
@@ -320,9 +343,9 @@ namespace GameServer
             return listPlayers.OrderByDescending(p => bLastWeek ? p.m_iScoreLast : p.m_iScore).ThenBy(p => p.m_iSID).ToList();
         }
 
-        string Encrypt(string strPlain)
+        string Encrypt(string strPlain, string strKey = AES_KEY)
         {
-            return strPlain == string.Empty ? string.Empty : m_hAes.AES_encrypt(strPlain, AES_KEY);
+            return strPlain == string.Empty ? string.Empty : m_hAes.AES_encrypt(strPlain, strKey);
         }
         #endregion
 

@@ -105,7 +105,7 @@ namespace GameServer
 
         /// <summary>
         /// A new member with its player, the first bird of the code table, an empty slot for each
-        /// play item and a welcome gift. An empty member id gets a new one.
+        /// play item and welcome gifts (coins, stars, a wing). An empty member id gets a new one.
         /// </summary>
         string Register(Dictionary<string, string> f)
         {
@@ -128,6 +128,8 @@ namespace GameServer
                 p.m_dicItems[Get(dicItem, "im_code_sid")] = 0;
             }
             p.m_listMessages.Add(new MessageRecord { m_iSID = m_iNextSID++, m_strType = "1", m_iCount = 500, m_strText = "Welcome!", m_lDate = Now() });
+            p.m_listMessages.Add(new MessageRecord { m_iSID = m_iNextSID++, m_strType = "2", m_iCount = 3, m_strText = "Three stars to start with.", m_lDate = Now() });
+            p.m_listMessages.Add(new MessageRecord { m_iSID = m_iNextSID++, m_strType = "3", m_iCount = 1, m_strText = "A wing to start with.", m_lDate = Now() });
             m.m_hPlayer = p;
             m_listMembers.Add(m);
 
@@ -394,6 +396,9 @@ namespace GameServer
                 "pl_giftcount", p.m_iGiftCount, "ms_sid", hMessage.m_iSID, "target_pl_sid", hMessage.m_hFrom == null ? "0" : hMessage.m_hFrom.m_iSID.ToString()));
         }
 
+        // The key the gift box decrypts senders' names and pictures with (UIWaitRoom.RecvMessageList).
+        const string GIFT_KEY = "AES_KEY_PLACEHOLDER_32_BYTES_000";
+
         string MessageList(Dictionary<string, string> f)
         {
             PlayerRecord p = PlayerOf(f);
@@ -402,9 +407,9 @@ namespace GameServer
                 return NoSession();
             }
             return Ok(D("RESULT_DATA", p.m_listMessages.Select(x => D("ms_sid", x.m_iSID, "im_type", x.m_strType,
-                    "pl_sid", x.m_hFrom == null ? "0" : x.m_hFrom.m_iSID.ToString(), "pl_name", x.m_hFrom == null ? string.Empty : Encrypt(x.m_hFrom.m_hMember.m_strName),
+                    "pl_sid", x.m_hFrom == null ? "0" : x.m_hFrom.m_iSID.ToString(), "pl_name", x.m_hFrom == null ? string.Empty : Encrypt(x.m_hFrom.m_hMember.m_strName, GIFT_KEY),
                     "im_cnt", x.m_iCount, "ms_date", x.m_lDate, "ms_message", x.m_strText,
-                    "ms_imgurl", x.m_hFrom == null ? string.Empty : Encrypt(x.m_hFrom.m_hMember.m_strImgUrl), "ms_url", string.Empty, "ms_recved", "N")).ToList(),
+                    "ms_imgurl", x.m_hFrom == null ? string.Empty : Encrypt(x.m_hFrom.m_hMember.m_strImgUrl, GIFT_KEY), "ms_url", string.Empty, "ms_recved", "N")).ToList(),
                 "pl_giftcount", p.m_iGiftCount));
         }
 

@@ -24,20 +24,29 @@ namespace Player
             { "Scene_Loading_And", new[] { "Loading: Loading" } },
             { "Scene_Login_And", new[] { "Login: Login" } },
             { "Scene_Tutorial_And", new[] { "Tutorial: Tutorial" } },
-            { "Scene_WaitRoom_And", new[] { "WaitRoom: WaitRoom" } },
+            { "Scene_WaitRoom_And", new[] { "WaitRoom: WaitRoom",
+                "Panel_Notice/Btn_NoticeConfirm", "Panel_Notice/Btn_NoticeCancel", "Panel_Notice/Btn_NoticeOk",
+                "Panel_Notice/Btn_NoticeClose", "Panel_Notice/Label_NoticeMessage",
+                "Window_EventList/List/Grid/Event_BirdRoad: cEventCategory", "Window_EventList/List/Grid/Event_BirdRoad/Btn: cEventCategoryInvoke",
+                "Window_EventList/List/Grid/Event_Moon: cEventCategory", "Window_EventList/List/Grid/Event_Moon/Btn: cEventCategoryInvoke",
+                "Window_EventList/List/Grid/Event_BurningTime: cEventCategory", "Window_EventList/List/Grid/Event_BurningTime/Btn: cEventCategoryInvoke",
+                "Window_EventList/List/Grid/Event_GoldenTime: cEventCategory", "Window_EventList/List/Grid/Event_GoldenTime/Btn: cEventCategoryInvoke",
+                "Window_EventList/List/Grid/Event_Link: cEventCategory", "Window_EventList/List/Grid/Event_Link/Btn: cEventCategoryInvoke" } },
             { "Scene_Ingame_And", new[] {
-                "IngamePlay/Panel", "Ingame: Ingame", "GameLayer: GameLayer",
+                "IngamePlay/Panel", "GameLayer: GameLayer",
                 "Layer1Root: Layer1", "Layer2Root: Layer2", "Layer3Root: Layer3", "Layer5Root: Layer5",
                 "MyCharacter: cCharacterController", "MyCharacter: cCharacterCollideController", "FastUpDown: cFastUpDown",
-                "GameLayer/Panel", "GameLayer/Camera", "Layer3Root/Panel", "Layer3Root/EffectNight",
-                "Layer5Root/Panel" } },
+                "GameLayer/Camera/Anchor/Panel/GameLevel", "GameLayer/Camera/Anchor/Panel/FeverLevel",
+                "Layer3Root/Camera/Anchor/Panel/Game3Level", "Layer3Root/Camera/Anchor/Panel/Game4Level",
+                "Layer3Root/EffectNight", "Layer5Root/Panel", "Ingame: Ingame" } },
             { "Scene_Result_And", new[] { "Result: Result" } },
         };
 
         // Inspector slots the scenes and prefabs filled: "Class.field = path", the path taken from
         // the object the class sits on (a leading '/' looks in the whole scene; empty: that object),
-        // or "Class.field := value" for a value set there. They are filled when the class is put
-        // on a scene or prefab object.
+        // or "Class.field := value" for a value set there, or "Class.field = res:path" for an asset
+        // from Resources; " @ path" at the end keeps a slot to the object at that path. They are
+        // filled when the class is put on a scene or prefab object.
         static readonly string[] s_arrSlots =
         {
             "SceneManager.m_oUIMain = UI_Main",
@@ -46,7 +55,27 @@ namespace Player
             "SceneManager.m_UIPopupExit = UI_Main/Popup_Exit",
             "SceneManager.CommonBg = CommonBg",
             "cWingVanish.aniSprite = ",
+            "cOptionMusicInvoke.checkbox = ",
+            "cOptionEffectInvoke.checkbox = ",
+            "cOptionPushInvoke.checkbox = ",
             "UISpriteAnimationEx.mLoopCount := 1",
+            "cFeverEffect.aniSprite = ",
+            "cResultScoreController.m_LabelObject = /ScoreLabel",
+            "cUIScrollViewController.m_oListObject = res:Prefabs/Ui/List/ResultRank_FriendList @ ResultRank/List",
+            "cEventCategory.m_eEventType := eEventType_BirdRoad @ WaitRoom_Right/Btn_Event",
+            "cEventCategory.m_eEventType := eEventType_BirdRoad @ Event_BirdRoad",
+            "cEventCategory.m_eEventType := eEventType_FlyToTheMoon @ Event_Moon",
+            "cEventCategory.m_eEventType := eEventType_BurningTime @ Event_BurningTime",
+            "cEventCategory.m_eEventType := eEventType_GoldenTime @ Event_GoldenTime",
+            "cEventCategory.m_eEventType := eEventType_Link @ Event_Link",
+            "cEventNightInfo.m_iMapIndex := 1 @ Panel_Event_Night/Map2",
+            "cEventNightInfo.m_iMapIndex := 2 @ Panel_Event_Night/Map3",
+            "cUIScrollViewController.m_oList = ",
+            "cUIScrollViewController.m_oInvoke = ",
+            "cUIScrollViewController.m_iViewCount := 8",
+            "cUIScrollViewController.m_iListSize := 100",
+            "cSpawnEggLightInvoke.checkbox = ",
+            "cSpawnEggMusicInvoke.checkbox = ",
         };
 
         static string s_strDataPath;
@@ -151,15 +180,21 @@ namespace Player
             string strPrefix = hComponent.GetType().Name + ".";
             foreach (string strSlot in s_arrSlots)
             {
-                if (!strSlot.StartsWith(strPrefix))
+                if (!strSlot.StartsWith(strPrefix) || !InScope(hComponent.transform, strSlot))
                     continue;
-                string[] arrParts = strSlot.Substring(strPrefix.Length).Split('=');
+                string[] arrParts = strSlot.Split(new[] { " @ " }, StringSplitOptions.None)[0].Substring(strPrefix.Length).Split('=');
                 FieldInfo hField = hComponent.GetType().GetField(arrParts[0].TrimEnd(':', ' '), BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
                 string strPath = arrParts[1].Trim();
                 if (arrParts[0].TrimEnd().EndsWith(":"))
                 {
                     // "Class.field := value": a value the inspector held.
-                    hField.SetValue(hComponent, System.Convert.ChangeType(strPath, hField.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                    hField.SetValue(hComponent, hField.FieldType.IsEnum ? Enum.Parse(hField.FieldType, strPath)
+                        : System.Convert.ChangeType(strPath, hField.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                    continue;
+                }
+                if (strPath.StartsWith("res:"))
+                {
+                    hField.SetValue(hComponent, Resources.Load(strPath.Substring(4)));
                     continue;
                 }
                 GameObject hTarget = strPath.StartsWith("/") ? GameObject.Find(strPath.Substring(1))
@@ -169,6 +204,18 @@ namespace Player
                 else
                     hField.SetValue(hComponent, hTarget.GetComponent(hField.FieldType));
             }
+        }
+
+        // A slot ending in " @ path" is only for the object whose hierarchy path ends so.
+        static bool InScope(Transform hTransform, string strSlot)
+        {
+            int iScope = strSlot.IndexOf(" @ ");
+            if (iScope < 0)
+                return true;
+            string strPath = hTransform.name;
+            for (Transform hParent = hTransform.parent; hParent != null; hParent = hParent.parent)
+                strPath = hParent.name + "/" + strPath;
+            return strPath.EndsWith(strSlot.Substring(iScope + 3).Trim());
         }
 
         public static void Frames(int n)

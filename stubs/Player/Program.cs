@@ -12,7 +12,7 @@ namespace Player
         public static void Main(string[] args)
         {
             Host.Boot();
-            Console.WriteLine("[Host] ready; commands: frames N, click PATH [CLASS [TRIGGER]], press, release, key NAME, pause, resume, dump [PATH], scene, quit");
+            Console.WriteLine("[Host] ready; commands: frames N, click PATH [CLASS [TRIGGER]], type PATH TEXT, press, release, key NAME, pause, resume, dump [PATH], scene, quit");
             string strLine;
             while (!Host.HasQuit && !EngineLoop.QuitRequested && (strLine = Console.ReadLine()) != null)
             {
@@ -38,6 +38,9 @@ namespace Player
                     break;
                 case "click":
                     Click(arrWords);
+                    break;
+                case "type":
+                    Type(arrWords);
                     break;
                 case "press":
                     Input.SetMouseButton(0, true);
@@ -125,6 +128,18 @@ namespace Player
                     SetTrigger(hHandler, arrWords[3]);
             }
             hObject.SendMessage("OnClick");
+        }
+
+        // type PATH TEXT: text typed into an input field, which shows it in its label (PATH).
+        static void Type(string[] arrWords)
+        {
+            GameObject hObject = Find(arrWords[1]);
+            if (hObject == null || !hObject.activeInHierarchy)
+            {
+                Console.WriteLine("no input shown at " + arrWords[1]);
+                return;
+            }
+            hObject.GetComponent<UILabel>().text = arrWords.Length > 2 ? arrWords[2] : string.Empty;
         }
 
         static void SetTrigger(Component hHandler, string strTrigger)

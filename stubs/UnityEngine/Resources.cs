@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): Resources.Load reads Resources/<path>.<ext> beside the
 // program: .xml/.txt/.json/.bytes give a TextAsset, .prefab a blank GameObject template (optional
-// `key: value` lines: tag, layer, box "x y z", center "x y z", trigger, component), .wav/.ogg an
+// `key: value` lines: tag, layer, box "x y z", center "x y z", trigger, component, child), .wav/.ogg an
 // AudioClip, .png a Texture2D, .asset the asked type. No file gives null, as in Unity.
 using System;
 using System.Collections.Generic;
@@ -143,6 +143,9 @@ namespace UnityEngine
                         break;
                     case "component":
                         hTemplate.GetComponent(strValue);
+                        break;
+                    case "child":
+                        hTemplate.transform.Find(strValue);
                         break;
                 }
             }

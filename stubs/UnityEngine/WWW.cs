@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): WWW, an HTTP request over the network (HttpClient).
 // new WWW(url) sends a GET, new WWW(url, form) POSTs the form's fields (url-encoded). The request runs
-// in the background; a coroutine that yields the WWW resumes once isDone.
+// in the background; a coroutine that yields the WWW resumes once isDone. Only this machine
+// (127.0.0.1) is reached: a request elsewhere fails as on a device without network.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -37,6 +38,8 @@ namespace UnityEngine
             {
                 try
                 {
+                    if (hRequest.RequestUri != null && hRequest.RequestUri.IsAbsoluteUri && !hRequest.RequestUri.IsLoopback)
+                        throw new HttpRequestException("no network here beyond this machine: " + hRequest.RequestUri.Host);
                     using (HttpResponseMessage hResponse = await s_hClient.SendAsync(hRequest))
                     {
                         m_arrBytes = await hResponse.Content.ReadAsByteArrayAsync();

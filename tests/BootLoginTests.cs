@@ -1,0 +1,382 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Xunit;
+
+/// <summary>
+/// From the start as the Player runs it: boot, the loading scene, the consent screen, the guest,
+/// stored-member and Kakao logins, the player-info routing, the intro slides, the exit popup, the
+/// disconnect and maintenance notices and crash reports.
+/// </summary>
+public class BootLoginTests
+{
+    static readonly string[] s_arrLocalFiles = { "Agreement.xml", "KakaoLogin.xml", "UserInfo.txt", "Tutorial.xml" };
+    static readonly string[] s_arrSession = { "register", "login", "playerinfo" };
+
+    // J1: a start reads the local files it finds: the stored options are kept, an agreement skips
+    // the consent screen, a stored tutorial file marks the tutorial as seen.
+    [Fact]
+    public void BootKeepsTheStoredOptionsAndSkipsTheConsentOnceAgreed()
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(Local("Option.xml")));
+        string strOption = "<root><Option_Data><Play_Music>false</Play_Music><Play_Effect>True</Play_Effect><Push_Option>false</Push_Option></Option_Data></root>";
+        File.WriteAllText(Local("Option.xml"), strOption);
+
+        Boot("Agreement.xml", "Tutorial.xml");
+
+        Assert.False(GlobalGameData.GetInstance().m_bOptionMusic);
+        Assert.True(GlobalGameData.GetInstance().m_bOptionEffect);
+        Assert.False(GlobalGameData.GetInstance().m_bOptionPush);
+        Assert.Equal(strOption, File.ReadAllText(Local("Option.xml")));
+        Assert.False(GlobalGameData.GetInstance().m_bExistTutorial);
+        Assert.Contains("Btn_GuestLogin", Player.Host.Command("dump Panel_GameLoading"));
+        Assert.False(Shown("Agreement"));
+    }
+
+    // J2: a scene change goes through the loading scene, then the target scene's start class
+    // runs.
+    [Fact]
+    public void SceneChangeGoesThroughTheLoadingScene()
+    {
+        Boot("Agreement.xml");
+
+        SceneManager.GetInstance().NextScene = "Scene_Tutorial";
+        string strOut = Player.Host.Command("frames 5");
+
+        Assert.Contains("[Scene] Scene_Loading_And\n[Scene] Scene_Tutorial_And\n", strOut);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType(typeof(Tutorial)));
+        Assert.Equal("Scene_Tutorial", SceneManager.GetInstance().GetCurScene());
+    }
+
+    // A day run is held on the loading screen (a tip for the tutorial run) for at least 3 s; a
+    // night run goes on at the first check.
+    [Fact]
+    public void DayRunsHoldTheLoadingScreenThreeSecondsNightRunsDoNot()
+    {
+        Boot("Agreement.xml");
+        GlobalGameData.GetInstance().bTutorial = true;
+        SceneManager.GetInstance().NextScene = "Scene_Ingame";
+        Player.Host.Frames(3);
+
+        Assert.False(Shown("Panel_GameLoading"));
+        string strTip = string.Concat(Enumerable.Range(1, 5).Select(i => Player.Host.Command("dump Panel_InGameLoading" + i + "/Panel_Tip/Label_Tip")));
+        Assert.Contains(Enumerable.Range(135, 5).Select(i => cStringTable.GetInstance().GetUIStringByIndex(i)), x => strTip.Contains("[text: " + x + "]"));
+        Assert.InRange(FramesToScene(null, "Scene_Ingame_And") + 3, 180, 260);
+
+        Boot("Agreement.xml");
+        GlobalGameData.GetInstance().bNight = true;
+        Assert.InRange(FramesToScene("Scene_Ingame", "Scene_Ingame_And"), 1, 179);
+    }
+
+    // J3: both agreements save Agreement.xml and show the login buttons; tapping one agreement
+    // twice is not consent to both; the two "more" buttons open the terms.
+    [Fact]
+    public void BothAgreementsSaveTheConsentAndShowTheLoginButtons()
+    {
+        Boot();
+        Assert.Contains("Btn_Agreement1", Player.Host.Command("dump Agreement/Agreement_left"));
+
+        string strOut = Player.Host.Command("click Agreement/Agreement_left/Btn_More LoginInvoke OnClickedAgreeMore1Btn")
+            + Player.Host.Command("click Agreement/Agreement_right/Btn_More LoginInvoke OnClickedAgreeMore2Btn");
+        Assert.Contains("[OpenURL] http://service.example/service/rules.en", strOut);
+        Assert.Contains("[OpenURL] http://service.example/service/privacy.en", strOut);
+
+        Player.Host.Command("click Agreement/Agreement_left/Btn_Agreement1 LoginInvoke OnClickedAgree1Btn");
+        Player.Host.Command("click Agreement/Agreement_left/Btn_Agreement2 LoginInvoke OnClickedAgree1Btn");
+        Player.Host.Frames(40);
+        Assert.False(File.Exists(Local("Agreement.xml")));
+        Assert.Contains("Btn_Agreement2", Player.Host.Command("dump Agreement/Agreement_left"));
+        Assert.Contains("Btn_Agreement1", Player.Host.Command("dump Agreement/Agreement_right"));
+
+        Player.Host.Command("click Agreement/Agreement_right/Btn_Agreement1 LoginInvoke OnClickedAgree2Btn");
+        Assert.True(File.Exists(Local("Agreement.xml")));
+        Assert.False(Shown("Agreement"));
+        Assert.DoesNotContain("Btn_KakaoLogin", Player.Host.Command("dump Panel_GameLoading"));
+        Player.Host.Frames(31);
+        Assert.Contains("Btn_KakaoLogin", Player.Host.Command("dump Panel_GameLoading"));
+    }
+
+    // J4: the guest button registers a new member, logs it in and asks for the player (a second
+    // tap sends nothing more); KakaoLogin.xml and the member id are stored. Logged out on a later
+    // start, the button logs the stored member in.
+    [Fact]
+    public void GuestButtonRegistersANewMemberThenLogsTheStoredOneIn()
+    {
+        Boot("Agreement.xml");
+        int iFirst = GameServer.ServerHost.Requests.Count;
+
+        Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
+        Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin");
+        FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_WaitRoom_And");
+
+        Assert.Equal(new[] { "register", "login", "playerinfo" }, SessionSince(iFirst));
+        Assert.True(File.Exists(Local("KakaoLogin.xml")));
+        string strMember = Character.GetInstance().m_stCharacterInfo.m_sUniqueID;
+        Assert.Equal(strMember, File.ReadAllText(Local("UserInfo.txt")).Trim());
+
+        Boot("Agreement.xml", "UserInfo.txt");
+        iFirst = GameServer.ServerHost.Requests.Count;
+        Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
+        FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_WaitRoom_And");
+
+        Assert.Equal(new[] { "login", "playerinfo" }, SessionSince(iFirst));
+        Assert.Equal(strMember, (string)Character.GetInstance().m_stCharacterInfo.m_sUniqueID);
+    }
+
+    // J5: with KakaoLogin.xml the start logs the stored member in by itself. A stored member the
+    // server does not know is registered anew and logged in; the next start logs that one in.
+    [Fact]
+    public void StartWithAStoredLoginLogsInByItself()
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(Local("UserInfo.txt")));
+        File.WriteAllText(Local("UserInfo.txt"), "member-the-server-lost\n");
+        int iFirst = GameServer.ServerHost.Requests.Count;
+
+        Boot("Agreement.xml", "KakaoLogin.xml", "UserInfo.txt");
+        FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_WaitRoom_And");
+
+        Assert.Equal(new[] { "login", "register", "login", "playerinfo" }, SessionSince(iFirst));
+        string strMember = SceneManager.GetInstance().ReadMemberID();
+        Assert.NotEqual("member-the-server-lost", strMember);
+
+        iFirst = GameServer.ServerHost.Requests.Count;
+        Boot("Agreement.xml", "KakaoLogin.xml", "UserInfo.txt");
+        FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_WaitRoom_And");
+
+        Assert.Equal(new[] { "login", "playerinfo" }, SessionSince(iFirst));
+        Assert.Equal(strMember, (string)Character.GetInstance().m_stCharacterInfo.m_sUniqueID);
+    }
+
+    // J6, J7: the Kakao button for a Kakao user the server does not know: the loading background
+    // while the server login runs ("INTERNAL_SERVER_LOGIN_ING"), register and login, and player
+    // info sends the new member to the intro tutorial and its Kakao friends to the server; a
+    // second tap meanwhile sends nothing. On the next start the same Kakao user is known and goes
+    // to the wait room.
+    [Fact]
+    public void KakaoLoginRoutesANewMemberToTheTutorialAndAKnownOneToTheWaitRoom()
+    {
+        Boot("Agreement.xml");
+        Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn");
+        FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_Loading_And");
+        cGameNetwork.GetInstance().UnRegister();
+        FramesUntil(() => !File.Exists(Local("KakaoLogin.xml")));
+
+        Boot("Agreement.xml");
+        int iFirst = GameServer.ServerHost.Requests.Count;
+        Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn");
+        Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin");
+        FramesUntil(() => GameServer.ServerHost.Requests.Count > iFirst);
+        Assert.Contains("GameLoading_Bg2", Player.Host.Command("dump Panel_GameLoading"));
+        FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_Tutorial_And");
+
+        Assert.Equal(new[] { "login", "register", "login", "playerinfo" }, SessionSince(iFirst));
+        Assert.Equal(KakaoLocalUser.Instance.userId, (string)Character.GetInstance().m_stCharacterInfo.m_sUniqueID);
+        Assert.Contains("setfriendinfo", RequestsSince(iFirst));
+
+        Boot("Agreement.xml");
+        iFirst = GameServer.ServerHost.Requests.Count;
+        Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn");
+        FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_WaitRoom_And");
+
+        Assert.Equal(new[] { "login", "playerinfo" }, SessionSince(iFirst));
+    }
+
+    // J8: the six intro slides one tap each, then the tutorial run; a tap after the last one
+    // starts nothing more.
+    [Fact]
+    public void SixIntroSlidesLeadToTheTutorialRun()
+    {
+        Boot("Agreement.xml");
+        SceneManager.GetInstance().NextScene = "Scene_Tutorial";
+        FramesUntil(() => UnityEngine.Object.FindObjectOfType(typeof(Tutorial)) != null);
+        Player.Host.Frames(1);
+        Assert.Equal("Window_Intro\n  Step1\n", Player.Host.Command("dump Window_Intro"));
+
+        for (int i = 1; i <= 5; i++)
+        {
+            Player.Host.Command("click Window_Intro/Step" + i + " TutorialInvoke");
+            Assert.Contains("Step" + (i + 1), Player.Host.Command("dump Window_Intro"));
+        }
+        Assert.False(GlobalGameData.GetInstance().bTutorial);
+        Player.Host.Command("click Window_Intro/Step6 TutorialInvoke");
+        Player.Host.Command("click Window_Intro/Step6");
+
+        Assert.True(GlobalGameData.GetInstance().bTutorial);
+        string strOut = Player.Host.Command("frames 5");
+        Assert.Single(strOut.Split('\n'), x => x == "[Scene] Scene_Loading_And");
+        FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_Ingame_And");
+        Assert.Equal("Scene_Ingame_And", UnityEngine.EngineLoop.LoadedLevelName);
+    }
+
+    // J34: Escape opens the exit popup alone; Escape again and its cancel close it; its confirm
+    // quits, and quitting sends the logout.
+    [Fact]
+    public void EscapeOpensTheExitPopupAndItsConfirmQuitsWithALogout()
+    {
+        Boot("Agreement.xml");
+
+        Player.Host.Command("key Escape");
+        Assert.Equal("UI_Main\n  Popup_Exit\n", Player.Host.Command("dump SceneManager/UI_Main"));
+        Player.Host.Command("key Escape");
+        Assert.False(Shown("SceneManager/UI_Main"));
+        Player.Host.Command("key Escape");
+        Player.Host.Command("click SceneManager/UI_Main/Popup_Exit/Btn_Cancel SceneInvoke OnClickedQuitCancelBtn");
+        Assert.False(Shown("SceneManager/UI_Main"));
+
+        Player.Host.Command("key Escape");
+        int iFirst = GameServer.ServerHost.Requests.Count;
+        Assert.Contains("[Quit]", Player.Host.Command("click SceneManager/UI_Main/Popup_Exit/Btn_Confirm SceneInvoke OnClickedQuitConfirmBtn"));
+        Assert.True(UnityEngine.EngineLoop.QuitRequested);
+        Player.Host.Command("quit");
+
+        Assert.Equal(new[] { "logout" }, RequestsSince(iFirst));
+    }
+
+    // J34: a request to a stopped server shows the disconnect notice; OK while it is still down
+    // shows it again; once the server is back, OK resends the request and the login goes on.
+    [Fact]
+    public void DisconnectNoticeResendsTheRequestOnceTheServerIsBack()
+    {
+        Boot("Agreement.xml");
+        string strUrl = GameServer.ServerHost.Start();
+        GameServer.ServerHost.Stop();
+        try
+        {
+            Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
+            FramesUntil(() => Player.Host.Command("dump DisconnectNotice").Contains("Label_NoticeMessage"));
+            Assert.Contains("[text: " + cStringTable.GetInstance().GetUIStringByIndex(111) + "]", Player.Host.Command("dump DisconnectNotice"));
+
+            Player.Host.Command("click DisconnectNotice/Notice/Back/Btn_OK SceneInvoke OnClickedDisconnectOKBtn");
+            Assert.False(Shown("DisconnectNotice"));
+            FramesUntil(() => Player.Host.Command("dump DisconnectNotice").Contains("Label_NoticeMessage"));
+            Assert.Contains("Label_NoticeMessage", Player.Host.Command("dump DisconnectNotice"));
+        }
+        finally
+        {
+            Assert.Equal(strUrl, GameServer.ServerHost.Start());
+        }
+        int iFirst = GameServer.ServerHost.Requests.Count;
+
+        Player.Host.Command("click DisconnectNotice/Notice/Back/Btn_OK");
+        FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_WaitRoom_And");
+
+        Assert.Equal(new[] { "register", "login", "playerinfo" }, SessionSince(iFirst));
+    }
+
+    // J34: a maintenance reply shows the maintenance notice with its title, text (its "\n" a line
+    // break), second line and progress; the request's own handler does not run.
+    [Fact]
+    public void MaintenanceReplyShowsTheNoticeWithTitleTextAndProgress()
+    {
+        Boot("Agreement.xml");
+        GameServer.ServerHost.Maintenance = new[] { "Maintenance", "Servers upgrading.\\nBack soon.", "Until 06:00", "45" };
+        try
+        {
+            Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
+            FramesUntil(() => Player.Host.Command("dump Notice").Contains("Label_Progress"));
+        }
+        finally
+        {
+            GameServer.ServerHost.Maintenance = null;
+        }
+        Player.Host.Frames(10);
+
+        string strNotice = Player.Host.Command("dump Notice");
+        Assert.Contains("Label_NoticeTitle [text: Maintenance]", strNotice);
+        Assert.Contains("Label_NoticeMessage [text: Servers upgrading.\\nBack soon.]", strNotice);
+        Assert.Contains("Label_NoticeMessage2 [text: Until 06:00]", strNotice);
+        Assert.Contains("Label_Progress [text: 45%]", strNotice);
+        Assert.Equal(0.45f, UnityEngine.GameObject.Find("Notice/ProgressBar_Check").GetComponent<UISlider>().value, 3);
+        Assert.Equal("Scene_Login_And", UnityEngine.EngineLoop.LoadedLevelName);
+        Assert.False(Shown("DisconnectNotice"));
+    }
+
+    // J35: each exception logged sends an error report, no more than three; the reply to one is
+    // kept as the last report's text.
+    [Fact]
+    public void LoggedExceptionsSendAtMostThreeErrorReports()
+    {
+        Boot("Agreement.xml");
+        int iFirst = GameServer.ServerHost.Requests.Count;
+
+        // OK of a disconnect notice with no failed request behind it throws in SendRetryConnect.
+        for (int i = 0; i < 4; i++)
+        {
+            Assert.Contains("Exception: System.NullReferenceException", Player.Host.Command("click Btn_StrayOK SceneInvoke OnClickedDisconnectOKBtn"));
+        }
+        FramesUntil(() => CrashReport.m_strReporting.StartsWith("SEND ERROR MESSAGE"));
+        Player.Host.Frames(10);
+
+        Assert.Equal(new[] { "errorreporting", "errorreporting", "errorreporting" }, RequestsSince(iFirst));
+        Assert.Equal("SEND ERROR MESSAGE : 1", CrashReport.m_strReporting);
+    }
+
+    static bool Shown(string strPath)
+    {
+        string strDump = Player.Host.Command("dump " + strPath);
+        return strDump != string.Empty && !strDump.StartsWith("no object");
+    }
+
+    static string Local(string strName)
+    {
+        return Path.Combine(Player.Host.DataPath, "TenBirdInfo", strName);
+    }
+
+    // A new start with only the named local files (the ones not there written blank) and runs to
+    // the login scene.
+    static void Boot(params string[] arrKeep)
+    {
+        Player.Host.Reset();
+        Directory.CreateDirectory(Path.GetDirectoryName(Local("Option.xml")));
+        foreach (string strFile in s_arrLocalFiles)
+        {
+            if (!arrKeep.Contains(strFile))
+                File.Delete(Local(strFile));
+            else if (!File.Exists(Local(strFile)))
+                File.WriteAllText(Local(strFile), "<root />");
+        }
+        Player.Host.Boot();
+        FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_Login_And");
+        Player.Host.Frames(2);
+    }
+
+    // Frames from setting NextScene (null: set already) to the arrival of the scene.
+    static int FramesToScene(string strScene, string strLoaded)
+    {
+        if (strScene != null)
+            SceneManager.GetInstance().NextScene = strScene;
+        Player.Host.Frames(1);
+        int iFrames = 1;
+        while (UnityEngine.EngineLoop.LoadedLevelName != strLoaded && iFrames < 600)
+        {
+            Player.Host.Frames(1);
+            iFrames++;
+        }
+        return iFrames;
+    }
+
+    static List<string> RequestsSince(int iFirst)
+    {
+        lock (GameServer.ServerHost.Requests)
+        {
+            return GameServer.ServerHost.Requests.Skip(iFirst).ToList();
+        }
+    }
+
+    static List<string> SessionSince(int iFirst)
+    {
+        return RequestsSince(iFirst).Where(s_arrSession.Contains).ToList();
+    }
+
+    static void FramesUntil(Func<bool> condition)
+    {
+        DateTime hEnd = DateTime.UtcNow.AddSeconds(10);
+        while (!condition() && DateTime.UtcNow < hEnd)
+        {
+            Player.Host.Frames(1);
+            Thread.Sleep(5);
+        }
+    }
+}
