@@ -62,6 +62,7 @@ namespace Player
             "cFeverEffect.aniSprite = ",
             "cResultScoreController.m_LabelObject = /ScoreLabel",
             "cUIScrollViewController.m_oListObject = res:Prefabs/Ui/List/ResultRank_FriendList @ ResultRank/List",
+            "cUIScrollViewController.m_oListObject = res:Prefabs/Ui/List/Invite_FriendList @ Window_Invite/FriendList/List",
             "cEventCategory.m_eEventType := eEventType_BirdRoad @ WaitRoom_Right/Btn_Event",
             "cEventCategory.m_eEventType := eEventType_BirdRoad @ Event_BirdRoad",
             "cEventCategory.m_eEventType := eEventType_FlyToTheMoon @ Event_Moon",
