@@ -2,7 +2,7 @@
 // memory only XOR-ed with a random key of its own; it converts to and from int implicitly.
 namespace CodeStage.AntiCheat.ObscuredTypes
 {
-    public struct ObscuredInt
+    public struct ObscuredInt : System.IFormattable
     {
         int m_iKey;
         int m_iEncoded;
@@ -41,6 +41,12 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public override string ToString()
         {
             return Decode().ToString();
+        }
+
+        // string.Format("{0:n0}", value) formats the value as an int.
+        public string ToString(string format, System.IFormatProvider formatProvider)
+        {
+            return Decode().ToString(format, formatProvider);
         }
     }
 }

@@ -20,6 +20,7 @@ namespace Player
             { BootScene, new[] {
                 "SceneManager: SceneManager", "SceneManager: Command", "SceneManager: CrashReport", "Title: Title",
                 "SceneManager/SoundObject/Sound_Music", "SceneManager/SoundObject/Sound_Effect",
+                "SceneManager/BaseObject", "SceneManager/BaseObject4",
                 "-SceneManager/UI_Main/Notice", "-SceneManager/UI_Main/DisconnectNotice", "-SceneManager/UI_Main/Popup_Exit" } },
             { "Scene_Loading_And", new[] { "Loading: Loading" } },
             { "Scene_Login_And", new[] { "Login: Login" } },
@@ -63,7 +64,6 @@ namespace Player
             "cResultScoreController.m_LabelObject = /ScoreLabel",
             "cUIScrollViewController.m_oListObject = res:Prefabs/Ui/List/ResultRank_FriendList @ ResultRank/List",
             "cUIScrollViewController.m_oListObject = res:Prefabs/Ui/List/Invite_FriendList @ Window_Invite/FriendList/List",
-            "cEventCategory.m_eEventType := eEventType_BirdRoad @ WaitRoom_Right/Btn_Event",
             "cEventCategory.m_eEventType := eEventType_BirdRoad @ Event_BirdRoad",
             "cEventCategory.m_eEventType := eEventType_FlyToTheMoon @ Event_Moon",
             "cEventCategory.m_eEventType := eEventType_BurningTime @ Event_BurningTime",
