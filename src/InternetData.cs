@@ -59,7 +59,7 @@ public class InternetData : MonoBehaviour
     /// </summary>
     public void POST_RETRY(string strURL, Dictionary<string, string> hPostData, OnLoadComplete _OnLoadComplete)
     {
-        StartCoroutine(SendRequest(strURL, hPostData, _OnLoadComplete));
+        POST(strURL, hPostData, _OnLoadComplete);
     }
 
     IEnumerator SendRequest(string strURL, Dictionary<string, string> hPostData, OnLoadComplete _OnLoadComplete)

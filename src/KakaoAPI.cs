@@ -51,6 +51,16 @@ public class KakaoAPI : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The session Server keeps from the login, for the requests sent on the player's behalf.
+    /// </summary>
+    private void SetSession(Protocol hInfo)
+    {
+        hInfo.m_nMemberSID = Server.GetInstance().m_nMemberSID;
+        hInfo.m_strAuth_key = Server.GetInstance().m_strAuth_key;
+        hInfo.m_nLoginTime = Server.GetInstance().m_nLoginTime;
+    }
+
     #region Login
     /// <summary>
     /// An auto-login uses the session the SDK kept; a login from the button signs in anew.
@@ -185,10 +195,8 @@ public class KakaoAPI : MonoBehaviour
         string strData = InternetData.GetInstance().GetJsonText(listFriend);
 
         CSetFriendInfoInfo hSetFriendInfo = new CSetFriendInfoInfo();
-        hSetFriendInfo.m_nMemberSID = Server.GetInstance().m_nMemberSID;
+        SetSession(hSetFriendInfo);
         hSetFriendInfo.m_nPlayerSID = Server.GetInstance().m_nPlayerSID;
-        hSetFriendInfo.m_strAuth_key = Server.GetInstance().m_strAuth_key;
-        hSetFriendInfo.m_nLoginTime = Server.GetInstance().m_nLoginTime;
         hSetFriendInfo.m_strFriendList = strData;
         hSetFriendInfo.m_strFriendHash = new Protocol().GetMD5(strData);
 
@@ -206,9 +214,7 @@ public class KakaoAPI : MonoBehaviour
     public void Ranking(OnLoadComplete _OnLoadComplete)
     {
         CRankingInfo stInfo = new CRankingInfo();
-        stInfo.m_nMemberSID = Server.GetInstance().m_nMemberSID;
-        stInfo.m_nLoginTime = Server.GetInstance().m_nLoginTime;
-        stInfo.m_strAuth_key = Server.GetInstance().m_strAuth_key;
+        SetSession(stInfo);
 
         stInfo.m_nPlayerSID = Server.GetInstance().m_nPlayerSID;
         stInfo.m_nRankType = (1).ToString();
@@ -252,10 +258,8 @@ public class KakaoAPI : MonoBehaviour
     void OnKakaoLogout()
     {
         CLogoutInfo hLogout = new CLogoutInfo();
-        hLogout.m_nMemberSID = Server.GetInstance().m_nMemberSID;
+        SetSession(hLogout);
         hLogout.m_nPlayerSID = Server.GetInstance().m_nPlayerSID;
-        hLogout.m_strAuth_key = Server.GetInstance().m_strAuth_key;
-        hLogout.m_nLoginTime = Server.GetInstance().m_nLoginTime;
 
         Server.GetInstance().Logout(hLogout, OnServerLogout);
     }
@@ -278,10 +282,8 @@ public class KakaoAPI : MonoBehaviour
     void OnKakaoUnregister()
     {
         CUnRegisterInfo hUnRegister = new CUnRegisterInfo();
-        hUnRegister.m_nMemberSID = Server.GetInstance().m_nMemberSID;
+        SetSession(hUnRegister);
         hUnRegister.m_nPlayerSID = Server.GetInstance().m_nPlayerSID;
-        hUnRegister.m_strAuth_key = Server.GetInstance().m_strAuth_key;
-        hUnRegister.m_nLoginTime = Server.GetInstance().m_nLoginTime;
 
         Server.GetInstance().UnRegister(hUnRegister, m_hOnUnRegister);
     }

@@ -320,19 +320,12 @@ public partial class UIWaitRoom
         UpdateMoneyUI();
     }
 
+    /// <summary>
+    /// A shortage of stars asks to buy stars, as for a nest.
+    /// </summary>
     public void RecvBuyPetSlotError(string sErrorDesc, string sErrorCode)
     {
-        if (sErrorCode == "IDS_ERROR_NOT_ENOUGH_STAR")
-        {
-            sErrorDesc += cStringTable.GetInstance().GetUIStringByIndex(132);
-            m_NoticConfirmType = eNoticeConfirmType.eNoticeConfirmType_AskBuyStar;
-
-            OpenNotice(1, sErrorDesc);
-        }
-        else
-        {
-            OpenNotice(3, sErrorDesc);
-        }
+        RecvExpandNestError(sErrorDesc, sErrorCode);
     }
 
     /// <summary>
@@ -342,19 +335,12 @@ public partial class UIWaitRoom
     {
         m_bSendGrowUp = false;
 
-        if (sErrorCode == "IDS_ERROR_NOT_ENOUGH_COIN")
-        {
-            sErrorDesc += cStringTable.GetInstance().GetUIStringByIndex(132);
-            m_NoticConfirmType = eNoticeConfirmType.eNoticeConfirmType_AskBuyCoin;
-
-            OpenNotice(1, sErrorDesc);
-        }
-        else
-        {
-            OpenNotice(3, sErrorDesc);
-        }
+        RecvLevelUpError(sErrorDesc, sErrorCode);
     }
 
+    /// <summary>
+    /// A shortage of coins asks to buy coins; a grow-up and an item purchase fail the same way.
+    /// </summary>
     public void RecvLevelUpError(string sErrorDesc, string sErrorCode)
     {
         if (sErrorCode == "IDS_ERROR_NOT_ENOUGH_COIN")
@@ -372,17 +358,7 @@ public partial class UIWaitRoom
 
     public void RecvBuyItemError(string sErrorDesc, string sErrorCode)
     {
-        if (sErrorCode == "IDS_ERROR_NOT_ENOUGH_COIN")
-        {
-            sErrorDesc += cStringTable.GetInstance().GetUIStringByIndex(132);
-            m_NoticConfirmType = eNoticeConfirmType.eNoticeConfirmType_AskBuyCoin;
-
-            OpenNotice(1, sErrorDesc);
-        }
-        else
-        {
-            OpenNotice(3, sErrorDesc);
-        }
+        RecvLevelUpError(sErrorDesc, sErrorCode);
     }
 
     /// <summary>
@@ -444,38 +420,32 @@ public partial class UIWaitRoom
     /// </summary>
     public void BuyPetSlot(int iSlot)
     {
-        stStringTable noticeData = null;
-
-        m_PrevNoticConfirmType = m_NoticConfirmType;
         if (iSlot == 1)
         {
-            m_NoticConfirmType = eNoticeConfirmType.eNoticeConfirmType_BuyPetSlot1;
-            noticeData = cStringTable.GetInstance().GetUIStringDataByIndex(6);
+            OpenConfirmNotice(eNoticeConfirmType.eNoticeConfirmType_BuyPetSlot1, 6);
         }
         else
         {
-            m_NoticConfirmType = eNoticeConfirmType.eNoticeConfirmType_BuyPetSlot2;
-            noticeData = cStringTable.GetInstance().GetUIStringDataByIndex(7);
+            OpenConfirmNotice(eNoticeConfirmType.eNoticeConfirmType_BuyPetSlot2, 7);
         }
-
-        OpenNotice(noticeData.m_iButtonType, noticeData.m_sText);
     }
 
     public void SendAddBabyNest()
     {
-        m_PrevNoticConfirmType = m_NoticConfirmType;
-        m_NoticConfirmType = eNoticeConfirmType.eNoticeConfirmType_BuyBabyNest;
-
-        stStringTable noticeData = cStringTable.GetInstance().GetUIStringDataByIndex(8);
-        OpenNotice(noticeData.m_iButtonType, noticeData.m_sText);
+        OpenConfirmNotice(eNoticeConfirmType.eNoticeConfirmType_BuyBabyNest, 8);
     }
 
     public void SendAddBirdNest()
     {
-        m_PrevNoticConfirmType = m_NoticConfirmType;
-        m_NoticConfirmType = eNoticeConfirmType.eNoticeConfirmType_BuyBirdNest;
+        OpenConfirmNotice(eNoticeConfirmType.eNoticeConfirmType_BuyBirdNest, 9);
+    }
 
-        stStringTable noticeData = cStringTable.GetInstance().GetUIStringDataByIndex(9);
+    private void OpenConfirmNotice(eNoticeConfirmType eType, int iStringIndex)
+    {
+        m_PrevNoticConfirmType = m_NoticConfirmType;
+        m_NoticConfirmType = eType;
+
+        stStringTable noticeData = cStringTable.GetInstance().GetUIStringDataByIndex(iStringIndex);
         OpenNotice(noticeData.m_iButtonType, noticeData.m_sText);
     }
 
@@ -558,13 +528,7 @@ public partial class UIWaitRoom
     /// </summary>
     public void DirectOpenEventMap()
     {
-        m_UITopTitle.m_UITopMain.SetActive(false);
-        m_UICenter.m_UICenterUIWaitRoom.m_UICenterUIWaitRoom.SetActive(false);
-        m_UIWaitRoom.m_UIWaitRoomMain.SetActive(false);
-
-        m_UITopTitle.m_UITopEvent.SetActive(true);
-        m_UIEvent.m_UIEventCategory.SetActive(true);
-
+        OpenEventList();
         OpenSelectEventMap();
     }
 
@@ -598,12 +562,7 @@ public partial class UIWaitRoom
 
     public void OpenGoldenTimeEvent(cEventCategory hOwner)
     {
-        m_eStatus = eWaitRoomStatus.eWaitRoomStatus_Event;
-
-        m_UIEventWindow.m_UIEventMain.gameObject.SetActive(true);
-        m_UIEventWindow.m_UIEventMain.transform.FindChild("Btn_Close1").gameObject.SetActive(true);
-        m_UIEventWindow.m_UIEventMain.transform.FindChild("Btn_View").gameObject.SetActive(false);
-        LoadEventImage(hOwner.m_stEventInfo.m_sImgName ?? string.Empty);
+        OpenBurningTimeEvent(hOwner);
     }
 
     /// <summary>

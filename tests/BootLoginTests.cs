@@ -1,9 +1,7 @@
-using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using Xunit;
+using static TestSupport;
 
 /// <summary>
 /// From the start as the Player runs it: boot, the loading scene, the consent screen, the guest,
@@ -12,9 +10,6 @@ using Xunit;
 /// </summary>
 public class BootLoginTests
 {
-    static readonly string[] s_arrLocalFiles = { "Agreement.xml", "KakaoLogin.xml", "UserInfo.txt", "Tutorial.xml" };
-    static readonly string[] s_arrSession = { "register", "login", "playerinfo" };
-
     // J1: a start reads the local files it finds: the stored options are kept, an agreement skips
     // the consent screen, a stored tutorial file marks the tutorial as seen.
     [Fact]
@@ -24,7 +19,7 @@ public class BootLoginTests
         string strOption = "<root><Option_Data><Play_Music>false</Play_Music><Play_Effect>True</Play_Effect><Push_Option>false</Push_Option></Option_Data></root>";
         File.WriteAllText(Local("Option.xml"), strOption);
 
-        Boot("Agreement.xml", "Tutorial.xml");
+        Start("Agreement.xml", "Tutorial.xml", "Option.xml");
 
         Assert.False(GlobalGameData.GetInstance().m_bOptionMusic);
         Assert.True(GlobalGameData.GetInstance().m_bOptionEffect);
@@ -40,7 +35,7 @@ public class BootLoginTests
     [Fact]
     public void SceneChangeGoesThroughTheLoadingScene()
     {
-        Boot("Agreement.xml");
+        Start("Agreement.xml");
 
         SceneManager.GetInstance().NextScene = "Scene_Tutorial";
         string strOut = Player.Host.Command("frames 5");
@@ -55,7 +50,7 @@ public class BootLoginTests
     [Fact]
     public void DayRunsHoldTheLoadingScreenThreeSecondsNightRunsDoNot()
     {
-        Boot("Agreement.xml");
+        Start("Agreement.xml");
         GlobalGameData.GetInstance().bTutorial = true;
         SceneManager.GetInstance().NextScene = "Scene_Ingame";
         Player.Host.Frames(3);
@@ -65,7 +60,7 @@ public class BootLoginTests
         Assert.Contains(Enumerable.Range(135, 5).Select(i => cStringTable.GetInstance().GetUIStringByIndex(i)), x => strTip.Contains("[text: " + x + "]"));
         Assert.InRange(FramesToScene(null, "Scene_Ingame_And") + 3, 180, 260);
 
-        Boot("Agreement.xml");
+        Start("Agreement.xml");
         GlobalGameData.GetInstance().bNight = true;
         Assert.InRange(FramesToScene("Scene_Ingame", "Scene_Ingame_And"), 1, 179);
     }
@@ -75,7 +70,7 @@ public class BootLoginTests
     [Fact]
     public void BothAgreementsSaveTheConsentAndShowTheLoginButtons()
     {
-        Boot();
+        Start();
         Assert.Contains("Btn_Agreement1", Player.Host.Command("dump Agreement/Agreement_left"));
 
         string strOut = Player.Host.Command("click Agreement/Agreement_left/Btn_More LoginInvoke OnClickedAgreeMore1Btn")
@@ -104,7 +99,7 @@ public class BootLoginTests
     [Fact]
     public void GuestButtonRegistersANewMemberThenLogsTheStoredOneIn()
     {
-        Boot("Agreement.xml");
+        Start("Agreement.xml");
         int iFirst = GameServer.ServerHost.Requests.Count;
 
         Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
@@ -116,7 +111,7 @@ public class BootLoginTests
         string strMember = Character.GetInstance().m_stCharacterInfo.m_sUniqueID;
         Assert.Equal(strMember, File.ReadAllText(Local("UserInfo.txt")).Trim());
 
-        Boot("Agreement.xml", "UserInfo.txt");
+        Start("Agreement.xml", "UserInfo.txt");
         iFirst = GameServer.ServerHost.Requests.Count;
         Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
         FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_WaitRoom_And");
@@ -134,7 +129,7 @@ public class BootLoginTests
         File.WriteAllText(Local("UserInfo.txt"), "member-the-server-lost\n");
         int iFirst = GameServer.ServerHost.Requests.Count;
 
-        Boot("Agreement.xml", "KakaoLogin.xml", "UserInfo.txt");
+        Start("Agreement.xml", "KakaoLogin.xml", "UserInfo.txt");
         FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_WaitRoom_And");
 
         Assert.Equal(new[] { "login", "register", "login", "playerinfo" }, SessionSince(iFirst));
@@ -142,7 +137,7 @@ public class BootLoginTests
         Assert.NotEqual("member-the-server-lost", strMember);
 
         iFirst = GameServer.ServerHost.Requests.Count;
-        Boot("Agreement.xml", "KakaoLogin.xml", "UserInfo.txt");
+        Start("Agreement.xml", "KakaoLogin.xml", "UserInfo.txt");
         FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_WaitRoom_And");
 
         Assert.Equal(new[] { "login", "playerinfo" }, SessionSince(iFirst));
@@ -157,13 +152,13 @@ public class BootLoginTests
     [Fact]
     public void KakaoLoginRoutesANewMemberToTheTutorialAndAKnownOneToTheWaitRoom()
     {
-        Boot("Agreement.xml");
+        Start("Agreement.xml");
         Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn");
         FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_Loading_And");
         cGameNetwork.GetInstance().UnRegister();
         FramesUntil(() => !File.Exists(Local("KakaoLogin.xml")));
 
-        Boot("Agreement.xml");
+        Start("Agreement.xml");
         int iFirst = GameServer.ServerHost.Requests.Count;
         Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn");
         Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin");
@@ -175,7 +170,7 @@ public class BootLoginTests
         Assert.Equal(KakaoLocalUser.Instance.userId, (string)Character.GetInstance().m_stCharacterInfo.m_sUniqueID);
         Assert.Contains("setfriendinfo", RequestsSince(iFirst));
 
-        Boot("Agreement.xml");
+        Start("Agreement.xml");
         iFirst = GameServer.ServerHost.Requests.Count;
         Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn");
         FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_WaitRoom_And");
@@ -188,7 +183,7 @@ public class BootLoginTests
     [Fact]
     public void SixIntroSlidesLeadToTheTutorialRun()
     {
-        Boot("Agreement.xml");
+        Start("Agreement.xml");
         SceneManager.GetInstance().NextScene = "Scene_Tutorial";
         FramesUntil(() => UnityEngine.Object.FindObjectOfType(typeof(Tutorial)) != null);
         Player.Host.Frames(1);
@@ -215,7 +210,7 @@ public class BootLoginTests
     [Fact]
     public void EscapeOpensTheExitPopupAndItsConfirmQuitsWithALogout()
     {
-        Boot("Agreement.xml");
+        Start("Agreement.xml");
 
         Player.Host.Command("key Escape");
         Assert.Equal("UI_Main\n  Popup_Exit\n", Player.Host.Command("dump SceneManager/UI_Main"));
@@ -239,7 +234,7 @@ public class BootLoginTests
     [Fact]
     public void DisconnectNoticeResendsTheRequestOnceTheServerIsBack()
     {
-        Boot("Agreement.xml");
+        Start("Agreement.xml");
         string strUrl = GameServer.ServerHost.Start();
         GameServer.ServerHost.Stop();
         try
@@ -270,7 +265,7 @@ public class BootLoginTests
     [Fact]
     public void MaintenanceReplyShowsTheNoticeWithTitleTextAndProgress()
     {
-        Boot("Agreement.xml");
+        Start("Agreement.xml");
         GameServer.ServerHost.Maintenance = new[] { "Maintenance", "Servers upgrading.\\nBack soon.", "Until 06:00", "45" };
         try
         {
@@ -298,7 +293,7 @@ public class BootLoginTests
     [Fact]
     public void LoggedExceptionsSendAtMostThreeErrorReports()
     {
-        Boot("Agreement.xml");
+        Start("Agreement.xml");
         int iFirst = GameServer.ServerHost.Requests.Count;
 
         // OK of a disconnect notice with no failed request behind it throws in SendRetryConnect.
@@ -311,35 +306,6 @@ public class BootLoginTests
 
         Assert.Equal(new[] { "errorreporting", "errorreporting", "errorreporting" }, RequestsSince(iFirst));
         Assert.Equal("SEND ERROR MESSAGE : 1", CrashReport.m_strReporting);
-    }
-
-    static bool Shown(string strPath)
-    {
-        string strDump = Player.Host.Command("dump " + strPath);
-        return strDump != string.Empty && !strDump.StartsWith("no object");
-    }
-
-    static string Local(string strName)
-    {
-        return Path.Combine(Player.Host.DataPath, "TenBirdInfo", strName);
-    }
-
-    // A new start with only the named local files (the ones not there written blank) and runs to
-    // the login scene.
-    static void Boot(params string[] arrKeep)
-    {
-        Player.Host.Reset();
-        Directory.CreateDirectory(Path.GetDirectoryName(Local("Option.xml")));
-        foreach (string strFile in s_arrLocalFiles)
-        {
-            if (!arrKeep.Contains(strFile))
-                File.Delete(Local(strFile));
-            else if (!File.Exists(Local(strFile)))
-                File.WriteAllText(Local(strFile), "<root />");
-        }
-        Player.Host.Boot();
-        FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_Login_And");
-        Player.Host.Frames(2);
     }
 
     // Frames from setting NextScene (null: set already) to the arrival of the scene.
@@ -355,28 +321,5 @@ public class BootLoginTests
             iFrames++;
         }
         return iFrames;
-    }
-
-    static List<string> RequestsSince(int iFirst)
-    {
-        lock (GameServer.ServerHost.Requests)
-        {
-            return GameServer.ServerHost.Requests.Skip(iFirst).ToList();
-        }
-    }
-
-    static List<string> SessionSince(int iFirst)
-    {
-        return RequestsSince(iFirst).Where(s_arrSession.Contains).ToList();
-    }
-
-    static void FramesUntil(Func<bool> condition)
-    {
-        DateTime hEnd = DateTime.UtcNow.AddSeconds(10);
-        while (!condition() && DateTime.UtcNow < hEnd)
-        {
-            Player.Host.Frames(1);
-            Thread.Sleep(5);
-        }
     }
 }

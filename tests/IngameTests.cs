@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 /// <summary>
 /// Runs from the shop room to the result and back, night missions and the in-game tutorial, as
@@ -18,31 +18,12 @@ public class IngameTests
         BootToLogin();
     }
 
-    static void BootToLogin()
-    {
-        Player.Host.Reset();
-        GlobalGameData.GetInstance().InitVariable();
-        Player.Host.Boot();
-        File.Delete(XmlDatabase.GetInstance().GetOptionXmlDataPath("KakaoLogin.xml"));
-        Until(() => UnityEngine.Object.FindObjectOfType(typeof(Login)) != null, 600);
-        Player.Host.Frames(2);
-    }
-
-    // A member registered as the guest login does; its player info leads to the wait room.
-    static void EnterWaitRoom()
-    {
-        Character.GetInstance().m_stCharacterInfo.m_sUniqueID = "0";
-        cGameNetwork.GetInstance().Register(string.Empty);
-        Until(() => Scene() == "Scene_WaitRoom_And" && Character.GetInstance().m_stCharacterInfo.m_MyBirdList.Count > 0, 600);
-        Player.Host.Frames(5);
-    }
-
     // J13: the start button in the shop room, tapped twice by mistake, sends one startgame; the
     // reply's token and wings are kept, the wing vanishes and the loading scene leads to the run.
     [Fact]
     public void StartButtonInTheShopRoomStartsOneRun()
     {
-        EnterWaitRoom();
+        RegisterToWaitRoom();
         int iFirst = Requests().Count;
 
         Cmd("click Window_WaitRoom/WaitRoom_Right/Btn_Shop ShopRoomInvoke OnClickedShopRoomBtn");
@@ -67,7 +48,7 @@ public class IngameTests
     [Fact]
     public void FlyingMovesTheBirdWithinItsBoundsAndStreamsTheMap()
     {
-        EnterWaitRoom();
+        RegisterToWaitRoom();
         StartDayRun();
         int iStage = GlobalGameData.GetInstance().m_iCurStage;
         float fStartY = GlobalGameData.GetInstance().vBirdPos.y;
@@ -97,7 +78,7 @@ public class IngameTests
     [Fact]
     public void FourthBabyStartsTheFeverWhichEndsAfterItsTime()
     {
-        EnterWaitRoom();
+        RegisterToWaitRoom();
         StartDayRun();
         Cmd("press");
         while ((int)Character.GetInstance().ChickCount < 3)
@@ -122,7 +103,7 @@ public class IngameTests
     [Fact]
     public void ItemsBoughtInTheShopAreUsedInTheRun()
     {
-        EnterWaitRoom();
+        RegisterToWaitRoom();
         Cmd("click Window_WaitRoom/WaitRoom_Right/Btn_Shop ShopRoomInvoke OnClickedShopRoomBtn");
         foreach (int iSlot in new[] { 2, 4, 5, 6 })
         {
@@ -173,7 +154,7 @@ public class IngameTests
     [Fact]
     public void PauseContinueEscapeAndExitWithoutAResult()
     {
-        EnterWaitRoom();
+        RegisterToWaitRoom();
         StartDayRun();
         int iFirst = Requests().Count;
 
@@ -221,7 +202,7 @@ public class IngameTests
     [Fact]
     public void EnemyContactEndsTheRunAndTheResultIsBooked()
     {
-        EnterWaitRoom();
+        RegisterToWaitRoom();
         StartDayRun();
         int iFirst = Requests().Count;
         Assert.Equal(1, (int)Character.GetInstance().ChickCount);
@@ -254,7 +235,7 @@ public class IngameTests
     [Fact]
     public void WithoutStarsForTheRelayTheLastContactEndsTheRun()
     {
-        EnterWaitRoom();
+        RegisterToWaitRoom();
         StartDayRun();
         Character.GetInstance().m_stCharacterInfo.m_sCaInfo = "3";
 
@@ -270,7 +251,7 @@ public class IngameTests
     [Fact]
     public void ScoreBonusesStackOnTheBoostedScore()
     {
-        EnterWaitRoom();
+        RegisterToWaitRoom();
         StartDayRun();
         Cmd("click IngamePlay/Btn_Pause IngameInvoke OnClickedPauseBtn");
         Character.GetInstance().m_stCharacterInfo.m_stIngameOffset.m_fAddPoint = 10f;
@@ -294,7 +275,7 @@ public class IngameTests
     [Fact]
     public void BabyRewardAndRankChangeLeadBackToTheWaitRoom()
     {
-        EnterWaitRoom();
+        RegisterToWaitRoom();
         int iFirst = Requests().Count;
         for (int iRun = 0; iRun < 3; iRun++)
         {
@@ -336,7 +317,7 @@ public class IngameTests
     [Fact]
     public void BoastingToAFriendSendsTheScoreAfterTheConfirm()
     {
-        EnterWaitRoom();
+        RegisterToWaitRoom();
         StartDayRun();
         Cmd("release");
         DieAndWaitForResult();
@@ -373,7 +354,7 @@ public class IngameTests
     [Fact]
     public void NightMissionsAreGatedClearedFailedAndRetried()
     {
-        EnterWaitRoom();
+        RegisterToWaitRoom();
         Character.GetInstance().m_stCharacterInfo.m_sLeInfo = "1";
         int iFirst = Requests().Count;
         Cmd("click Window_WaitRoom/WaitRoom_Right/Btn_Event CenterUIInvoke OnClickedEventOpenBtn");
@@ -566,14 +547,6 @@ public class IngameTests
         string strDump = Cmd("dump \"" + strPath + "\"");
         int iStart = strDump.IndexOf("[spriteName: ");
         return iStart < 0 ? null : strDump.Substring(iStart + 13, strDump.IndexOf("]", iStart) - iStart - 13);
-    }
-
-    static List<string> Requests()
-    {
-        lock (GameServer.ServerHost.Requests)
-        {
-            return GameServer.ServerHost.Requests.ToList();
-        }
     }
 
     // Frames until the condition holds, at most iMaxFrames; a millisecond every few frames lets

@@ -1,9 +1,7 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using Xunit;
+using static TestSupport;
 
 /// <summary>
 /// The Kakao login button through KakaoAPI to the game server, and the star purchase through
@@ -13,11 +11,7 @@ public class KakaoTests
 {
     public KakaoTests()
     {
-        Player.Host.Reset();
-        Player.Host.Boot();
-        File.Delete(XmlDatabase.GetInstance().GetOptionXmlDataPath("KakaoLogin.xml"));
-        FramesUntil(() => UnityEngine.Object.FindObjectOfType(typeof(Login)) != null);
-        Player.Host.Frames(2);
+        BootToLogin();
         Server.GetInstance().m_strServerPath = GameServer.ServerHost.Start();
         Server.GetInstance().m_nPlayerSID = string.Empty;
         Character.GetInstance().m_stCharacterInfo.m_sUniqueID = "0";
@@ -34,7 +28,7 @@ public class KakaoTests
         Player.Host.Command("click Login/KakaoBtn LoginInvoke OnClickedKakaoLoginBtn");
         FramesUntil(() => Server.GetInstance().m_nPlayerSID != string.Empty);
 
-        List<string> listSent = RequestsSince(iFirst).Where(new[] { "register", "login", "playerinfo" }.Contains).ToList();
+        List<string> listSent = SessionSince(iFirst);
         Assert.Contains("login", listSent);
         Assert.Equal("playerinfo", listSent.Last());
         Assert.Equal(KakaoLocalUser.Instance.userId, Character.GetInstance().m_stCharacterInfo.m_sUniqueID);
@@ -70,9 +64,7 @@ public class KakaoTests
     [Fact]
     public void UnpaidStarPurchaseTakesTheCancelPath()
     {
-        cGameNetwork.GetInstance().Register(string.Empty);
-        FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_WaitRoom_And");
-        Player.Host.Frames(2);
+        RegisterToWaitRoom();
         int iFirst = GameServer.ServerHost.Requests.Count;
         UnityEngine.GameObject hItem = new UnityEngine.GameObject("StarItem");
         ShopItemInfo hInfo = hItem.AddComponent<ShopItemInfo>();
@@ -100,23 +92,5 @@ public class KakaoTests
         Player.Host.Frames(3);
 
         Assert.Null(strReply);
-    }
-
-    static List<string> RequestsSince(int iFirst)
-    {
-        lock (GameServer.ServerHost.Requests)
-        {
-            return GameServer.ServerHost.Requests.Skip(iFirst).ToList();
-        }
-    }
-
-    static void FramesUntil(Func<bool> condition)
-    {
-        DateTime hEnd = DateTime.UtcNow.AddSeconds(10);
-        while (!condition() && DateTime.UtcNow < hEnd)
-        {
-            Player.Host.Frames(1);
-            Thread.Sleep(5);
-        }
     }
 }

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Threading;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 /// <summary>
 /// The wait room's other screens as the Player runs them: the gift box, friend invites and their
@@ -300,61 +300,6 @@ public class LobbyExtrasTests
     }
 
     #region helpers
-    // A new guest member: the consent kept, the guest button, its first entry to the wait room.
-    static void GuestMember()
-    {
-        Start("Agreement.xml");
-        Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
-        UntilWaitRoom();
-    }
-
-    // The Kakao stand-in's user, known to the server (a new one's first login goes to the
-    // tutorial, so the app is started again then).
-    static void KakaoMember()
-    {
-        for (int i = 0; i < 2; i++)
-        {
-            Start("Agreement.xml");
-            FramesUntil(() => Shown("Panel_GameLoading/Btn_KakaoLogin"));
-            Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn");
-            FramesUntil(() => EngineLoop.LoadedLevelName == "Scene_WaitRoom_And" || EngineLoop.LoadedLevelName == "Scene_Tutorial_And");
-            if (EngineLoop.LoadedLevelName == "Scene_WaitRoom_And")
-                break;
-        }
-        UntilWaitRoom();
-    }
-
-    // The app started again with its login kept.
-    static void Restart()
-    {
-        Start("Agreement.xml", "KakaoLogin.xml", "UserInfo.txt", "Option.xml");
-        UntilWaitRoom();
-    }
-
-    // A new start with only the named local files and runs to the login scene.
-    static void Start(params string[] arrKeep)
-    {
-        Player.Host.Reset();
-        Directory.CreateDirectory(Path.GetDirectoryName(Local("Option.xml")));
-        foreach (string strFile in new[] { "Agreement.xml", "KakaoLogin.xml", "UserInfo.txt", "Tutorial.xml", "AutoFly.txt", "Option.xml" })
-        {
-            if (!arrKeep.Contains(strFile))
-                File.Delete(Local(strFile));
-            else if (!File.Exists(Local(strFile)))
-                File.WriteAllText(Local(strFile), "<root />");
-        }
-        Player.Host.Boot();
-        FramesUntil(() => EngineLoop.LoadedLevelName == "Scene_Login_And");
-        Player.Host.Frames(2);
-    }
-
-    static void UntilWaitRoom()
-    {
-        FramesUntil(() => EngineLoop.LoadedLevelName == "Scene_WaitRoom_And" && GlobalGameData.GetInstance().m_ItemPlayList.Count > 0
-            && Character.GetInstance().m_stCharacterInfo.m_MyBirdList.Count > 0);
-        Player.Host.Frames(2);
-    }
-
     // The coupon window opened, the code typed (or nothing) and confirmed: the notice's text.
     static string Coupon(string strCode)
     {
@@ -413,43 +358,5 @@ public class LobbyExtrasTests
         }
     }
 
-    static string NoticeText()
-    {
-        return Shown("Panel_Notice") ? GameObject.Find("Panel_Notice/Label_NoticeMessage").GetComponent<UILabel>().text : string.Empty;
-    }
-
-    static bool Shown(string strPath)
-    {
-        string strDump = Player.Host.Command("dump " + strPath);
-        return strDump != string.Empty && !strDump.StartsWith("no object");
-    }
-
-    static string Local(string strName)
-    {
-        return Path.Combine(Player.Host.DataPath, "TenBirdInfo", strName);
-    }
-
-    static List<string> Requests()
-    {
-        lock (GameServer.ServerHost.Requests)
-        {
-            return GameServer.ServerHost.Requests.ToList();
-        }
-    }
-
-    static List<string> RequestsSince(int iFirst)
-    {
-        return Requests().Skip(iFirst).ToList();
-    }
-
-    static void FramesUntil(Func<bool> condition)
-    {
-        DateTime hEnd = DateTime.UtcNow.AddSeconds(10);
-        while (!condition() && DateTime.UtcNow < hEnd)
-        {
-            Player.Host.Frames(1);
-            Thread.Sleep(5);
-        }
-    }
     #endregion
 }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using UnityEngine;
 using Xunit;
+using static TestSupport;
 
 /// <summary>
 /// The wait room of a known member as the Player runs it: its set-up, the friend ranking of this
@@ -105,7 +106,9 @@ public class LobbyTests
         Player.Host.Frames(2);
 
         Assert.Equal(new[] { "sendfeather" }, RequestsSince(iFirst));
-        Assert.Matches("^(01:00:00|00:59:5[0-9])$", Row("Hana").transform.Find("Get_Off1").GetComponent<UILabel>().text);
+        // The game's clock counts whole seconds from the login reply, which carried the server's
+        // whole seconds, so it may be up to a second behind the server that set the next time.
+        Assert.Matches("^(01:00:0[01]|00:59:5[0-9])$", Row("Hana").transform.Find("Get_Off1").GetComponent<UILabel>().text);
         Assert.Contains("<MemberID>" + Friend("Hana").m_sMemberID + "</MemberID>", File.ReadAllText(Local("SendWingTable.xml")));
 
         GameObject hDool = Row("Dool").transform.Find("Get_On").gameObject;
@@ -265,14 +268,6 @@ public class LobbyTests
     }
 
     #region helpers
-    // A new guest member: the consent kept, the guest button, its first entry to the wait room.
-    static void GuestMember()
-    {
-        Start("Agreement.xml");
-        Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
-        UntilWaitRoom();
-    }
-
     // A member the server knows, logged in by the id stored on the device.
     // bNewWeek marks the login as the first of a new week, as the login of a member last seen
     // last week reports it (the seeded friends' first login does; other tests log them in too).
@@ -285,53 +280,6 @@ public class LobbyTests
         UntilWaitRoom();
     }
 
-    // A Kakao member the server knows (the first login of a new one goes to the tutorial, so the
-    // app is started again then).
-    static void KakaoMember()
-    {
-        for (int i = 0; i < 2; i++)
-        {
-            Start("Agreement.xml");
-            FramesUntil(() => Shown("Panel_GameLoading/Btn_KakaoLogin"));
-            Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn");
-            FramesUntil(() => EngineLoop.LoadedLevelName == "Scene_WaitRoom_And" || EngineLoop.LoadedLevelName == "Scene_Tutorial_And");
-            if (EngineLoop.LoadedLevelName == "Scene_WaitRoom_And")
-                break;
-        }
-        UntilWaitRoom();
-    }
-
-    // The app started again: the stored login takes the member back to the wait room.
-    static void Restart()
-    {
-        Start("Agreement.xml", "KakaoLogin.xml", "UserInfo.txt", "SendWingTable.xml");
-        UntilWaitRoom();
-    }
-
-    // A new start with only the named local files and runs to the login scene.
-    static void Start(params string[] arrKeep)
-    {
-        Player.Host.Reset();
-        Directory.CreateDirectory(Path.GetDirectoryName(Local("Option.xml")));
-        foreach (string strFile in new[] { "Agreement.xml", "KakaoLogin.xml", "UserInfo.txt", "Tutorial.xml", "SendWingTable.xml", "AutoFly.txt" })
-        {
-            if (!arrKeep.Contains(strFile))
-                File.Delete(Local(strFile));
-            else if (!File.Exists(Local(strFile)))
-                File.WriteAllText(Local(strFile), "<root />");
-        }
-        Player.Host.Boot();
-        FramesUntil(() => EngineLoop.LoadedLevelName == "Scene_Login_And");
-        Player.Host.Frames(2);
-    }
-
-    static void UntilWaitRoom()
-    {
-        FramesUntil(() => EngineLoop.LoadedLevelName == "Scene_WaitRoom_And" && RowWhere(x => x.m_sName == "Dool") != null
-            && GlobalGameData.GetInstance().m_ItemPlayList.Count > 0);
-        Player.Host.Frames(2);
-    }
-
     static stRankingInfo Friend(string strName)
     {
         return GlobalGameData.GetInstance().m_lRankingList.First(x => x.m_sName == strName);
@@ -340,21 +288,6 @@ public class LobbyTests
     static GameObject Row(string strName)
     {
         return RowWhere(x => x.m_sName == strName);
-    }
-
-    // The ranking rows all have one name, so a row is told by its friend.
-    static GameObject RowWhere(Func<stRankingInfo, bool> condition)
-    {
-        if (EngineLoop.LoadedLevelName != "Scene_WaitRoom_And")
-            return null;
-        GameObject hGrid = GameObject.Find("Window_WaitRoom/WaitRoom_FriendList/List/Grid");
-        for (int i = 0; i < hGrid.transform.childCount; i++)
-        {
-            WaitRoomFriends hRow = hGrid.transform.GetChild(i).GetComponent<WaitRoomFriends>();
-            if (hRow != null && hRow.m_RankingInfo.m_sName != null && condition(hRow.m_RankingInfo))
-                return hRow.gameObject;
-        }
-        return null;
     }
 
     // A tap on a row's button, with the handler its prefab held, as the Player's click does.
@@ -368,45 +301,6 @@ public class LobbyTests
     static List<CStartAutoFlyInfoResultData_Detail> Logged()
     {
         return InternetData.GetInstance().GetJsonData<List<CStartAutoFlyInfoResultData_Detail>>(File.ReadAllLines(Local("AutoFly.txt"))[0]);
-    }
-
-    static string NoticeText()
-    {
-        return GameObject.Find("Panel_Notice/Label_NoticeMessage").GetComponent<UILabel>().text;
-    }
-
-    static bool Shown(string strPath)
-    {
-        string strDump = Player.Host.Command("dump " + strPath);
-        return strDump != string.Empty && !strDump.StartsWith("no object");
-    }
-
-    static string Local(string strName)
-    {
-        return Path.Combine(Player.Host.DataPath, "TenBirdInfo", strName);
-    }
-
-    static List<string> Requests()
-    {
-        lock (GameServer.ServerHost.Requests)
-        {
-            return GameServer.ServerHost.Requests.ToList();
-        }
-    }
-
-    static List<string> RequestsSince(int iFirst)
-    {
-        return Requests().Skip(iFirst).ToList();
-    }
-
-    static void FramesUntil(Func<bool> condition)
-    {
-        DateTime hEnd = DateTime.UtcNow.AddSeconds(10);
-        while (!condition() && DateTime.UtcNow < hEnd)
-        {
-            Player.Host.Frames(1);
-            Thread.Sleep(5);
-        }
     }
     #endregion
 }

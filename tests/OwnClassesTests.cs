@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using Xunit;
+using static TestSupport;
 
 /// <summary>
 /// InternetData's outcomes through real requests to a listener on 127.0.0.1, the server clock and
@@ -126,16 +127,6 @@ public class OwnClassesTests
         Assert.NotEqual("http://127.0.0.1/photo 한글.png", strCipher);
         Assert.Equal(0, Convert.FromBase64String(strCipher).Length % 16);
         Assert.Equal("http://127.0.0.1/photo 한글.png", aes.AES_decrypt(strCipher, "AES_KEY_PLACEHOLDER"));
-    }
-
-    static void FramesUntil(Func<bool> condition)
-    {
-        DateTime hEnd = DateTime.UtcNow.AddSeconds(10);
-        while (!condition() && DateTime.UtcNow < hEnd)
-        {
-            Player.Host.Frames(1);
-            Thread.Sleep(5);
-        }
     }
 
     static int FreePort()

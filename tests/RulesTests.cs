@@ -1,6 +1,5 @@
-using System;
-using System.Threading;
 using Xunit;
+using static TestSupport;
 
 /// <summary>
 /// Rules of the project's own parts that meet only since they compile together.
@@ -11,12 +10,7 @@ public class RulesTests
     {
         Player.Host.Reset();
         Player.Host.Boot();
-        DateTime hEnd = DateTime.UtcNow.AddSeconds(10);
-        while (GlobalGameData.GetInstance().m_oBaseObjectInfoList.Count == 0 && DateTime.UtcNow < hEnd)
-        {
-            Player.Host.Frames(1);
-            Thread.Sleep(5);
-        }
+        FramesUntil(() => GlobalGameData.GetInstance().m_oBaseObjectInfoList.Count > 0);
     }
 
     // The copies GlobalGameData loads into the pool ahead of a run are the free pieces the game

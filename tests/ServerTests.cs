@@ -1,9 +1,6 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using Xunit;
+using static TestSupport;
 
 /// <summary>
 /// The game's session as cGameNetwork builds it: requests through the project's own Server and
@@ -14,11 +11,7 @@ public class ServerTests
     // Boots to the login scene with no stored login, so Login.Start sends nothing itself.
     public ServerTests()
     {
-        Player.Host.Reset();
-        Player.Host.Boot();
-        File.Delete(XmlDatabase.GetInstance().GetOptionXmlDataPath("KakaoLogin.xml"));
-        FramesUntil(() => UnityEngine.Object.FindObjectOfType(typeof(Login)) != null);
-        Player.Host.Frames(2);
+        BootToLogin();
         Server.GetInstance().m_strServerPath = GameServer.ServerHost.Start();
         Server.GetInstance().m_nMemberSID = string.Empty;
         Server.GetInstance().m_nPlayerSID = string.Empty;
@@ -38,7 +31,7 @@ public class ServerTests
         cGameNetwork.GetInstance().Register(string.Empty);
         FramesUntil(() => Server.GetInstance().m_nPlayerSID != string.Empty);
 
-        Assert.Equal(new[] { "register", "login", "playerinfo" }, RequestsSince(iFirst).Take(3));
+        Assert.Equal(new[] { "register", "login", "playerinfo" }, SessionSince(iFirst).Take(3));
         stCharacterInfo hInfo = Character.GetInstance().m_stCharacterInfo;
         Assert.NotEqual("0", hInfo.m_sUniqueID);
         Assert.Equal(hInfo.m_sUniqueID, SceneManager.GetInstance().ReadMemberID());
@@ -61,31 +54,11 @@ public class ServerTests
         cGameNetwork.GetInstance().Login("no-such-member", true);
         FramesUntil(() => Server.GetInstance().m_nPlayerSID != string.Empty);
 
-        Assert.Equal(new[] { "login", "register", "login", "playerinfo" }, RequestsSince(iFirst).Take(4));
+        Assert.Equal(new[] { "login", "register", "login", "playerinfo" }, SessionSince(iFirst).Take(4));
         stCharacterInfo hInfo = Character.GetInstance().m_stCharacterInfo;
         Assert.NotEqual("no-such-member", hInfo.m_sUniqueID);
         Assert.Equal(hInfo.m_sUniqueID, SceneManager.GetInstance().ReadMemberID());
         Assert.Equal(Server.GetInstance().m_nMemberSID, hInfo.m_sMemberID);
         Assert.Equal(Server.GetInstance().m_nPlayerSID, hInfo.m_sSID);
-    }
-
-    // The session requests sent since iFirst (a crash report or a wing check may come between).
-    static List<string> RequestsSince(int iFirst)
-    {
-        string[] arrSession = { "register", "login", "playerinfo" };
-        lock (GameServer.ServerHost.Requests)
-        {
-            return GameServer.ServerHost.Requests.Skip(iFirst).Where(arrSession.Contains).ToList();
-        }
-    }
-
-    static void FramesUntil(Func<bool> condition)
-    {
-        DateTime hEnd = DateTime.UtcNow.AddSeconds(10);
-        while (!condition() && DateTime.UtcNow < hEnd)
-        {
-            Player.Host.Frames(1);
-            Thread.Sleep(5);
-        }
     }
 }

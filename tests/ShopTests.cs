@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using Xunit;
+using static TestSupport;
 
 /// <summary>
 /// The shop room, the charge room, hatching, birds and pets and the bird book (J23-J28), from the
@@ -16,17 +15,8 @@ public class ShopTests
 
     public ShopTests()
     {
-        Player.Host.Reset();
-        GlobalGameData.GetInstance().InitVariable();
-        Player.Host.Boot();
-        File.Delete(XmlDatabase.GetInstance().GetOptionXmlDataPath("KakaoLogin.xml"));
-        FramesUntil(() => UnityEngine.Object.FindObjectOfType(typeof(Login)) != null);
-        Player.Host.Frames(2);
-        Character.GetInstance().m_stCharacterInfo.m_sUniqueID = "0";
-        cGameNetwork.GetInstance().Register(string.Empty);
-        FramesUntil(() => UnityEngine.Object.FindObjectOfType(typeof(WaitRoom)) != null);
-        FramesUntil(() => Dump("WaitRoom_MyCharacter/Shop_MyCharacter1").Contains("Char_"));
-        Player.Host.Frames(5);
+        BootToLogin();
+        RegisterToWaitRoom();
         s_iFirst = GameServer.ServerHost.Requests.Count;
     }
 
@@ -401,11 +391,6 @@ public class ShopTests
         }
     }
 
-    static bool PetListed(string sSID)
-    {
-        return Character.GetInstance().m_stCharacterInfo.m_MyPetList.Any(x => x.br_sid == sSID);
-    }
-
     static int Shown(string strName)
     {
         return Dump("BirdBaby_Sellect/List").Split('\n').Count(x => x.Trim().StartsWith(strName));
@@ -445,19 +430,6 @@ public class ShopTests
 
     static List<string> Sent()
     {
-        lock (GameServer.ServerHost.Requests)
-        {
-            return GameServer.ServerHost.Requests.Skip(s_iFirst).ToList();
-        }
-    }
-
-    static void FramesUntil(Func<bool> condition)
-    {
-        DateTime hEnd = DateTime.UtcNow.AddSeconds(10);
-        while (!condition() && DateTime.UtcNow < hEnd)
-        {
-            Player.Host.Frames(1);
-            Thread.Sleep(5);
-        }
+        return RequestsSince(s_iFirst);
     }
 }

@@ -1,9 +1,6 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using Xunit;
+using static TestSupport;
 
 /// <summary>
 /// The wait room as the Player runs it: the scene's start class WaitRoom sets up UIWaitRoom, and
@@ -12,20 +9,11 @@ using Xunit;
 public class WaitRoomTests
 {
     // A new session: boot to the login scene with no stored login, register a member as the guest
-    // login does; its player info leads to the wait room, which shows the bird once the bird list
-    // is in.
+    // login does and wait for the wait room.
     public WaitRoomTests()
     {
-        Player.Host.Reset();
-        GlobalGameData.GetInstance().InitVariable();
-        Player.Host.Boot();
-        File.Delete(XmlDatabase.GetInstance().GetOptionXmlDataPath("KakaoLogin.xml"));
-        FramesUntil(() => UnityEngine.Object.FindObjectOfType(typeof(Login)) != null);
-        Player.Host.Frames(2);
-        Character.GetInstance().m_stCharacterInfo.m_sUniqueID = "0";
-        cGameNetwork.GetInstance().Register(string.Empty);
-        FramesUntil(() => UnityEngine.Object.FindObjectOfType(typeof(WaitRoom)) != null);
-        FramesUntil(() => Player.Host.Command("dump WaitRoom_MyCharacter/Shop_MyCharacter1").Contains("Char_"));
+        BootToLogin();
+        RegisterToWaitRoom();
     }
 
     // Shop room, hatch an egg through its steps, sell the new pet: the sale asks in the notice
@@ -56,28 +44,5 @@ public class WaitRoomTests
         Assert.Contains("sellbird", RequestsSince(iFirst));
         Assert.False(PetListed(sPet));
         Assert.Equal(string.Empty, Player.Host.Command("dump Panel_Notice"));
-    }
-
-    static bool PetListed(string sSID)
-    {
-        return Character.GetInstance().m_stCharacterInfo.m_MyPetList.Any(x => x.br_sid == sSID);
-    }
-
-    static List<string> RequestsSince(int iFirst)
-    {
-        lock (GameServer.ServerHost.Requests)
-        {
-            return GameServer.ServerHost.Requests.Skip(iFirst).ToList();
-        }
-    }
-
-    static void FramesUntil(Func<bool> condition)
-    {
-        DateTime hEnd = DateTime.UtcNow.AddSeconds(10);
-        while (!condition() && DateTime.UtcNow < hEnd)
-        {
-            Player.Host.Frames(1);
-            Thread.Sleep(5);
-        }
     }
 }
