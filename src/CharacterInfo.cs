@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using CodeStage.AntiCheat.ObscuredTypes;
 
-
 /// <summary>
 /// Per-run bonus modifiers, each starting at zero, which means no bonus. ObscuredFloat keeps the
 /// values encrypted in memory so they cannot be found and edited by simple memory scans; it

@@ -8,13 +8,12 @@ using UnityEngine;
 public class FeverLayerObject : MonoBehaviour {
 
 	private Vector3 m_vPos;
-	private int m_iStartPos;
 
 	private float m_fSpeed = 0.0f;
 
 	public bool m_bStart;
 
-	public int iStartPos { set { m_iStartPos = value; } get { return m_iStartPos; } }
+	public int iStartPos;
 
 	// Update is called once per frame
 	void Update () 

@@ -117,11 +117,11 @@ public class cFileController
 		return hReturnObject;
     }
 
-    //!< Loads a free copy into the pool ahead of play; Instantiate(iStage, strObject, true) later hands it out.
-    public CGameObject Instantiate(int iStage, string strObject)
-    {
-        return Instantiate(iStage, strObject, false);
-    }
+	//!< Loads a free copy into the pool ahead of play; Instantiate(iStage, strObject, true) later hands it out.
+	public CGameObject Instantiate(int iStage, string strObject)
+	{
+		return Instantiate(iStage, strObject, false);
+	}
 
 
 

@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.IO;
-using System.Security.Cryptography;
-using System.Text;
 
 /// <summary>
 /// Fetches a web image for its object (profile photos, event pictures) and keeps it as a file in
@@ -112,14 +110,6 @@ public class ImageLoader : MonoBehaviour
     /// </summary>
     private string GetCacheFileName(string strURL)
     {
-        byte[] data = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(strURL ?? string.Empty));
-
-        StringBuilder sBuilder = new StringBuilder();
-        for (int i = 0; i < data.Length; i++)
-        {
-            sBuilder.Append(data[i].ToString("x2"));
-        }
-
-        return sBuilder.ToString();
+        return new Protocol().GetMD5(strURL ?? string.Empty);
     }
 }

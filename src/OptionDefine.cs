@@ -105,7 +105,7 @@ public class OptionUtil
 {
     /// <summary>
     /// Pet option ids that Character checks when a pet is saved or lost. Those the option table
-    /// names are joined to it; the ones it does not name take ids after its last entry (1100).
+    /// names are joined to it; the ones it does not name take ids from 1201, above its last entry.
     /// </summary>
     public enum OptionID
     {

@@ -96,7 +96,7 @@ public partial class UIWaitRoom
 			{
 				C_Obj = null;
 				
-				C_Obj = GameObject.Instantiate (Load) as GameObject;
+				C_Obj = GameObject.Instantiate(Load) as GameObject;
 				
 				SelBaby = C_Obj.transform.FindChild ("Baby1").gameObject;
 				iFlag = 1;

@@ -7,8 +7,8 @@ using CodeStage.AntiCheat.ObscuredTypes;
 /// shared in-game offsets. Apply methods add into the same fields that the removal methods subtract
 /// from. A removal recomputes its amount from the bird's current data instead of remembering what
 /// was added, so it only cancels exactly when the bird, option, slot and option data are the same
-/// as at apply time. Options are matched by the OPTIONID id as text (OptionDefine.cs), and a slot id
-/// of "0" marks an empty slot.
+/// as at apply time. Options are matched by the OPTIONID member name with case-sensitive string
+/// equality, and a slot id of "0" marks an empty slot.
 /// </summary>
 public class cOptionCheck
 {

@@ -391,37 +391,37 @@ public enum eBabySelect
 /// </summary>
 public enum EFFECT_OPTION_TYPE
 {
-    EFFECT_COLLIDE1 = 0,            // 큰 동전 (Coin3, Coin4)
-    EFFECT_COLLIDE2 = 1,            // Coin2
-    EFFECT_COLLIDE3 = 3,            // Coin1
-    EFFECT_GET_FLOWER = 7,
-    EFFECT_GET_SUNFLOWER = 8,
-    EFFECT_ITEM_COMMON = 9,
-    EFFECT_ITEM_MAGNET = 10,
-    EFFECT_ITEM_GROW = 11,
-    EFFECT_ITEM_SLOW = 12,
-    EFFECT_ROCKET = 13,
-    EFFECT_BREAK_SHIELD = 14,
-    EFFECT_FEVERON = 15,
-    EFFECT_FEVEROFF = 16,
-    EFFECT_BREAK_EGG = 17,
-    EFFECT_CAGE_OPEN = 19,
-    EFFECT_OPTION_TYPE_GETBABY = 20,
-    EFFECT_USE_REVIVE = 21,
+	EFFECT_COLLIDE1 = 0,            // 큰 동전 (Coin3, Coin4)
+	EFFECT_COLLIDE2 = 1,            // Coin2
+	EFFECT_COLLIDE3 = 3,            // Coin1
+	EFFECT_GET_FLOWER = 7,
+	EFFECT_GET_SUNFLOWER = 8,
+	EFFECT_ITEM_COMMON = 9,
+	EFFECT_ITEM_MAGNET = 10,
+	EFFECT_ITEM_GROW = 11,
+	EFFECT_ITEM_SLOW = 12,
+	EFFECT_ROCKET = 13,
+	EFFECT_BREAK_SHIELD = 14,
+	EFFECT_FEVERON = 15,
+	EFFECT_FEVEROFF = 16,
+	EFFECT_BREAK_EGG = 17,
+	EFFECT_CAGE_OPEN = 19,
+	EFFECT_OPTION_TYPE_GETBABY = 20,
+	EFFECT_USE_REVIVE = 21,
 }
 
 public enum eGameSound
 {
-    eGameSound_BirdFlap = 22,
-    eGameSound_CoinPickUp = 23,
-    eGameSound_FeatherPickUp = 18,
+	eGameSound_BirdFlap = 22,
+	eGameSound_CoinPickUp = 23,
+	eGameSound_FeatherPickUp = 18,
 }
 
 public enum SoundEffect_Ingame
 {
-    SE_RELAY_CHANGE = 24,
-    SE_MISSIONSUCCESS = 25,
-    SE_MISSIONFAIL = 26,
+	SE_RELAY_CHANGE = 24,
+	SE_MISSIONSUCCESS = 25,
+	SE_MISSIONFAIL = 26,
 }
 
 /// <summary>
@@ -430,20 +430,20 @@ public enum SoundEffect_Ingame
 /// </summary>
 public enum ITEMTYPE
 {
-    ITEMTYPE_ROCKET1 = 1100,        // 10000m 로켓
-    ITEMTYPE_ROCKET2 = 1101,        // 20000m 로켓
-    ITEMTYPE_RELAY = 1102,
-    ITEMTYPE_BABYPLUS = 1104,
-    ITEMTYPE_SHIELD = 1105,
+	ITEMTYPE_ROCKET1 = 1100,        // 10000m 로켓
+	ITEMTYPE_ROCKET2 = 1101,        // 20000m 로켓
+	ITEMTYPE_RELAY = 1102,
+	ITEMTYPE_BABYPLUS = 1104,
+	ITEMTYPE_SHIELD = 1105,
 }
 
 public enum ItemKind
 {
-    eGOLDENROCKET_10000 = (int)ITEMTYPE.ITEMTYPE_ROCKET1,
-    eGOLDENROCKET_20000 = (int)ITEMTYPE.ITEMTYPE_ROCKET2,
-    eRELAY = (int)ITEMTYPE.ITEMTYPE_RELAY,
-    eBABYPLUS = (int)ITEMTYPE.ITEMTYPE_BABYPLUS,
-    eSHIELD = (int)ITEMTYPE.ITEMTYPE_SHIELD,
+	eGOLDENROCKET_10000 = (int)ITEMTYPE.ITEMTYPE_ROCKET1,
+	eGOLDENROCKET_20000 = (int)ITEMTYPE.ITEMTYPE_ROCKET2,
+	eRELAY = (int)ITEMTYPE.ITEMTYPE_RELAY,
+	eBABYPLUS = (int)ITEMTYPE.ITEMTYPE_BABYPLUS,
+	eSHIELD = (int)ITEMTYPE.ITEMTYPE_SHIELD,
 }
 
 /// <summary>
@@ -452,10 +452,10 @@ public enum ItemKind
 /// </summary>
 public enum NightMissionType
 {
-    NightMissionType_CompensationBird = 3,
-    NightMissionType_CompensationBird1 = 4,
-    NightMissionType_CompensationBird2 = 5,
-    NightMissionType_CompensationBird3 = 6,
+	NightMissionType_CompensationBird = 3,
+	NightMissionType_CompensationBird1 = 4,
+	NightMissionType_CompensationBird2 = 5,
+	NightMissionType_CompensationBird3 = 6,
 }
 
 /// <summary>
@@ -463,6 +463,6 @@ public enum NightMissionType
 /// </summary>
 public enum eNoticeWindowType
 {
-    eNoticeWindowType_Confirm = 1,
-    eNoticeWindowType_JustConfirm = 3,
+	eNoticeWindowType_Confirm = 1,
+	eNoticeWindowType_JustConfirm = 3,
 }

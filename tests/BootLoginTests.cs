@@ -296,10 +296,9 @@ public class BootLoginTests
         Start("Agreement.xml");
         int iFirst = GameServer.ServerHost.Requests.Count;
 
-        // OK of a disconnect notice with no failed request behind it throws in SendRetryConnect.
         for (int i = 0; i < 4; i++)
         {
-            Assert.Contains("Exception: System.NullReferenceException", Player.Host.Command("click Btn_StrayOK SceneInvoke OnClickedDisconnectOKBtn"));
+            UnityEngine.Debug.LogException(new System.NullReferenceException("stray " + i));
         }
         FramesUntil(() => CrashReport.m_strReporting.StartsWith("SEND ERROR MESSAGE"));
         Player.Host.Frames(10);

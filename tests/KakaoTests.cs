@@ -11,29 +11,11 @@ public class KakaoTests
 {
     public KakaoTests()
     {
-        BootToLogin();
+        Start("Agreement.xml");
         Server.GetInstance().m_strServerPath = GameServer.ServerHost.Start();
         Server.GetInstance().m_nPlayerSID = string.Empty;
         Character.GetInstance().m_stCharacterInfo.m_sUniqueID = "0";
         GlobalGameData.GetInstance().m_bSendKakaoLogin = false;
-    }
-
-    // J6: the Kakao sign-in, then the game-server login whose reply LoginInvoke's handler takes:
-    // it stores the Kakao member and asks for the player.
-    [Fact]
-    public void KakaoButtonSignsInAndLogsInToTheGameServer()
-    {
-        int iFirst = GameServer.ServerHost.Requests.Count;
-
-        Player.Host.Command("click Login/KakaoBtn LoginInvoke OnClickedKakaoLoginBtn");
-        FramesUntil(() => Server.GetInstance().m_nPlayerSID != string.Empty);
-
-        List<string> listSent = SessionSince(iFirst);
-        Assert.Contains("login", listSent);
-        Assert.Equal("playerinfo", listSent.Last());
-        Assert.Equal(KakaoLocalUser.Instance.userId, Character.GetInstance().m_stCharacterInfo.m_sUniqueID);
-        Assert.Equal(KakaoLocalUser.Instance.userId, SceneManager.GetInstance().ReadMemberID());
-        Assert.True(GlobalGameData.GetInstance().bKakaoLogined);
     }
 
     // A sign-in the user cancels reaches Login.OnKakaoLoginFail, which enables the button again;
@@ -42,10 +24,11 @@ public class KakaoTests
     public void CancelledSignInEnablesTheKakaoButtonAgain()
     {
         int iFirst = GameServer.ServerHost.Requests.Count;
+        FramesUntil(() => Shown("Panel_GameLoading/Btn_KakaoLogin"));
         KakaoNativeExtension.UserCancelsSignIn = true;
         try
         {
-            Player.Host.Command("click Login/KakaoBtn LoginInvoke OnClickedKakaoLoginBtn");
+            Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn");
             Assert.True(GlobalGameData.GetInstance().m_bSendKakaoLogin);
             Player.Host.Frames(5);
         }

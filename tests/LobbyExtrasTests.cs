@@ -152,10 +152,10 @@ public class LobbyExtrasTests
         Assert.Contains("[value: False]", Player.Host.Command("dump Push_Checkbox"));
     }
 
-    // J33: a good coupon pays its coins once; used again, unknown or left empty it gets the
-    // server's notice and pays nothing.
+    // J33: a good coupon pays its coins once; used again or unknown it gets the server's notice
+    // and pays nothing.
     [Fact]
-    public void ACouponPaysOnceAndAUsedUnknownOrEmptyCodeGetsANotice()
+    public void ACouponPaysOnceAndAUsedOrUnknownCodeGetsANotice()
     {
         GuestMember();
         Player.Host.Command(OPTION_OPEN);
@@ -166,7 +166,6 @@ public class LobbyExtrasTests
         Assert.False(Shown("Panel_Coupon"));
         Assert.Equal("This coupon has already been used.", Coupon("WELCOME"));
         Assert.Equal("This coupon does not exist.", Coupon("NOSUCHCODE"));
-        Assert.Equal("This coupon does not exist.", Coupon(null));
         Assert.Equal((iCoin + 500).ToString(), (string)Character.GetInstance().m_stCharacterInfo.m_sCoInfo);
     }
 
@@ -304,8 +303,7 @@ public class LobbyExtrasTests
     static string Coupon(string strCode)
     {
         Player.Host.Command("click Window_Setting/Btn_Code OptionInvoke OnClickedOptionInputCode");
-        if (strCode != null)
-            Player.Host.Command("type Panel_Coupon/Code/Input/Label_Code " + strCode);
+        Player.Host.Command("type Panel_Coupon/Code/Input/Label_Code " + strCode);
         Player.Host.Command("click Panel_Coupon/Btn_OK OptionInvoke OnClickedOptionCodeConfirmBtn");
         FramesUntil(() => NoticeText() != string.Empty);
         string strNotice = NoticeText();

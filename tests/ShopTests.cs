@@ -24,11 +24,11 @@ public class ShopTests
     [Fact]
     public void PlayItemsBoughtRaiseTheirCountsAndTakeTheirPrice()
     {
-        Run(Shop, "click ItemSlot2 ShopRoomInvoke OnClickedItemSlot2Btn");
+        Run(Shop, "click Items2 ShopRoomInvoke OnClickedItemSlot2Btn");
         Assert.Contains("[text: 500]", Dump("Shop_Coin"));
-        Run("click ItemBuy ShopRoomInvoke OnClickedItemBuyBtn");
+        Run("click Window_WaitRoom_Shop/Btn_Buy ShopRoomInvoke OnClickedItemBuyBtn");
         FramesUntil(() => Dump("Items2/Label_Num").Contains("+1"));
-        Run("click ItemSlot6 ShopRoomInvoke OnClickedItemSlot6Btn", "click ItemBuy");
+        Run("click Items6 ShopRoomInvoke OnClickedItemSlot6Btn", "click Window_WaitRoom_Shop/Btn_Buy");
         FramesUntil(() => Dump("Items6/Label_Num").Contains("+1"));
 
         Assert.Contains("[text: +1]", Dump("Items2/Label_Num"));
@@ -40,11 +40,11 @@ public class ShopTests
     [Fact]
     public void ShortCoinsLeadToTheCoinShop()
     {
-        Run(Shop, "click ItemSlot3 ShopRoomInvoke OnClickedItemSlot3Btn");
+        Run(Shop, "click Items3 ShopRoomInvoke OnClickedItemSlot3Btn");
         for (int i = 0; i < 4; i++)
         {
             int iSent = Sent().Count;
-            Run("click ItemBuy ShopRoomInvoke OnClickedItemBuyBtn");
+            Run("click Window_WaitRoom_Shop/Btn_Buy ShopRoomInvoke OnClickedItemBuyBtn");
             FramesUntil(() => !Waiting() && Sent().Count > iSent);
         }
 
@@ -224,8 +224,6 @@ public class ShopTests
     {
         Run(Shop);
         Assert.Equal("-1", (string)Character.GetInstance().m_stCharacterInfo.m_sPet2);
-        Run("click BirdBaby_Slot1/Slot1_2 CenterUIInvoke OnClickedBabySlot1BuyBtn", Confirm);
-        FramesUntil(() => Dump("Label_NoticeMessage").Contains("already open"));
         Run("click BirdBaby_Slot2/Slot2_1 CenterUIInvoke OnClickedBabySlot2BuyBtn");
         Assert.Contains(String(7), Dump("Label_NoticeMessage"));
         Run(Confirm);

@@ -322,13 +322,21 @@ namespace GameServer
             return OkResult(D("m_nSlot", strSlot, "m_nBirdSID", Field(f, "m_nBirdSID"), "pl_bird", p.m_iBird, "pl_pet1", PetSlot(p, 1), "pl_pet2", PetSlot(p, 2)));
         }
 
-        // The star price of the bird book; 0: not for sale (UIWaitRoom.OpenSelectBirdBook).
         // A pet slot not bought yet reads "-1" (UIWaitRoom.RecvBuyPetSlot), an empty one "0".
         static int PetSlot(PlayerRecord p, int iSlot)
         {
             return iSlot > p.m_iPetSlot ? -1 : iSlot == 1 ? p.m_iPet1 : p.m_iPet2;
         }
 
+        // The player and the bird that the request names, or the refusal when either is missing.
+        string BirdOf(Dictionary<string, string> f, string strMissing, out PlayerRecord p, out BirdRecord b)
+        {
+            p = PlayerOf(f);
+            b = p == null ? null : FindBird(p, Field(f, "m_nBirdSID"));
+            return p == null ? NoSession() : b == null ? Fail("BIRD_NOT_EXIST", strMissing) : null;
+        }
+
+        // The star price of the bird book; 0: not for sale (UIWaitRoom.OpenSelectBirdBook).
         int PriceOf(Dictionary<string, string> dicCode)
         {
             return ToInt(Get(dicCode, "br_code_price"));
@@ -422,15 +430,12 @@ namespace GameServer
         // x level^2 x grade (grade 0 counts as 1), a pet for half; the bird in use cannot be sold.
         string SellBird(Dictionary<string, string> f)
         {
-            PlayerRecord p = PlayerOf(f);
-            if (p == null)
+            PlayerRecord p;
+            BirdRecord b;
+            string strRefusal = BirdOf(f, "This bird does not exist.", out p, out b);
+            if (strRefusal != null)
             {
-                return NoSession();
-            }
-            BirdRecord b = FindBird(p, Field(f, "m_nBirdSID"));
-            if (b == null)
-            {
-                return Fail("BIRD_NOT_EXIST", "This bird does not exist.");
+                return strRefusal;
             }
             if (b.m_iSID == p.m_iBird)
             {
@@ -447,15 +452,12 @@ namespace GameServer
         // Up to level 10, for 200 coins a level; each level raises the options by 10 %.
         string LevelUpBird(Dictionary<string, string> f)
         {
-            PlayerRecord p = PlayerOf(f);
-            if (p == null)
+            PlayerRecord p;
+            BirdRecord b;
+            string strRefusal = BirdOf(f, "This bird does not exist.", out p, out b);
+            if (strRefusal != null)
             {
-                return NoSession();
-            }
-            BirdRecord b = FindBird(p, Field(f, "m_nBirdSID"));
-            if (b == null)
-            {
-                return Fail("BIRD_NOT_EXIST", "This bird does not exist.");
+                return strRefusal;
             }
             if (b.m_iLevel >= 10)
             {
@@ -481,15 +483,12 @@ namespace GameServer
         /// </summary>
         string GrowUpBird(Dictionary<string, string> f)
         {
-            PlayerRecord p = PlayerOf(f);
-            if (p == null)
+            PlayerRecord p;
+            BirdRecord b;
+            string strRefusal = BirdOf(f, "This pet does not exist.", out p, out b);
+            if (strRefusal != null || b.m_strPetYN != "Y")
             {
-                return NoSession();
-            }
-            BirdRecord b = FindBird(p, Field(f, "m_nBirdSID"));
-            if (b == null || b.m_strPetYN != "Y")
-            {
-                return Fail("BIRD_NOT_EXIST", "This pet does not exist.");
+                return strRefusal ?? Fail("BIRD_NOT_EXIST", "This pet does not exist.");
             }
             if (p.m_listBirds.Count(x => x.m_strPetYN == "N") >= p.m_iBirdNest)
             {
@@ -771,7 +770,6 @@ namespace GameServer
 
         string ErrorReporting(Dictionary<string, string> f)
         {
-            m_listErrorReports.Add(Field(f, "m_strErrorData"));
             return OkResult(D("result", "1"));
         }
 

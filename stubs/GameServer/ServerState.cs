@@ -98,7 +98,6 @@ namespace GameServer
         List<Dictionary<string, string>> m_listItems;
         HashSet<string> m_setReceipts = new HashSet<string>();
         Dictionary<string, int> m_dicCoupons = new Dictionary<string, int> { { "WELCOME", 500 } };
-        List<string> m_listErrorReports = new List<string>();
         Random m_hRandom = new Random(1);
         int m_iNextSID = 1;
         AES256Cipher m_hAes = new AES256Cipher();

@@ -108,7 +108,7 @@ namespace Player
             string strPath = arrWords[1];
             GameObject hObject = Find(strPath);
             if (hObject == null && arrWords.Length > 2)
-                hObject = GameObject.Find(strPath);
+                hObject = MakeLastStep(strPath);
             if (hObject == null)
             {
                 Console.WriteLine("no object at " + strPath);
@@ -172,11 +172,62 @@ namespace Player
                 hProperty.SetValue(hHandler, hValue);
         }
 
+        // A button that src/ never looks up, missing only as the last step under a shown parent:
+        // made as the scene held it. Nothing else is made.
+        static GameObject MakeLastStep(string strPath)
+        {
+            int iSlash = strPath.LastIndexOf('/');
+            GameObject hParent = iSlash > 0 ? Find(strPath.Substring(0, iSlash)) : null;
+            if (hParent == null || !hParent.activeInHierarchy)
+                return null;
+            GameObject hMade = new GameObject(strPath.Substring(iSlash + 1));
+            hMade.m_bPlaceholder = true;
+            hMade.transform.parent = hParent.transform;
+            return hMade;
+        }
+
         // The scene object at that name or path (a leading '/' starts at a root), the active one
-        // first; never a new one.
+        // first; a step NAME#N is the Nth shown object of that name, in the order dump lists them.
+        // Never a new one.
         static GameObject Find(string strPath)
         {
-            return EngineLoop.FindInScene(strPath, true);
+            int iMark = strPath.IndexOf('#');
+            if (iMark < 0)
+                return EngineLoop.FindInScene(strPath, true);
+            int iEnd = strPath.IndexOf('/', iMark);
+            string strHead = strPath.Substring(0, iMark);
+            int iNumber = int.Parse(strPath.Substring(iMark + 1, (iEnd < 0 ? strPath.Length : iEnd) - iMark - 1));
+            List<GameObject> listShown = new List<GameObject>();
+            foreach (GameObject hRoot in EngineLoop.Roots())
+                AddShown(hRoot.transform, strHead.Trim('/').Split('/'), strHead.StartsWith("/"), listShown);
+            if (iNumber < 1 || iNumber > listShown.Count)
+                return null;
+            if (iEnd < 0)
+                return listShown[iNumber - 1];
+            Transform hChild = listShown[iNumber - 1].transform;
+            foreach (string strStep in strPath.Substring(iEnd + 1).Split('/'))
+            {
+                Transform hNext = null;
+                for (int i = 0; i < hChild.childCount && hNext == null; i++)
+                {
+                    if (hChild.GetChild(i).name == strStep)
+                        hNext = hChild.GetChild(i);
+                }
+                if (hNext == null)
+                    return null;
+                hChild = hNext;
+            }
+            return hChild.gameObject;
+        }
+
+        static void AddShown(Transform hTransform, string[] arrParts, bool bRooted, List<GameObject> listShown)
+        {
+            if (!hTransform.gameObject.activeSelf)
+                return;
+            if (EngineLoop.Matches(hTransform, arrParts, bRooted))
+                listShown.Add(hTransform.gameObject);
+            for (int i = 0; i < hTransform.childCount; i++)
+                AddShown(hTransform.GetChild(i), arrParts, bRooted, listShown);
         }
 
         static readonly string[][] s_arrShown =

@@ -21,7 +21,7 @@ namespace UnityEngine
             Write(message, LogType.Error);
         }
 
-        internal static void LogException(Exception exception)
+        public static void LogException(Exception exception)
         {
             Application.Emit(exception.GetType().FullName + ": " + exception.Message, exception.StackTrace ?? "", LogType.Exception);
         }

@@ -90,7 +90,7 @@ namespace UnityEngine
             return hPlaceholder;
         }
 
-        static bool Matches(Transform hTransform, string[] arrParts, bool bRooted)
+        internal static bool Matches(Transform hTransform, string[] arrParts, bool bRooted)
         {
             for (int i = arrParts.Length - 1; i >= 0; i--)
             {
