@@ -420,6 +420,7 @@ public partial class UIWaitRoom
 			m_bSendHatch = false;
 			
 			m_bHatchEgg = false;
+			m_bBuySelectBaby = false;
 			
 			m_UIShopRoom.m_UIShopMain.SetActive(false);
 			m_UILifeBar.m_UILifeBarMain.SetActive(false);
@@ -433,6 +434,7 @@ public partial class UIWaitRoom
 		case eSpawnStep.eSpawnStep_2_1:
 			
 			m_eSpawnStep = eSpawnStep.eSpawnStep_2_1;
+			m_bHatchEgg = false;
 			
 			// Day spawn, a bought select baby and a normal hatch each send a different first
 			// argument to HatchEgg. The normal hatch sends the number of boost items toggled on.

@@ -65,8 +65,7 @@ public class cSpawnInvoke : MonoBehaviour
 			return;
 		}		
 		
-		// The pet is shown only once RecvHatchEgg has stored the hatch reply.
-		if (enabled && trigger == Trigger.OnClickedSpawnHatchBtn && UIWaitRoom.GetInstance().m_bHatchEgg)
+		if (enabled && trigger == Trigger.OnClickedSpawnHatchBtn)
 		{
 			UIWaitRoom.GetInstance().SpawnEgg( eSpawnStep.eSpawnStep_3 );
 			return;

@@ -163,6 +163,48 @@ public class ShopTests
         Assert.StartsWith("Character_Book1", Dump("Character_Book1"));
     }
 
+    // J26: a second egg right after the first waits for its own reply: it shows the pet the server
+    // sent and the coins it left, and Sell sells that pet.
+    [Fact]
+    public void ASecondHatchShowsAndSellsItsOwnPet()
+    {
+        Run(Shop, "click Window_WaitRoom_Shop/Btn_EggSpawn ShopRoomInvoke OnClickedEggSpawnBtn", "click Panel_Spawn1/Btn_OK cSpawnInvoke OnClickedSpawnOKBtn");
+        FramesUntil(() => UIWaitRoom.GetInstance().m_bHatchEgg);
+        Run("click Panel_Spawn2/SpawnStep1 cSpawnInvoke OnClickedSpawnEggBtn", "click Panel_Spawn2/SpawnStep3 cSpawnInvoke OnClickedSpawnHatchBtn",
+            "click Panel_Spawn3/Btn_Complete cSpawnInvoke OnClickedSpawnCompleteBtn", "click Panel_Spawn1/Btn_OK");
+        FramesUntil(() => UIWaitRoom.GetInstance().m_bHatchEgg);
+        Run("click Panel_Spawn2/SpawnStep1", "click Panel_Spawn2/SpawnStep3");
+        List<CBirdListInfoData> listPets = Character.GetInstance().m_stCharacterInfo.m_MyPetList;
+        FramesUntil(() => listPets.Count == 2);
+        string sFirst = listPets[0].br_sid, sSecond = listPets.Last().br_sid;
+
+        Assert.Equal(String(16) + GlobalGameData.GetInstance().GetPetNameBYSID(sSecond) + String(17), Text("Panel_Spawn3/Label_Message"));
+        Assert.Contains("[text: 1,000]", Dump("TopBar_Heve_Coin"));
+        Run("click Panel_Spawn3/Btn_Sell cSpawnInvoke OnClickedSpawnSellBtn", Confirm);
+        FramesUntil(() => listPets.Count == 1);
+        Assert.True(PetListed(sFirst) && !PetListed(sSecond));
+    }
+
+    // J26: after a chosen bird refused for stars and the notice's Cancel, the normal egg hatches for
+    // its coins.
+    [Fact]
+    public void ANormalEggAfterARefusedChosenHatchHatchesForCoins()
+    {
+        OpenBirdList();
+        Run("click MyCharacter_Sellect/Btn_Book CenterUIInvoke OnClickedBirdBookOpenBtn");
+        FramesUntil(() => Dump("Character_Book1").Contains("Swallow"));
+        Run("click Character_Book1/BookList/List/Grid/BirdBook_list_group1(Clone)/Bird3 CenterUIInvoke OnClickedBirdBookSelectBtn",
+            "click Character_Book1/BookCharacterInfo/Btn_Buy CenterUIInvoke OnClickedBirdBookBuyBtn", Confirm);
+        FramesUntil(() => Dump("Label_NoticeMessage").Contains("Not enough stars."));
+        Run("click Panel_Notice/Btn_NoticeCancel cNoticeInvoke OnClickedCancelBtn", "click Window_WaitRoom_Shop/Btn_EggSpawn ShopRoomInvoke OnClickedEggSpawnBtn",
+            "click Panel_Spawn1/Btn_OK cSpawnInvoke OnClickedSpawnOKBtn");
+        FramesUntil(() => !Waiting());
+
+        Assert.Single(Character.GetInstance().m_stCharacterInfo.m_MyPetList);
+        Assert.Equal("2000", (string)Character.GetInstance().m_stCharacterInfo.m_sCoInfo);
+        Assert.Equal("10", (string)Character.GetInstance().m_stCharacterInfo.m_sCaInfo);
+    }
+
     // J26: the bird with the egg-a-day option hatches one egg a day; the second try is refused.
     [Fact]
     public void TheDailyEggHatchesOnceADay()
