@@ -164,6 +164,8 @@ public class SceneManager : MonoBehaviour
 		m_aNightSound = (AudioClip)Resources.Load("Sound/Music/Night");
 		
 		m_aFeverSound = (AudioClip)Resources.Load("Sound/Music/Fever");
+		// The music option read from Option.xml is applied as its switch does.
+		SetSoundOption(GlobalGameData.GetInstance().m_bOptionMusic);
 		#endregion
 	}
 	

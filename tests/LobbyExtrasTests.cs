@@ -152,6 +152,21 @@ public class LobbyExtrasTests
         Assert.Contains("[value: False]", Player.Host.Command("dump Push_Checkbox"));
     }
 
+    // J33: music switched off and saved stays off at the next start: the music object is not
+    // turned on again in the wait room.
+    [Fact]
+    public void SavedMusicOffStaysOffAtTheNextStart()
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(Local("Option.xml")));
+        File.WriteAllText(Local("Option.xml"), "<root><Option_Data><Play_Music>false</Play_Music><Play_Effect>True</Play_Effect><Push_Option>True</Push_Option></Option_Data></root>");
+        Start("Agreement.xml", "Option.xml");
+        Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
+        UntilWaitRoom();
+
+        Assert.True(Shown("SoundObject/Sound_Effect"));
+        Assert.False(Shown("SoundObject/Sound_Music"));
+    }
+
     // J33: a good coupon pays its coins once; used again, unknown or left empty it gets the
     // server's notice and pays nothing.
     [Fact]
