@@ -39,7 +39,7 @@ public class LoginInvoke : MonoBehaviour {
         if (enabled && trigger == Trigger.OnClickedGuestLoginBtn)
         {
             // m_bSendGuestLogin blocks repeated guest requests. It is never cleared here, so only
-            // the first click acts.
+            // the first click acts until a logout (GlobalGameData.InitVariable) clears it.
             if (!GlobalGameData.GetInstance().m_bSendGuestLogin)
             {
                 GlobalGameData.GetInstance().m_bSendGuestLogin = true;

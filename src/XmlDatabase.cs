@@ -1294,8 +1294,9 @@ public class XmlDatabase
 	}
 
 	/// <summary>
-	/// Deletes the login and agreement files so that the next start asks again, then sends the
-	/// player to the login scene.
+	/// Deletes the login and agreement files so that the next start asks again, resets the
+	/// per-session values (the options are read back from Option.xml) and sends the player to the
+	/// login scene.
 	/// </summary>
 	public void LogOutKakao()
 	{
@@ -1311,6 +1312,8 @@ public class XmlDatabase
 		{
 			File.Delete(GetOptionXmlDataPath("Agreement.xml"));
 		}
+		GlobalGameData.GetInstance().InitVariable();
+		ReadOptionXML(GetOptionXmlDataPath("Option.xml"));
 		SceneManager.GetInstance().NextScene = "Scene_Login";
 	}
 

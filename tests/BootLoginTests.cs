@@ -120,6 +120,31 @@ public class BootLoginTests
         Assert.Equal(strMember, (string)Character.GetInstance().m_stCharacterInfo.m_sUniqueID);
     }
 
+    // J4, J33: after a logout the consent is asked again and the guest button logs the member in
+    // anew, bird list and all; the music switched off and saved stays off.
+    [Fact]
+    public void AfterALogoutTheGuestButtonLogsInAgain()
+    {
+        GuestMember();
+        Player.Host.Command("click Top_Menu/Btn_Menu_Setting OptionInvoke OnClickedOptionOpenBtn");
+        Player.Host.Command("click BGM_Checkbox cOptionMusicInvoke");
+        Player.Host.Command("click TitleBar_Setting/Btn_Back OptionInvoke OnClickedOptionCloseBtn");
+        Player.Host.Command("click Top_Menu/Btn_Menu_Setting OptionInvoke OnClickedOptionOpenBtn");
+        Player.Host.Command("click Window_Setting/Btn_Logout OptionInvoke OnClickedOptionLogoutBtn");
+        FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_Login_And");
+        Player.Host.Frames(2);
+        Player.Host.Command("click Agreement/Agreement_left/Btn_Agreement1 LoginInvoke OnClickedAgree1Btn");
+        Player.Host.Command("click Agreement/Agreement_right/Btn_Agreement1 LoginInvoke OnClickedAgree2Btn");
+        FramesUntil(() => Shown("Panel_GameLoading/Btn_GuestLogin"));
+        int iFirst = Requests().Count;
+        Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
+        UntilWaitRoom();
+
+        Assert.Equal(new[] { "login", "playerinfo" }, SessionSince(iFirst));
+        Assert.Contains("birdlist", RequestsSince(iFirst));
+        Assert.False(GlobalGameData.GetInstance().m_bOptionMusic);
+    }
+
     // J5: with KakaoLogin.xml the start logs the stored member in by itself. A stored member the
     // server does not know is registered anew and logged in; the next start logs that one in.
     [Fact]
