@@ -185,16 +185,16 @@ public class LobbyExtrasTests
         Assert.Equal((iCoin + 500).ToString(), (string)Character.GetInstance().m_stCharacterInfo.m_sCoInfo);
     }
 
-    // J33: the member id is copied and the help page gets the encrypted id; logout deletes the
-    // login files and goes back to the login scene.
+    // J33: the member id goes to the copy buffer and the help page gets the encrypted id; logout
+    // deletes the login files and goes back to the login scene.
     [Fact]
     public void CopyHelpAndLogoutBackToTheLogin()
     {
         GuestMember();
         Player.Host.Command(OPTION_OPEN);
 
-        Player.Host.Command("click Window_Setting/Btn_Copy OptionInvoke OnClickedOptionCopyBtn");
-        Assert.Equal(Character.GetInstance().m_stCharacterInfo.m_sMemberID, ClipboardHelperClass.clipBoard);
+        string strCopy = Player.Host.Command("click Window_Setting/Btn_Copy OptionInvoke OnClickedOptionCopyBtn");
+        Assert.Contains("[Clipboard] " + Character.GetInstance().m_stCharacterInfo.m_sMemberID + "\n", strCopy);
         Assert.Contains("[text: " + Character.GetInstance().m_stCharacterInfo.m_sMemberID + "]", Player.Host.Command("dump App_ID"));
         string strHelp = Player.Host.Command("click Window_Setting/Btn_Help OptionInvoke OnClickedOptionHelpBtn");
         Assert.Contains("[OpenURL] http://support.example/service/customer.en?data=" + new AES256Cipher().AES_encrypt(Character.GetInstance().m_stCharacterInfo.m_sUniqueID, "YOUR_AES256_KEY_PLACEHOLDER_32B!"), strHelp);

@@ -1,5 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): GUI, the immediate-mode overlay. There is no screen to
-// draw on: Box and Label show nothing, Button is never pressed.
+// draw on: Box and Label show nothing, Button is never pressed. GUIUtility keeps the copy buffer.
+using System;
+
 namespace UnityEngine
 {
     public class GUI
@@ -17,6 +19,22 @@ namespace UnityEngine
         public static bool Button(Rect position, string text)
         {
             return false;
+        }
+    }
+
+    public class GUIUtility
+    {
+        static string s_strCopyBuffer = string.Empty;
+
+        // The system copy buffer: there is no system here, so the copied text is kept and logged.
+        public static string systemCopyBuffer
+        {
+            get { return s_strCopyBuffer; }
+            set
+            {
+                s_strCopyBuffer = value;
+                Console.WriteLine("[Clipboard] " + value);
+            }
         }
     }
 }
