@@ -158,6 +158,7 @@ public partial class UIWaitRoom
 			case eWaitRoomStatus.eWaitRoomStatus_NightMap:
 				{
 					m_UIEvent.m_UIEventCategory.SetActive(false);
+					m_UIEvent.m_UIEventSelectMap.SetActive(false);
 					m_UITopTitle.m_UITopEvent.SetActive(false);
 
 					// Find returns null if no object has this name, and the childCount access

@@ -237,7 +237,7 @@ public class LobbyExtrasTests
 
     // J36: the event list's moon entry sends getmoonmeter and shows the distances and the
     // players' meters; a claim before the goal gets the server's notice; the night map, timed
-    // and link entries open their windows; back closes the list.
+    // and link entries open their windows; back closes the list and the night maps.
     [Fact]
     public void EventListOpensTheMoonWithGetmoonmeterAndTheOtherEventWindows()
     {
@@ -272,6 +272,7 @@ public class LobbyExtrasTests
         Assert.True(Shown("Panel_Event_Night"));
         Player.Host.Command("click TitleBar_Event/Btn_Back CenterUIInvoke OnClickedWaitRoomBackBtn");
         Assert.False(Shown("Window_EventList"));
+        Assert.False(Shown("Panel_Event_Night"));
         Assert.True(Shown("Window_WaitRoom"));
     }
 
