@@ -152,6 +152,21 @@ public class LobbyExtrasTests
         Assert.Contains("[value: False]", Player.Host.Command("dump Push_Checkbox"));
     }
 
+    // J33: music switched off and saved stays off at the next start: the music object is not
+    // turned on again in the wait room.
+    [Fact]
+    public void SavedMusicOffStaysOffAtTheNextStart()
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(Local("Option.xml")));
+        File.WriteAllText(Local("Option.xml"), "<root><Option_Data><Play_Music>false</Play_Music><Play_Effect>True</Play_Effect><Push_Option>True</Push_Option></Option_Data></root>");
+        Start("Agreement.xml", "Option.xml");
+        Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
+        UntilWaitRoom();
+
+        Assert.True(Shown("SoundObject/Sound_Effect"));
+        Assert.False(Shown("SoundObject/Sound_Music"));
+    }
+
     // J33: a good coupon pays its coins once; used again or unknown it gets the server's notice
     // and pays nothing.
     [Fact]
@@ -169,16 +184,16 @@ public class LobbyExtrasTests
         Assert.Equal((iCoin + 500).ToString(), (string)Character.GetInstance().m_stCharacterInfo.m_sCoInfo);
     }
 
-    // J33: the member id is copied and the help page gets the encrypted id; logout deletes the
-    // login files and goes back to the login scene.
+    // J33: the member id goes to the copy buffer and the help page gets the encrypted id; logout
+    // deletes the login files and goes back to the login scene.
     [Fact]
     public void CopyHelpAndLogoutBackToTheLogin()
     {
         GuestMember();
         Player.Host.Command(OPTION_OPEN);
 
-        Player.Host.Command("click Window_Setting/Btn_Copy OptionInvoke OnClickedOptionCopyBtn");
-        Assert.Equal(Character.GetInstance().m_stCharacterInfo.m_sMemberID, ClipboardHelperClass.clipBoard);
+        string strCopy = Player.Host.Command("click Window_Setting/Btn_Copy OptionInvoke OnClickedOptionCopyBtn");
+        Assert.Contains("[Clipboard] " + Character.GetInstance().m_stCharacterInfo.m_sMemberID + "\n", strCopy);
         Assert.Contains("[text: " + Character.GetInstance().m_stCharacterInfo.m_sMemberID + "]", Player.Host.Command("dump App_ID"));
         string strHelp = Player.Host.Command("click Window_Setting/Btn_Help OptionInvoke OnClickedOptionHelpBtn");
         Assert.Contains("[OpenURL] http://support.example/service/customer.en?data=" + new AES256Cipher().AES_encrypt(Character.GetInstance().m_stCharacterInfo.m_sUniqueID, "YOUR_AES256_KEY_PLACEHOLDER_32B!"), strHelp);
@@ -221,7 +236,7 @@ public class LobbyExtrasTests
 
     // J36: the event list's moon entry sends getmoonmeter and shows the distances and the
     // players' meters; a claim before the goal gets the server's notice; the night map, timed
-    // and link entries open their windows; back closes the list.
+    // and link entries open their windows; back closes the list and the night maps.
     [Fact]
     public void EventListOpensTheMoonWithGetmoonmeterAndTheOtherEventWindows()
     {
@@ -256,6 +271,7 @@ public class LobbyExtrasTests
         Assert.True(Shown("Panel_Event_Night"));
         Player.Host.Command("click TitleBar_Event/Btn_Back CenterUIInvoke OnClickedWaitRoomBackBtn");
         Assert.False(Shown("Window_EventList"));
+        Assert.False(Shown("Panel_Event_Night"));
         Assert.True(Shown("Window_WaitRoom"));
     }
 
