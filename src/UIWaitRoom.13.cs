@@ -385,7 +385,7 @@ public partial class UIWaitRoom
 	
 	/// <summary>
 	/// This shows the first queued login event and then removes it, so each call consumes one
-	/// event. The list must not be empty.
+	/// event. The list must not be empty; m_bLoginEvent stays set while events are left.
 	/// </summary>
 	public void OpenLoginEvent()
 	{		
@@ -423,6 +423,7 @@ public partial class UIWaitRoom
 			LoadEventImage( EventInfo.m_sImgUrl );
 		}
 		Character.GetInstance().m_stCharacterInfo.m_EventList.Remove( EventInfo );
+		GlobalGameData.GetInstance().m_bLoginEvent = Character.GetInstance().m_stCharacterInfo.m_EventList.Count > 0;
 	}
 	
 	public void OpenEventLink()
@@ -435,11 +436,15 @@ public partial class UIWaitRoom
 	{
 		GlobalGameData.GetInstance().m_bOpenEvent = false;
 		m_UIEventWindow.m_UIEventMain.gameObject.SetActive(false);
+		if( GlobalGameData.GetInstance().m_bOpenLoginEvent && GlobalGameData.GetInstance().m_bLoginEvent )
+			OpenLoginEvent();
 	}
 	
 	public void CloseLoginEvent()
 	{
 		GlobalGameData.GetInstance().m_bOpenEvent = false;
+		if( GlobalGameData.GetInstance().m_bLoginEvent )
+			OpenLoginEvent();
 	}
 	#endregion
 	

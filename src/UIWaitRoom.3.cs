@@ -35,6 +35,8 @@ public partial class UIWaitRoom
     {
         if (!GlobalGameData.GetInstance().m_bOpenEvent)
         {
+            if (GlobalGameData.GetInstance().m_bLoginEvent)
+                OpenLoginEvent();
         }
 
 		m_UITopTitle.m_UITopMain.SetActive(true);

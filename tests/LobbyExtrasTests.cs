@@ -299,6 +299,36 @@ public class LobbyExtrasTests
         Assert.False(Shown("Btn_Event/BtnPumpkin_ani"));
     }
 
+    // J37: the day's first login brings the login events one after another: a text-only one as a
+    // notice, whose close brings the linked one's window with View; the next login that day none.
+    [Fact]
+    public void LoginEventsFollowOneAnotherOnTheDaysFirstLoginOnly()
+    {
+        GameServer.ServerHost.Start();  // its first start reads the setting, which would undo this
+        GameServer.ServerHost.LoginEvents = "Welcome|Welcome back!||;Party|Join the party.||http://events.example/party";
+        try
+        {
+            GuestMember();
+            Assert.Equal("Welcome back!", NoticeText());
+            Assert.False(Shown("Window_Event"));
+
+            Player.Host.Command(CLOSE);
+            Assert.True(Shown("Window_Event/Btn_View"));
+            Assert.Contains("[OpenURL] http://events.example/party?data=", Player.Host.Command("click Window_Event/Btn_View CenterUIInvoke OnClickedEventViewBtn"));
+            Player.Host.Command("click Window_Event/Btn_Close CenterUIInvoke OnClickedEventCloseBtn");
+            Assert.False(Shown("Window_Event"));
+            Assert.False(Shown("Panel_Notice"));
+
+            Restart();
+            Assert.False(Shown("Panel_Notice"));
+            Assert.False(Shown("Window_Event"));
+        }
+        finally
+        {
+            GameServer.ServerHost.LoginEvents = null;
+        }
+    }
+
     #region helpers
     // The coupon window opened, the code typed (or nothing) and confirmed: the notice's text.
     static string Coupon(string strCode)

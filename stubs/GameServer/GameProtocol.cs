@@ -52,7 +52,23 @@ namespace GameServer
                 "config_coupon", "1", "config_payment_bird_event", "0", "config_payment_event", "0", "config_hatch_price", HATCH_PRICE,
                 "config_update_star", "0", "config_skyship_tutorial", "0",
                 "item_list", p.m_dicItems.Select(kv => D("im_sid", ItemSID(p, kv.Key), "im_code_sid", kv.Key, "im_cnt", kv.Value, "im_random", "N")).ToList(),
-                "event_list", new List<object>()));
+                "event_list", LoginEvents(p.m_hMember)));
+        }
+
+        /// <summary>
+        /// The login events of ServerHost.LoginEvents, once after a member's first login of the day.
+        /// </summary>
+        List<object> LoginEvents(MemberRecord m)
+        {
+            List<object> listEvents = new List<object>();
+            string[] arrEvents = m.m_bDayFirstLogin && ServerHost.LoginEvents != null ? ServerHost.LoginEvents.Split(';', StringSplitOptions.RemoveEmptyEntries) : new string[0];
+            for (int i = 0; i < arrEvents.Length; i++)
+            {
+                string[] arrEvent = (arrEvents[i] + "|||").Split('|');
+                listEvents.Add(D("ev_sid", i + 1, "ev_item_code_sid", "0", "ev_item_cnt", "0", "ev_name", arrEvent[0], "ev_desc", arrEvent[1], "ev_imgurl", arrEvent[2], "ev_url", arrEvent[3]));
+            }
+            m.m_bDayFirstLogin = false;
+            return listEvents;
         }
 
         /// <summary>

@@ -32,6 +32,12 @@ namespace GameServer
         public static string[] Maintenance;
 
         /// <summary>
+        /// The login events ("name|description|image url|link;..."), sent in playerinfo on a
+        /// member's first login of each day. GAME_SERVER_LOGIN_EVENTS sets it at the first start.
+        /// </summary>
+        public static string LoginEvents;
+
+        /// <summary>
         /// Starts the listener on a free port of 127.0.0.1 with an empty state and returns its base
         /// URL. While it runs, a second call returns the same URL; after Stop it comes back on the
         /// same URL with the state it had, as a restarted server keeps its data.
@@ -58,6 +64,7 @@ namespace GameServer
                 }
                 string strMaintenance = Environment.GetEnvironmentVariable("GAME_SERVER_MAINTENANCE");
                 Maintenance = string.IsNullOrEmpty(strMaintenance) ? null : strMaintenance.Split('|');
+                LoginEvents = Environment.GetEnvironmentVariable("GAME_SERVER_LOGIN_EVENTS");
             }
             m_hListener = new HttpListener();
             m_hListener.Prefixes.Add(m_strUrl + "/");

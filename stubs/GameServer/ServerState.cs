@@ -21,6 +21,7 @@ namespace GameServer
         public string m_strPushState = "Y";
         public string m_strPushKey = string.Empty;
         public long m_lLastLogin;
+        public bool m_bDayFirstLogin;
         public List<string> m_listFriends = new List<string>();
         public List<string> m_listInvited = new List<string>();
         public PlayerRecord m_hPlayer;

@@ -82,6 +82,7 @@ namespace GameServer
             long lNow = Now();
             string strNewWeek = m.m_lLastLogin != 0 && Week(m.m_lLastLogin) < Week(lNow) ? "Y" : "N";
             string strNewDay = m.m_lLastLogin != 0 && Day(m.m_lLastLogin) < Day(lNow) ? "Y" : "N";
+            m.m_bDayFirstLogin = Day(m.m_lLastLogin) < Day(lNow);
             m.m_lLastLogin = lNow;
             m.m_strAuthKey = Guid.NewGuid().ToString("N");
 
