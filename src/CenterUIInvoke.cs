@@ -73,6 +73,7 @@ public class CenterUIInvoke : MonoBehaviour {
 		OnClickedEventMoonGetBtn,
 		OnClickedBirdBookSelectBtn,
 		OnClickedBirdBookBuyBtn,
+		OnClickedAutoFlyCompleteBtn,
 	} ;
 	public Trigger trigger = Trigger.OnClickedCenterChangeMySlotBtn;
 
@@ -371,6 +372,10 @@ public class CenterUIInvoke : MonoBehaviour {
 		else if( enabled && trigger == Trigger.OnClickedBirdBookBuyBtn )
 		{
 			UIWaitRoom.GetInstance().OpenConfirmSelectBabySpawn();
+		}
+		else if( enabled && trigger == Trigger.OnClickedAutoFlyCompleteBtn )
+		{
+			UIWaitRoom.GetInstance().SendAutoFlyComplete();
 		}
 	}
 }

@@ -339,6 +339,9 @@ public class SceneManager : MonoBehaviour
 		else if( m_sCurScene == "Scene_WaitRoom" )
 		{
 			CheckEventTime();
+			// While auto flights run, the time left until the last one ends.
+			if( Character.GetInstance().m_stCharacterInfo.m_sAutoFlyCount != "0" )
+				UIWaitRoom.GetInstance().SetAutoflyTime( Convert.ToInt64( Character.GetInstance().m_stCharacterInfo.m_sAutoFlyStartTime ) + Convert.ToInt64( Character.GetInstance().m_stCharacterInfo.m_sAutoFlyCount ) * Convert.ToInt64( Character.GetInstance().m_stCharacterInfo.m_sAutoFlyInterval ) - TimeManager.GetCurrentTimestamp() );
 		}
 		#endregion
 		

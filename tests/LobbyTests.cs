@@ -18,6 +18,7 @@ public class LobbyTests
     const string AUTO_START = "click AutoPlay/Btn_AutoPlay CenterUIInvoke OnClickedStartAutoFlyBtn";
     const string AUTO_STOP = "click AutoPlay/Btn_AutoPlay_Stop CenterUIInvoke OnClickedStopAutoFlyBtn";
     const string AUTO_CLOSE = "click AutoPlay/Btn_AutoPlay_Hide CenterUIInvoke OnClickedAutoFlyCloseBtn";
+    const string AUTO_NOW = "click AutoPlay/Btn_Complete CenterUIInvoke OnClickedAutoFlyCompleteBtn";
     const string CONFIRM = "click Btn_NoticeConfirm cNoticeInvoke OnClickedConfirmBtn";
     const int AUTOFLY_FRAMES = 300 * 60 + 120;
 
@@ -210,6 +211,55 @@ public class LobbyTests
         Player.Host.Command(AUTO_CLOSE);
         Assert.False(Shown("AutoPlay"));
         Assert.Contains("Heve_Coin [text: " + string.Format("{0:n0}", iCoins) + "]", Player.Host.Command("dump Window_WaitRoom/WaitRoom_Right"));
+    }
+
+    // J29: while the flights run their time left counts down; finishing them now costs 3 coins a
+    // flight left: the server refuses a player short of coins, and with enough books every flight
+    // left and its reward.
+    [Fact]
+    public void FinishingAutoFlightsNowBooksEveryFlightLeftForItsCoins()
+    {
+        GuestMember();
+        Player.Host.Command("click Window_WaitRoom/WaitRoom_Right/Btn_Shop ShopRoomInvoke OnClickedShopRoomBtn");
+        Player.Host.Command("click ItemSlot3 ShopRoomInvoke OnClickedItemSlot3Btn");
+        for (int i = 0; i < 3; i++)
+        {
+            string strCoins = Character.GetInstance().m_stCharacterInfo.m_sCoInfo;
+            Player.Host.Command("click ItemBuy ShopRoomInvoke OnClickedItemBuyBtn");
+            FramesUntil(() => (string)Character.GetInstance().m_stCharacterInfo.m_sCoInfo != strCoins);
+        }
+        Player.Host.Command("click TitleBar_Money/Btn_Back CenterUIInvoke OnClickedWaitRoomBackBtn");
+        Player.Host.Command(AUTO_OPEN);
+        Player.Host.Command(AUTO_START);
+        FramesUntil(() => Character.GetInstance().m_stCharacterInfo.m_sAutoFlyCount == "5");
+        Player.Host.Frames(2);
+        Assert.Matches("Label_Time1 \\[text: 00:2[45]:", Player.Host.Command("dump AutoPlay/Label_Time1"));
+
+        Player.Host.Command(AUTO_NOW);
+        Assert.Equal("15" + cStringTable.GetInstance().GetUIStringByIndex(62), NoticeText());
+        Player.Host.Command(CONFIRM);
+        FramesUntil(() => NoticeText() != string.Empty);
+        Assert.Equal("Not enough coins.", NoticeText());
+        Player.Host.Command("click Btn_NoticeClose cNoticeInvoke OnClickedCloseBtn");
+
+        Player.Host.Frames(AUTOFLY_FRAMES);
+        Player.Host.Command("pause");
+        Player.Host.Command("resume");
+        FramesUntil(() => Character.GetInstance().m_stCharacterInfo.m_sAutoFlyProgress == "1");
+        Player.Host.Frames(2);
+        Assert.Matches("Label_Time1 \\[text: 00:(19|20):", Player.Host.Command("dump AutoPlay/Label_Time1"));
+        int iCoins = Convert.ToInt32((string)Character.GetInstance().m_stCharacterInfo.m_sCoInfo);
+
+        Player.Host.Command(AUTO_NOW);
+        Assert.Equal("12" + cStringTable.GetInstance().GetUIStringByIndex(62), NoticeText());
+        Player.Host.Command(CONFIRM);
+        FramesUntil(() => Character.GetInstance().m_stCharacterInfo.m_sAutoFlyCount == "0");
+        Player.Host.Frames(2);
+
+        List<CStartAutoFlyInfoResultData_Detail> listDone = Character.GetInstance().m_stCharacterInfo.m_AutoFlyData.AUTOFLY_RESULT;
+        Assert.Equal(5, listDone.Count);
+        Assert.Contains("5" + cStringTable.GetInstance().GetUIStringByIndex(28), Player.Host.Command("dump AutoPlay/Label_AutoPlay/SubPanel/Table/Log/Label_Log"));
+        Assert.Equal((iCoins - 12 + listDone.Skip(1).Sum(x => Convert.ToInt32(x.pl_coin_rec))).ToString(), (string)Character.GetInstance().m_stCharacterInfo.m_sCoInfo);
     }
 
     // J30: below the most wings the wait room counts down to the next one; when it is due it asks

@@ -575,7 +575,7 @@ namespace GameServer
         /// <summary>
         /// The first call starts as many auto flights as the player has wings, one every
         /// AUTOFLY_INTERVAL seconds, each using a wing; every call reports the flights done since
-        /// the last one. m_nImmediately "1" finishes the rest for 3 stars each.
+        /// the last one. m_nImmediately "1" books the rest at once for 3 coins each.
         /// </summary>
         string StartAutoFly(Dictionary<string, string> f)
         {
@@ -598,11 +598,11 @@ namespace GameServer
             int iDue = AutoDue(p);
             if (bNow)
             {
-                if (p.m_iStar < 3 * (p.m_iAutoCount - iDue))
+                if (p.m_iCoin < 3 * (p.m_iAutoCount - iDue))
                 {
-                    return NotEnoughStar();
+                    return NotEnoughCoin();
                 }
-                p.m_iStar -= 3 * (p.m_iAutoCount - iDue);
+                p.m_iCoin -= 3 * (p.m_iAutoCount - iDue);
                 iDue = p.m_iAutoCount;
             }
 
