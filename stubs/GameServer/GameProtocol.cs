@@ -52,7 +52,23 @@ namespace GameServer
                 "config_coupon", "1", "config_payment_bird_event", "0", "config_payment_event", "0", "config_hatch_price", HATCH_PRICE,
                 "config_update_star", "0", "config_skyship_tutorial", "0",
                 "item_list", p.m_dicItems.Select(kv => D("im_sid", ItemSID(p, kv.Key), "im_code_sid", kv.Key, "im_cnt", kv.Value, "im_random", "N")).ToList(),
-                "event_list", new List<object>()));
+                "event_list", LoginEvents(p.m_hMember)));
+        }
+
+        /// <summary>
+        /// The login events of ServerHost.LoginEvents, once after a member's first login of the day.
+        /// </summary>
+        List<object> LoginEvents(MemberRecord m)
+        {
+            List<object> listEvents = new List<object>();
+            string[] arrEvents = m.m_bDayFirstLogin && ServerHost.LoginEvents != null ? ServerHost.LoginEvents.Split(';', StringSplitOptions.RemoveEmptyEntries) : new string[0];
+            for (int i = 0; i < arrEvents.Length; i++)
+            {
+                string[] arrEvent = (arrEvents[i] + "|||").Split('|');
+                listEvents.Add(D("ev_sid", i + 1, "ev_item_code_sid", "0", "ev_item_cnt", "0", "ev_name", arrEvent[0], "ev_desc", arrEvent[1], "ev_imgurl", arrEvent[2], "ev_url", arrEvent[3]));
+            }
+            m.m_bDayFirstLogin = false;
+            return listEvents;
         }
 
         /// <summary>
@@ -558,7 +574,7 @@ namespace GameServer
         /// <summary>
         /// The first call starts as many auto flights as the player has wings, one every
         /// AUTOFLY_INTERVAL seconds, each using a wing; every call reports the flights done since
-        /// the last one. m_nImmediately "1" finishes the rest for 3 stars each.
+        /// the last one. m_nImmediately "1" books the rest at once for 3 coins each.
         /// </summary>
         string StartAutoFly(Dictionary<string, string> f)
         {
@@ -581,11 +597,11 @@ namespace GameServer
             int iDue = AutoDue(p);
             if (bNow)
             {
-                if (p.m_iStar < 3 * (p.m_iAutoCount - iDue))
+                if (p.m_iCoin < 3 * (p.m_iAutoCount - iDue))
                 {
-                    return NotEnoughStar();
+                    return NotEnoughCoin();
                 }
-                p.m_iStar -= 3 * (p.m_iAutoCount - iDue);
+                p.m_iCoin -= 3 * (p.m_iAutoCount - iDue);
                 iDue = p.m_iAutoCount;
             }
 
