@@ -221,11 +221,11 @@ public class LobbyTests
     {
         GuestMember();
         Player.Host.Command("click Window_WaitRoom/WaitRoom_Right/Btn_Shop ShopRoomInvoke OnClickedShopRoomBtn");
-        Player.Host.Command("click ItemSlot3 ShopRoomInvoke OnClickedItemSlot3Btn");
+        Player.Host.Command("click Items3 ShopRoomInvoke OnClickedItemSlot3Btn");
         for (int i = 0; i < 3; i++)
         {
             string strCoins = Character.GetInstance().m_stCharacterInfo.m_sCoInfo;
-            Player.Host.Command("click ItemBuy ShopRoomInvoke OnClickedItemBuyBtn");
+            Player.Host.Command("click Window_WaitRoom_Shop/Btn_Buy ShopRoomInvoke OnClickedItemBuyBtn");
             FramesUntil(() => (string)Character.GetInstance().m_stCharacterInfo.m_sCoInfo != strCoins);
         }
         Player.Host.Command("click TitleBar_Money/Btn_Back CenterUIInvoke OnClickedWaitRoomBackBtn");
