@@ -97,6 +97,22 @@ public class IngameTests
         Assert.StartsWith("GameLevel", Cmd("dump GameLevel"));
     }
 
+    // The baby waiting in the nest is the bird's only once its cage opens: a run starts with no
+    // rescue, and the target babies rescued count up, with no exception on the way.
+    [Fact]
+    public void RescueCountStartsAtNoneAndRisesWithEachRescue()
+    {
+        RegisterToWaitRoom();
+        StartDayRun();
+        Assert.Equal("0/3", Label("Label_Rescue"));
+
+        Cmd("press");
+        string strLog = Cmd("frames 3000");
+
+        Assert.DoesNotContain("Exception", strLog);
+        Assert.True(Number(Label("Label_Rescue")) > 0);
+    }
+
     // J15: the items bought in the shop are offered in the run; rocket, baby-plus and shield are
     // used (useitem, counts drop), the relay item revives the bird, and the star relay, tapped
     // twice by mistake, buys 1110 once.
@@ -196,7 +212,7 @@ public class IngameTests
         Assert.DoesNotContain("gameresult", Requests().Skip(iFirst));
     }
 
-    // J17: landing on the enemies costs the baby first, then offers the relay; closing the offer
+    // J17: landing on the enemies with no baby in line offers the relay; closing the offer
     // ends the run, gameresult books the run's score, coins and exp with its token once, and the
     // result window counts the score up.
     [Fact]
@@ -205,7 +221,6 @@ public class IngameTests
         RegisterToWaitRoom();
         StartDayRun();
         int iFirst = Requests().Count;
-        Assert.Equal(1, (int)Character.GetInstance().ChickCount);
 
         Cmd("release");
         Assert.True(Until(() => (float)GlobalGameData.GetInstance().fTimeScale == 0f, 6000));
@@ -269,7 +284,7 @@ public class IngameTests
         Assert.Equal(string.Format("{0:n0}", iShown), Label("Score_Num"));
     }
 
-    // J18: three runs each rescue the target's baby; the third result shows the baby reward,
+    // J18: a run that rescues the target's three babies shows the baby reward on its result,
     // then the rank passed, then the way back to the wait room. Ok tapped before the score has
     // counted up does nothing.
     [Fact]
@@ -277,23 +292,11 @@ public class IngameTests
     {
         RegisterToWaitRoom();
         int iFirst = Requests().Count;
-        for (int iRun = 0; iRun < 3; iRun++)
-        {
-            StartDayRun();
-            Cmd("press");
-            Player.Host.Frames(iRun == 2 ? 1500 : 10);
-            Cmd("release");
-            DieAndWaitForResult();
-            if (iRun == 2)
-                break;
-            Assert.True(Until(() => Cmd("dump Result_Score/Result1").Contains("Btn_Ok"), 600));
-            Cmd("click Result_Score/Result1/Btn_Ok ResultInvoke OnClickedOkBtn");
-            // Members of other tests may have been passed.
-            if (Cmd("dump Result_RankChange").Length > 0)
-                Cmd("click Result_RankChange/Btn_Close ResultInvoke OnClickedCloseRankBtn");
-            Assert.True(Until(() => Scene() == "Scene_WaitRoom_And", 600));
-            Player.Host.Frames(5);
-        }
+        StartDayRun();
+        Cmd("press");
+        Assert.True(Until(() => Character.GetInstance().m_stCharacterInfo.m_sTargetBird1Cnt == "3", 6000));
+        Cmd("release");
+        DieAndWaitForResult();
         Cmd("click Result_Score/Result1/Btn_Ok ResultInvoke OnClickedOkBtn");
         Assert.Equal("Scene_Result_And", Scene());
 

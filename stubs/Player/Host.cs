@@ -14,7 +14,7 @@ namespace Player
         public const string BootScene = "Scene_Title";
 
         // Scene -> its start objects: "object path: Class", or "object path" for a plain scene object;
-        // a leading '-' marks an object the scene held inactive.
+        // a leading '-' marks an object the scene held inactive; "object path @ X Y" one placed there.
         static readonly Dictionary<string, string[]> s_dicScenes = new Dictionary<string, string[]>
         {
             { BootScene, new[] {
@@ -39,7 +39,7 @@ namespace Player
                 "MyCharacter: cCharacterController", "MyCharacter: cCharacterCollideController", "FastUpDown: cFastUpDown",
                 "GameLayer/Camera/Anchor/Panel/GameLevel", "GameLayer/Camera/Anchor/Panel/FeverLevel",
                 "Layer3Root/Camera/Anchor/Panel/Game3Level", "Layer3Root/Camera/Anchor/Panel/Game4Level",
-                "Layer3Root/EffectNight", "Layer5Root/Panel", "Ingame: Ingame" } },
+                "Layer3Root/EffectNight", "Layer5Root/Panel", "Bird_House @ 293 193", "Ingame: Ingame" } },
             { "Scene_Result_And", new[] { "Result: Result" } },
         };
 
@@ -159,8 +159,14 @@ namespace Player
             List<GameObject> listRoots = new List<GameObject>();
             foreach (string strEntry in arrEntries)
             {
-                string[] arrParts = strEntry.TrimStart('-').Split(':');
+                string[] arrPlace = strEntry.Split('@');
+                string[] arrParts = arrPlace[0].TrimStart('-').Split(':');
                 GameObject hObject = GameObject.Find(arrParts[0].Trim());
+                if (arrPlace.Length > 1)
+                {
+                    string[] arrXY = arrPlace[1].Trim().Split(' ');
+                    hObject.transform.localPosition = new Vector3(float.Parse(arrXY[0]), float.Parse(arrXY[1]), 0f);
+                }
                 if (strEntry.StartsWith("-"))
                     hObject.SetActive(false);
                 GameObject hRoot = hObject.transform.root.gameObject;
