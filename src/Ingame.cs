@@ -130,6 +130,7 @@ public class Ingame : MonoBehaviour {
 			if(GlobalGameData.GetInstance().bTutorial == true)
 			{
 				GlobalGameData.GetInstance().m_bOpenEvent = false;
+				GlobalGameData.GetInstance().bTutorial = false;
 				SceneManager.GetInstance().NextScene = "Scene_WaitRoom";
 				return; 
 			}

@@ -1362,6 +1362,7 @@ public class UIIngame {
 			}
 			else if( m_eTutorialStep == eTutorialStep.eTutorialStep_Exit )
 			{
+				GlobalGameData.GetInstance().bTutorial = false;
 				SceneManager.GetInstance().NextScene = "Scene_WaitRoom";
 			}
 	}

@@ -403,9 +403,10 @@ public class IngameTests
     }
 
     // J22: a new member sees the intro slides, then the tutorial run's texts one step at a time
-    // (Next works only once it shows), and is back in the wait room at the end.
+    // (Next works only once it shows), and is back in the wait room at the end; the run started
+    // after it is a normal run, with no tutorial text stopping it.
     [Fact]
-    public void TutorialRunShowsItsStepsAndEndsInTheWaitRoom()
+    public void TutorialRunShowsItsStepsAndTheNextRunIsANormalOne()
     {
         KakaoLogin();
         if (Scene() == "Scene_WaitRoom_And")
@@ -444,6 +445,13 @@ public class IngameTests
         string strBaby = cStringTable.GetInstance().GetUIStringByIndex(116);
         Assert.Equal(arrTexts.Select(i => cStringTable.GetInstance().GetUIStringByIndex(i)), listTexts.Where(x => x != strBaby));
         Assert.Equal("Scene_WaitRoom_And", Scene());
+
+        UntilWaitRoom();
+        StartDayRun();
+        Player.Host.Frames(600);
+        Assert.False(GlobalGameData.GetInstance().bTutorial);
+        Assert.False(GlobalGameData.GetInstance().GamePause);
+        Assert.Equal(string.Empty, Cmd("dump IngameTutorial"));
     }
 
     // The row of the result's ranking with that name; rows share one object name, so the tap on
