@@ -73,6 +73,26 @@ public class IngameTests
         Assert.Contains("Coin1_1", Cmd("dump GameLevel"));
     }
 
+    // J14: with the bird's fast up-down option, a flick of 150 px or more upwards lifts the bird
+    // at once; a shorter one does not.
+    [Fact]
+    public void UpwardFlickLiftsTheBird()
+    {
+        RegisterToWaitRoom();
+        StartDayRun();
+        Character.GetInstance().m_stCharacterInfo.m_stIngameOffset.m_nFastUpAndDown = 1;
+        Character.GetInstance().CheckFastUpDown();
+        cCharacterController hBird = GameObject.Find("MyCharacter").GetComponent<cCharacterController>();
+        float fY = hBird.vPos.y;
+
+        Cmd("press 400 100");
+        Cmd("drag 400 200");
+        Assert.Equal(fY, hBird.vPos.y);
+        Cmd("drag 400 260");
+
+        Assert.Equal(fY + 40f, hBird.vPos.y);
+    }
+
     // J14: a fourth rescued baby with three in line starts the fever, which runs its own map and
     // ends after the fever time.
     [Fact]

@@ -43,10 +43,20 @@ namespace Player
                     Type(arrWords);
                     break;
                 case "press":
+                    if (arrWords.Length > 2)
+                        Input.SetMousePosition(new Vector3(float.Parse(arrWords[1]), float.Parse(arrWords[2]), 0f));
                     Input.SetMouseButton(0, true);
+                    Touch("OnPress", true);
                     break;
                 case "release":
                     Input.SetMouseButton(0, false);
+                    Touch("OnPress", false);
+                    break;
+                case "drag":
+                    Vector3 vFrom = Input.mousePosition;
+                    Input.SetMousePosition(new Vector3(float.Parse(arrWords[1]), float.Parse(arrWords[2]), 0f));
+                    if (Input.GetMouseButton(0))
+                        Touch("OnDrag", new Vector2(Input.mousePosition.x - vFrom.x, Input.mousePosition.y - vFrom.y));
                     break;
                 case "key":
                     KeyCode eKey = (KeyCode)Enum.Parse(typeof(KeyCode), arrWords[1], true);
@@ -71,6 +81,15 @@ namespace Player
                     Console.WriteLine("unknown command: " + arrWords[0]);
                     break;
             }
+        }
+
+        // A touch's press, release and drag go, as NGUI sends them, to the object under it: in a run,
+        // its touch area while shown.
+        static void Touch(string strMessage, object hArg)
+        {
+            GameObject hArea = EngineLoop.FindInScene("FastUpDown");
+            if (hArea != null && hArea.activeInHierarchy)
+                hArea.SendMessage(strMessage, hArg);
         }
 
         // Words split at blanks; "double quotes" keep a path with blanks in one word.
