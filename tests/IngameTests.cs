@@ -73,6 +73,26 @@ public class IngameTests
         Assert.Contains("Coin1_1", Cmd("dump GameLevel"));
     }
 
+    // J14: with the bird's fast up-down option, a flick of 150 px or more upwards lifts the bird
+    // at once; a shorter one does not.
+    [Fact]
+    public void UpwardFlickLiftsTheBird()
+    {
+        RegisterToWaitRoom();
+        StartDayRun();
+        Character.GetInstance().m_stCharacterInfo.m_stIngameOffset.m_nFastUpAndDown = 1;
+        Character.GetInstance().CheckFastUpDown();
+        cCharacterController hBird = GameObject.Find("MyCharacter").GetComponent<cCharacterController>();
+        float fY = hBird.vPos.y;
+
+        Cmd("press 400 100");
+        Cmd("drag 400 200");
+        Assert.Equal(fY, hBird.vPos.y);
+        Cmd("drag 400 260");
+
+        Assert.Equal(fY + 40f, hBird.vPos.y);
+    }
+
     // J14: a fourth rescued baby with three in line starts the fever, which runs its own map and
     // ends after the fever time.
     [Fact]
@@ -95,6 +115,22 @@ public class IngameTests
         Assert.False(GlobalGameData.GetInstance().bFever);
         Assert.Equal(string.Empty, Cmd("dump FeverLevel"));
         Assert.StartsWith("GameLevel", Cmd("dump GameLevel"));
+    }
+
+    // The baby waiting in the nest is the bird's only once its cage opens: a run starts with no
+    // rescue, and the target babies rescued count up, with no exception on the way.
+    [Fact]
+    public void RescueCountStartsAtNoneAndRisesWithEachRescue()
+    {
+        RegisterToWaitRoom();
+        StartDayRun();
+        Assert.Equal("0/3", Label("Label_Rescue"));
+
+        Cmd("press");
+        string strLog = Cmd("frames 3000");
+
+        Assert.DoesNotContain("Exception", strLog);
+        Assert.True(Number(Label("Label_Rescue")) > 0);
     }
 
     // J15: the items bought in the shop are offered in the run; rocket, baby-plus and shield are
@@ -196,7 +232,7 @@ public class IngameTests
         Assert.DoesNotContain("gameresult", Requests().Skip(iFirst));
     }
 
-    // J17: landing on the enemies costs the baby first, then offers the relay; closing the offer
+    // J17: landing on the enemies with no baby in line offers the relay; closing the offer
     // ends the run, gameresult books the run's score, coins and exp with its token once, and the
     // result window counts the score up.
     [Fact]
@@ -205,7 +241,6 @@ public class IngameTests
         RegisterToWaitRoom();
         StartDayRun();
         int iFirst = Requests().Count;
-        Assert.Equal(1, (int)Character.GetInstance().ChickCount);
 
         Cmd("release");
         Assert.True(Until(() => (float)GlobalGameData.GetInstance().fTimeScale == 0f, 6000));
@@ -269,7 +304,7 @@ public class IngameTests
         Assert.Equal(string.Format("{0:n0}", iShown), Label("Score_Num"));
     }
 
-    // J18: three runs each rescue the target's baby; the third result shows the baby reward,
+    // J18: a run that rescues the target's three babies shows the baby reward on its result,
     // then the rank passed, then the way back to the wait room. Ok tapped before the score has
     // counted up does nothing.
     [Fact]
@@ -277,23 +312,11 @@ public class IngameTests
     {
         RegisterToWaitRoom();
         int iFirst = Requests().Count;
-        for (int iRun = 0; iRun < 3; iRun++)
-        {
-            StartDayRun();
-            Cmd("press");
-            Player.Host.Frames(iRun == 2 ? 1500 : 10);
-            Cmd("release");
-            DieAndWaitForResult();
-            if (iRun == 2)
-                break;
-            Assert.True(Until(() => Cmd("dump Result_Score/Result1").Contains("Btn_Ok"), 600));
-            Cmd("click Result_Score/Result1/Btn_Ok ResultInvoke OnClickedOkBtn");
-            // Members of other tests may have been passed.
-            if (Cmd("dump Result_RankChange").Length > 0)
-                Cmd("click Result_RankChange/Btn_Close ResultInvoke OnClickedCloseRankBtn");
-            Assert.True(Until(() => Scene() == "Scene_WaitRoom_And", 600));
-            Player.Host.Frames(5);
-        }
+        StartDayRun();
+        Cmd("press");
+        Assert.True(Until(() => Character.GetInstance().m_stCharacterInfo.m_sTargetBird1Cnt == "3", 6000));
+        Cmd("release");
+        DieAndWaitForResult();
         Cmd("click Result_Score/Result1/Btn_Ok ResultInvoke OnClickedOkBtn");
         Assert.Equal("Scene_Result_And", Scene());
 
@@ -400,9 +423,10 @@ public class IngameTests
     }
 
     // J22: a new member sees the intro slides, then the tutorial run's texts one step at a time
-    // (Next works only once it shows), and is back in the wait room at the end.
+    // (Next works only once it shows), and is back in the wait room at the end; the run started
+    // after it is a normal run, with no tutorial text stopping it.
     [Fact]
-    public void TutorialRunShowsItsStepsAndEndsInTheWaitRoom()
+    public void TutorialRunShowsItsStepsAndTheNextRunIsANormalOne()
     {
         KakaoLogin();
         if (Scene() == "Scene_WaitRoom_And")
@@ -441,6 +465,13 @@ public class IngameTests
         string strBaby = cStringTable.GetInstance().GetUIStringByIndex(116);
         Assert.Equal(arrTexts.Select(i => cStringTable.GetInstance().GetUIStringByIndex(i)), listTexts.Where(x => x != strBaby));
         Assert.Equal("Scene_WaitRoom_And", Scene());
+
+        UntilWaitRoom();
+        StartDayRun();
+        Player.Host.Frames(600);
+        Assert.False(GlobalGameData.GetInstance().bTutorial);
+        Assert.False(GlobalGameData.GetInstance().GamePause);
+        Assert.Equal(string.Empty, Cmd("dump IngameTutorial"));
     }
 
     // The row of the result's ranking with that name; rows share one object name, so the tap on
