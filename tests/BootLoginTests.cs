@@ -102,7 +102,7 @@ public class BootLoginTests
         Start("Agreement.xml");
         int iFirst = GameServer.ServerHost.Requests.Count;
 
-        Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
+        Player.Host.Command(GUEST_LOGIN);
         Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin");
         FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_WaitRoom_And");
 
@@ -113,7 +113,7 @@ public class BootLoginTests
 
         Start("Agreement.xml", "UserInfo.txt");
         iFirst = GameServer.ServerHost.Requests.Count;
-        Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
+        Player.Host.Command(GUEST_LOGIN);
         FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_WaitRoom_And");
 
         Assert.Equal(new[] { "login", "playerinfo" }, SessionSince(iFirst));
@@ -137,7 +137,7 @@ public class BootLoginTests
         Player.Host.Command("click Agreement/Agreement_right/Btn_Agreement1 LoginInvoke OnClickedAgree2Btn");
         FramesUntil(() => Shown("Panel_GameLoading/Btn_GuestLogin"));
         int iFirst = Requests().Count;
-        Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
+        Player.Host.Command(GUEST_LOGIN);
         UntilWaitRoom();
 
         Assert.Equal(new[] { "login", "playerinfo" }, SessionSince(iFirst));
@@ -178,14 +178,14 @@ public class BootLoginTests
     public void KakaoLoginRoutesANewMemberToTheTutorialAndAKnownOneToTheWaitRoom()
     {
         Start("Agreement.xml");
-        Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn");
+        Player.Host.Command(KAKAO_LOGIN);
         FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_Loading_And");
         cGameNetwork.GetInstance().UnRegister();
         FramesUntil(() => !File.Exists(Local("KakaoLogin.xml")));
 
         Start("Agreement.xml");
         int iFirst = GameServer.ServerHost.Requests.Count;
-        Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn");
+        Player.Host.Command(KAKAO_LOGIN);
         Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin");
         FramesUntil(() => GameServer.ServerHost.Requests.Count > iFirst);
         Assert.Contains("GameLoading_Bg2", Player.Host.Command("dump Panel_GameLoading"));
@@ -197,7 +197,7 @@ public class BootLoginTests
 
         Start("Agreement.xml");
         iFirst = GameServer.ServerHost.Requests.Count;
-        Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn");
+        Player.Host.Command(KAKAO_LOGIN);
         FramesUntil(() => UnityEngine.EngineLoop.LoadedLevelName == "Scene_WaitRoom_And");
 
         Assert.Equal(new[] { "login", "playerinfo" }, SessionSince(iFirst));
@@ -264,7 +264,7 @@ public class BootLoginTests
         GameServer.ServerHost.Stop();
         try
         {
-            Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
+            Player.Host.Command(GUEST_LOGIN);
             FramesUntil(() => Player.Host.Command("dump DisconnectNotice").Contains("Label_NoticeMessage"));
             Assert.Contains("[text: " + cStringTable.GetInstance().GetUIStringByIndex(111) + "]", Player.Host.Command("dump DisconnectNotice"));
 
@@ -294,7 +294,7 @@ public class BootLoginTests
         GameServer.ServerHost.Maintenance = new[] { "Maintenance", "Servers upgrading.\\nBack soon.", "Until 06:00", "45" };
         try
         {
-            Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
+            Player.Host.Command(GUEST_LOGIN);
             FramesUntil(() => Player.Host.Command("dump Notice").Contains("Label_Progress"));
         }
         finally

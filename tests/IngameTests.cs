@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 using static TestSupport;
@@ -26,15 +25,15 @@ public class IngameTests
         RegisterToWaitRoom();
         int iFirst = Requests().Count;
 
-        Cmd("click Window_WaitRoom/WaitRoom_Right/Btn_Shop ShopRoomInvoke OnClickedShopRoomBtn");
+        Cmd(SHOP);
         Cmd("click Window_WaitRoom_Shop/Btn_Start ShopRoomInvoke OnClickedStartGameBtn");
         Cmd("click Window_WaitRoom_Shop/Btn_Start ShopRoomInvoke OnClickedStartGameBtn");
-        Until(() => Cmd("dump LifeBar").Contains("Effect_LifeVanish5"), 300);
+        FramesUntil(() => Cmd("dump LifeBar").Contains("Effect_LifeVanish5"), 300);
 
         Assert.Equal("4", Character.GetInstance().m_stCharacterInfo.m_sStrInfo);
         Assert.NotEqual(string.Empty, Character.GetInstance().m_stCharacterInfo.m_sResultToken);
-        Until(() => Scene() == "Scene_Loading_And", 300);
-        Until(() => Scene() == "Scene_Ingame_And", 600);
+        FramesUntil(() => Scene() == "Scene_Loading_And", 300);
+        FramesUntil(() => Scene() == "Scene_Ingame_And", 600);
 
         List<string> listSent = Requests().Skip(iFirst).ToList();
         Assert.Equal(1, listSent.Count(x => x == "startgame"));
@@ -140,44 +139,44 @@ public class IngameTests
     public void ItemsBoughtInTheShopAreUsedInTheRun()
     {
         RegisterToWaitRoom();
-        Cmd("click Window_WaitRoom/WaitRoom_Right/Btn_Shop ShopRoomInvoke OnClickedShopRoomBtn");
+        Cmd(SHOP);
         foreach (int iSlot in new[] { 2, 4, 5, 6 })
         {
             Cmd("click Items" + iSlot + " ShopRoomInvoke OnClickedItemSlot" + iSlot + "Btn");
             int iCount = Requests().Count;
-            Cmd("click Window_WaitRoom_Shop/Btn_Buy ShopRoomInvoke OnClickedItemBuyBtn");
-            Until(() => Requests().Count > iCount && !UIWaitRoom.GetInstance().m_UINetworkWaiting.activeSelf, 300);
+            Cmd(ITEM_BUY);
+            FramesUntil(() => Requests().Count > iCount && !UIWaitRoom.GetInstance().m_UINetworkWaiting.activeSelf, 300);
         }
         Assert.Equal("+1", Label("Items2/Label_Num"));
         Cmd("click Window_WaitRoom_Shop/Btn_Start ShopRoomInvoke OnClickedStartGameBtn");
-        Until(() => Scene() == "Scene_Ingame_And" && UIIngame.GetInstance().m_bItem, 900);
+        FramesUntil(() => Scene() == "Scene_Ingame_And" && UIIngame.GetInstance().m_bItem, 900);
         int iFirst = Requests().Count;
 
         Cmd("click IngameItems1 IngameInvoke OnClickedUseItem10000Btn");
         Cmd("click IngameItems4 IngameInvoke OnClickedUseItemBabyPlusBtn");
         Cmd("click IngameItems5 IngameInvoke OnClickedUseItemShieldBtn");
-        Until(() => Requests().Skip(iFirst).Count(x => x == "useitem") == 3 && ItemCount(1) == 0 && ItemCount(4) == 0 && ItemCount(5) == 0, 300);
+        FramesUntil(() => Requests().Skip(iFirst).Count(x => x == "useitem") == 3 && ItemCount(1) == 0 && ItemCount(4) == 0 && ItemCount(5) == 0, 300);
         Assert.Equal("10000", Character.GetInstance().m_stCharacterInfo.m_bRocketOn);
         Assert.True(Character.GetInstance().m_stCharacterInfo.m_bShieldOn);
         Assert.Equal(1, ItemCount(3));
 
         Cmd("release");
-        Assert.True(Until(() => (float)GlobalGameData.GetInstance().fTimeScale == 0f, 6000));
+        Assert.True(FramesUntil(() => (float)GlobalGameData.GetInstance().fTimeScale == 0f, 6000));
         Assert.StartsWith("Relay_Waiting\n  Item1_On", Cmd("dump Relay_Waiting"));
         Cmd("click Relay_Waiting/Item1_On IngameInvoke OnClickedUseItemRelayBtn");
-        Until(() => ItemCount(3) == 0, 300);
+        FramesUntil(() => ItemCount(3) == 0, 300);
         Assert.Equal(1, (int)Character.GetInstance().m_stCharacterInfo.m_iRelayCount);
         Assert.False(GlobalGameData.GetInstance().bGameOver);
 
         Cmd("press");
         Player.Host.Frames(5);
         Cmd("release");
-        Assert.True(Until(() => (float)GlobalGameData.GetInstance().fTimeScale == 0f, 6000));
+        Assert.True(FramesUntil(() => (float)GlobalGameData.GetInstance().fTimeScale == 0f, 6000));
         Assert.Contains("Item2_On", Cmd("dump Relay_Waiting"));
         int iBuy = Requests().Count;
         Cmd("click Relay_Waiting/Item2_On IngameInvoke OnClickedUseStarRelayBtn");
         Cmd("click Relay_Waiting/Item2_On IngameInvoke OnClickedUseStarRelayBtn");
-        Until(() => Character.GetInstance().m_bUseStarRelay, 300);
+        FramesUntil(() => Character.GetInstance().m_bUseStarRelay, 300);
 
         Assert.Equal(1, Requests().Skip(iBuy).Count(x => x == "buyitem"));
         Assert.True(Convert.ToInt32(Character.GetInstance().m_stCharacterInfo.m_sCaInfo) < 10);
@@ -225,7 +224,7 @@ public class IngameTests
         Assert.True(GlobalGameData.GetInstance().GamePause);
         Cmd("resume");
         Cmd("click Ingame_Window/Btn_Exit IngameInvoke OnClickedExitBtn");
-        Until(() => Scene() == "Scene_WaitRoom_And", 600);
+        FramesUntil(() => Scene() == "Scene_WaitRoom_And", 600);
         Player.Host.Frames(30);
 
         Assert.False(GlobalGameData.GetInstance().GamePause);
@@ -243,7 +242,7 @@ public class IngameTests
         int iFirst = Requests().Count;
 
         Cmd("release");
-        Assert.True(Until(() => (float)GlobalGameData.GetInstance().fTimeScale == 0f, 6000));
+        Assert.True(FramesUntil(() => (float)GlobalGameData.GetInstance().fTimeScale == 0f, 6000));
         Assert.Equal(0, (int)Character.GetInstance().ChickCount);
         Assert.False(GlobalGameData.GetInstance().bGameOver);
         Cmd("click Relay_Waiting/Btn_Close IngameInvoke OnClickedCloseStarRelayBtn");
@@ -251,10 +250,10 @@ public class IngameTests
         int iScore = Character.GetInstance().TotalGameScore;
         int iCoin = Character.GetInstance().CoinScore;
 
-        Until(() => Scene() == "Scene_Result_And" && UIResult.GetInstance().bOpenResult, 900);
+        FramesUntil(() => Scene() == "Scene_Result_And" && UIResult.GetInstance().bOpenResult, 900);
         Player.Host.Frames(3);
         string strCounting = Label("ScoreLabel");
-        Until(() => Cmd("dump Result_Score/Result1").Contains("Btn_Ok"), 600);
+        FramesUntil(() => Cmd("dump Result_Score/Result1").Contains("Btn_Ok"), 600);
 
         Assert.Equal(1, Requests().Skip(iFirst).Count(x => x == "gameresult"));
         Assert.NotEqual(string.Format("{0:n0}", iScore), strCounting);
@@ -275,7 +274,7 @@ public class IngameTests
         Character.GetInstance().m_stCharacterInfo.m_sCaInfo = "3";
 
         Cmd("release");
-        Until(() => GlobalGameData.GetInstance().bGameOver, 4000);
+        FramesUntil(() => GlobalGameData.GetInstance().bGameOver, 4000);
 
         Assert.Equal(1f, (float)GlobalGameData.GetInstance().fTimeScale);
         Assert.Equal(string.Empty, Cmd("dump Relay_Waiting"));
@@ -314,13 +313,13 @@ public class IngameTests
         int iFirst = Requests().Count;
         StartDayRun();
         Cmd("press");
-        Assert.True(Until(() => Character.GetInstance().m_stCharacterInfo.m_sTargetBird1Cnt == "3", 6000));
+        Assert.True(FramesUntil(() => Character.GetInstance().m_stCharacterInfo.m_sTargetBird1Cnt == "3", 6000));
         Cmd("release");
         DieAndWaitForResult();
         Cmd("click Result_Score/Result1/Btn_Ok ResultInvoke OnClickedOkBtn");
         Assert.Equal("Scene_Result_And", Scene());
 
-        Until(() => Cmd("dump Result_Score/Result1").Contains("Btn_Ok"), 600);
+        FramesUntil(() => Cmd("dump Result_Score/Result1").Contains("Btn_Ok"), 600);
         Cmd("click Result_Score/Result1/Btn_Ok ResultInvoke OnClickedOkBtn");
         Assert.Equal("baby2_1", Sprite("Panel_RewardMessage1/BabySprite"));
         Assert.Contains("2", GlobalGameData.GetInstance().m_NewPetListUnique);
@@ -330,7 +329,7 @@ public class IngameTests
         Assert.InRange(Number(Label("RankChange_score2")), 7000, Character.GetInstance().TotalGameScore - 1);
         Assert.StartsWith("Result_RankChange", Cmd("dump Result_RankChange"));
         Cmd("click Result_RankChange/Btn_Close ResultInvoke OnClickedCloseRankBtn");
-        Until(() => Scene() == "Scene_WaitRoom_And", 600);
+        FramesUntil(() => Scene() == "Scene_WaitRoom_And", 600);
         Assert.DoesNotContain("errorreporting", Requests().Skip(iFirst));
     }
 
@@ -344,25 +343,25 @@ public class IngameTests
         StartDayRun();
         Cmd("release");
         DieAndWaitForResult();
-        Until(() => Cmd("dump Result_Score/Result1").Contains("Btn_Boast"), 600);
+        FramesUntil(() => Cmd("dump Result_Score/Result1").Contains("Btn_Boast"), 600);
         int iFirst = Requests().Count;
 
         Cmd("click Result_Score/Result1/Btn_Boast ResultInvoke OnClickedBoastBtn");
-        Until(() => Cmd("dump Grid").Contains("Hana"), 300);
+        FramesUntil(() => Cmd("dump Grid").Contains("Hana"), 300);
         GameObject hButton = FriendRow("Hana").transform.Find("Btn_Boast").gameObject;
         TapBoastConfirm(hButton);
         Assert.StartsWith("Hana", Label("Label_NoticeMessage"));
         Cmd("click Btn_NoticeCancel cNoticeInvoke OnClickedCancelBtn");
         Cmd("click \"UI Root_ResultRank/Btn_Close\" ResultInvoke OnClickedBoastCloseBtn");
         Cmd("click Result_Score/Result1/Btn_Boast ResultInvoke OnClickedBoastBtn");
-        Cmd("click Btn_NoticeConfirm cNoticeInvoke OnClickedConfirmBtn");
+        Cmd(CONFIRM);
         Player.Host.Frames(10);
         Assert.DoesNotContain("boastscore", Requests().Skip(iFirst));
 
         string strCoin = Character.GetInstance().m_stCharacterInfo.m_sCoInfo;
         TapBoastConfirm(hButton);
-        Cmd("click Btn_NoticeConfirm cNoticeInvoke OnClickedConfirmBtn");
-        Until(() => Character.GetInstance().m_stCharacterInfo.m_sCoInfo != strCoin, 300);
+        Cmd(CONFIRM);
+        FramesUntil(() => Character.GetInstance().m_stCharacterInfo.m_sCoInfo != strCoin, 300);
 
         Assert.Equal(1, Requests().Skip(iFirst).Count(x => x == "boastscore"));
         Assert.Equal((Convert.ToInt32(strCoin) + 100).ToString(), Character.GetInstance().m_stCharacterInfo.m_sCoInfo);
@@ -389,18 +388,18 @@ public class IngameTests
         Cmd("click Panel_Notice/Btn_NoticeClose cNoticeInvoke OnClickedCloseBtn");
 
         Cmd("click Panel_Event_Night/Map1 cEventNightInfo");
-        Until(() => Scene() == "Scene_Ingame_And", 900);
+        FramesUntil(() => Scene() == "Scene_Ingame_And", 900);
         Assert.True(GlobalGameData.GetInstance().bNight);
         Cmd("press");
-        Until(() => Scene() == "Scene_Result_And" && UIResult.GetInstance().bOpenResult, 3000);
+        FramesUntil(() => Scene() == "Scene_Result_And" && UIResult.GetInstance().bOpenResult, 3000);
         Assert.Contains("gameresult_nightmap", Requests().Skip(iFirst));
         Assert.Equal(string.Format(cStringTable.GetInstance().GetUIStringByIndex(126), "1"), Label("Result_Clear/Result2/Clear_Ment2"));
         Assert.Equal("1", Character.GetInstance().m_stCharacterInfo.m_sNightMap);
 
         Cmd("click Result_Clear/Result2/Btn_Next ResultInvoke OnClickedNextMissionBtn");
-        Until(() => Scene() == "Scene_Ingame_And", 900);
+        FramesUntil(() => Scene() == "Scene_Ingame_And", 900);
         Assert.Equal(1, (int)GlobalGameData.GetInstance().iNightMapIndex);
-        Until(() => Scene() == "Scene_Result_And" && UIResult.GetInstance().bOpenResult, 3000);
+        FramesUntil(() => Scene() == "Scene_Result_And" && UIResult.GetInstance().bOpenResult, 3000);
         Assert.True(GlobalGameData.GetInstance().bMissionComplete);
         Assert.Equal("2", Character.GetInstance().m_stCharacterInfo.m_sNightMap);
 
@@ -408,16 +407,16 @@ public class IngameTests
         Character.GetInstance().m_stCharacterInfo.m_sLeInfo = "10";
         int iResults = Requests().Count(x => x == "gameresult_nightmap");
         Cmd("click Result_Clear/Result2/Btn_Next ResultInvoke OnClickedNextMissionBtn");
-        Until(() => Scene() == "Scene_Ingame_And", 900);
+        FramesUntil(() => Scene() == "Scene_Ingame_And", 900);
         Cmd("release");
-        Until(() => Scene() == "Scene_Result_And" && UIResult.GetInstance().bOpenResult, 3000);
+        FramesUntil(() => Scene() == "Scene_Result_And" && UIResult.GetInstance().bOpenResult, 3000);
         Assert.False(GlobalGameData.GetInstance().bMissionComplete);
         Assert.True(GlobalGameData.GetInstance().m_bCollidedOnce);
         Assert.Equal(iResults, Requests().Count(x => x == "gameresult_nightmap"));
         Assert.Equal(string.Empty, Cmd("dump Result_Clear/Result2/Btn_Next"));
 
         Cmd("click Result_Clear/Result2/Btn_Retry ResultInvoke OnClickedRetryBtn");
-        Until(() => Scene() == "Scene_Ingame_And", 900);
+        FramesUntil(() => Scene() == "Scene_Ingame_And", 900);
         Assert.Equal(2, (int)GlobalGameData.GetInstance().iNightMapIndex);
         Assert.DoesNotContain("errorreporting", Requests().Skip(iFirst));
     }
@@ -433,31 +432,31 @@ public class IngameTests
         {
             // The Kakao member played in an earlier test: it leaves, to come back new.
             KakaoAPI.Instance.UnRegister(strJSON => BootToLogin());
-            Until(() => Scene() == "Scene_Login_And", 300);
+            FramesUntil(() => Scene() == "Scene_Login_And", 300);
             KakaoLogin();
         }
         Assert.Equal("Scene_Tutorial_And", Scene());
         Player.Host.Frames(2);
         for (int i = 1; i <= 6; i++)
             Cmd("click Window_Intro/Step" + i + " TutorialInvoke");
-        Until(() => Scene() == "Scene_Ingame_And", 900);
+        FramesUntil(() => Scene() == "Scene_Ingame_And", 900);
         Assert.True(GlobalGameData.GetInstance().bTutorial);
 
         List<string> listTexts = new List<string> { Label("Label_Ment") };
         eTutorialStep eStep = UIIngame.GetInstance().m_eTutorialStep;
-        Until(() => UIIngame.GetInstance().m_eTutorialStep != eStep, 1200);
+        FramesUntil(() => UIIngame.GetInstance().m_eTutorialStep != eStep, 1200);
         Cmd("click BtnNext IngameInvoke OnClickedTutorialNextBtn");
         Assert.True(GlobalGameData.GetInstance().GamePause);
         for (int i = 0; i < 20; i++)
         {
-            Until(() => UIIngame.GetInstance().m_bStartNextBtn || Scene() != "Scene_Ingame_And", 1500);
+            FramesUntil(() => UIIngame.GetInstance().m_bStartNextBtn || Scene() != "Scene_Ingame_And", 1500);
             if (Scene() != "Scene_Ingame_And")
                 break;
             listTexts.Add(Label("Label_Ment"));
             Cmd("click BtnNext IngameInvoke OnClickedTutorialNextBtn");
             Player.Host.Frames(2);
         }
-        Until(() => Scene() == "Scene_WaitRoom_And", 600);
+        FramesUntil(() => Scene() == "Scene_WaitRoom_And", 600);
 
         // The baby step (116) passes at once when the opened cage's baby is in line by then; the
         // ending (119) always moves straight on to the farewell.
@@ -507,9 +506,9 @@ public class IngameTests
             Cmd("click Agreement/Agreement_left/Btn_Agreement1 LoginInvoke OnClickedAgree1Btn");
             Cmd("click Agreement/Agreement_right/Btn_Agreement1 LoginInvoke OnClickedAgree2Btn");
         }
-        Until(() => Cmd("dump Panel_GameLoading/Btn_KakaoLogin").Length > 0, 300);
-        Cmd("click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn");
-        Until(() => Scene() == "Scene_Tutorial_And" || Scene() == "Scene_WaitRoom_And", 900);
+        FramesUntil(() => Cmd("dump Panel_GameLoading/Btn_KakaoLogin").Length > 0, 300);
+        Cmd(KAKAO_LOGIN);
+        FramesUntil(() => Scene() == "Scene_Tutorial_And" || Scene() == "Scene_WaitRoom_And", 900);
     }
 
     // The bird's heights over n frames.
@@ -535,19 +534,19 @@ public class IngameTests
 
     static void StartDayRun()
     {
-        Cmd("click Window_WaitRoom/WaitRoom_Right/Btn_Shop ShopRoomInvoke OnClickedShopRoomBtn");
+        Cmd(SHOP);
         Cmd("click Window_WaitRoom_Shop/Btn_Start ShopRoomInvoke OnClickedStartGameBtn");
-        Assert.True(Until(() => Scene() == "Scene_Ingame_And", 900));
+        Assert.True(FramesUntil(() => Scene() == "Scene_Ingame_And", 900));
         Player.Host.Frames(60);
     }
 
     // Down onto the enemies; the relay offer is closed, and the result comes.
     static void DieAndWaitForResult()
     {
-        Until(() => (float)GlobalGameData.GetInstance().fTimeScale == 0f || GlobalGameData.GetInstance().bGameOver, 4000);
+        FramesUntil(() => (float)GlobalGameData.GetInstance().fTimeScale == 0f || GlobalGameData.GetInstance().bGameOver, 4000);
         if (!GlobalGameData.GetInstance().bGameOver)
             Cmd("click Relay_Waiting/Btn_Close IngameInvoke OnClickedCloseStarRelayBtn");
-        Assert.True(Until(() => Scene() == "Scene_Result_And" && UIResult.GetInstance().bOpenResult, 900));
+        Assert.True(FramesUntil(() => Scene() == "Scene_Result_And" && UIResult.GetInstance().bOpenResult, 900));
     }
 
     static int ItemCount(int iSlot)
@@ -578,18 +577,5 @@ public class IngameTests
         string strDump = Cmd("dump \"" + strPath + "\"");
         int iStart = strDump.IndexOf("[spriteName: ");
         return iStart < 0 ? null : strDump.Substring(iStart + 13, strDump.IndexOf("]", iStart) - iStart - 13);
-    }
-
-    // Frames until the condition holds, at most iMaxFrames; a millisecond every few frames lets
-    // the game server's replies come in.
-    static bool Until(Func<bool> condition, int iMaxFrames)
-    {
-        for (int i = 0; i < iMaxFrames && !condition(); i++)
-        {
-            Player.Host.Frames(1);
-            if (i % 4 == 3)
-                Thread.Sleep(1);
-        }
-        return condition();
     }
 }

@@ -28,7 +28,7 @@ public class KakaoTests
         KakaoNativeExtension.UserCancelsSignIn = true;
         try
         {
-            Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn");
+            Player.Host.Command(KAKAO_LOGIN);
             Assert.True(GlobalGameData.GetInstance().m_bSendKakaoLogin);
             Player.Host.Frames(5);
         }

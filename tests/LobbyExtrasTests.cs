@@ -20,8 +20,6 @@ public class LobbyExtrasTests
     const string OPTION_OPEN = "click Top_Menu/Btn_Menu_Setting OptionInvoke OnClickedOptionOpenBtn";
     const string OPTION_CLOSE = "click TitleBar_Setting/Btn_Back OptionInvoke OnClickedOptionCloseBtn";
     const string EVENT_OPEN = "click Window_WaitRoom/WaitRoom_Right/Btn_Event CenterUIInvoke OnClickedEventOpenBtn";
-    const string CONFIRM = "click Btn_NoticeConfirm cNoticeInvoke OnClickedConfirmBtn";
-    const string CLOSE = "click Btn_NoticeClose cNoticeInvoke OnClickedCloseBtn";
 
     // J31: the gift box lists a new member's three gifts; each one taken adds its coins, stars or
     // wing, and its buttons go so it cannot be taken again.
@@ -160,7 +158,7 @@ public class LobbyExtrasTests
         Directory.CreateDirectory(Path.GetDirectoryName(Local("Option.xml")));
         File.WriteAllText(Local("Option.xml"), "<root><Option_Data><Play_Music>false</Play_Music><Play_Effect>True</Play_Effect><Push_Option>True</Push_Option></Option_Data></root>");
         Start("Agreement.xml", "Option.xml");
-        Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
+        Player.Host.Command(GUEST_LOGIN);
         UntilWaitRoom();
 
         Assert.True(Shown("SoundObject/Sound_Effect"));

@@ -19,7 +19,6 @@ public class LobbyTests
     const string AUTO_STOP = "click AutoPlay/Btn_AutoPlay_Stop CenterUIInvoke OnClickedStopAutoFlyBtn";
     const string AUTO_CLOSE = "click AutoPlay/Btn_AutoPlay_Hide CenterUIInvoke OnClickedAutoFlyCloseBtn";
     const string AUTO_NOW = "click AutoPlay/Btn_Complete CenterUIInvoke OnClickedAutoFlyCompleteBtn";
-    const string CONFIRM = "click Btn_NoticeConfirm cNoticeInvoke OnClickedConfirmBtn";
     const int AUTOFLY_FRAMES = 300 * 60 + 120;
 
     // J9: the stored member's start asks for the ranking, all birds and the item table and shows
@@ -123,7 +122,7 @@ public class LobbyTests
         Assert.Equal("You can send this friend a wing again later.", NoticeText());
         Assert.True(Row("Dool").transform.Find("Get_Off1").gameObject.activeSelf);
         Assert.Contains("<MemberID>" + Friend("Dool").m_sMemberID + "</MemberID>", File.ReadAllText(Local("SendWingTable.xml")));
-        Player.Host.Command("click Btn_NoticeClose cNoticeInvoke OnClickedCloseBtn");
+        Player.Host.Command(CLOSE);
         Assert.False(Shown("Panel_Notice"));
     }
 
@@ -220,12 +219,12 @@ public class LobbyTests
     public void FinishingAutoFlightsNowBooksEveryFlightLeftForItsCoins()
     {
         GuestMember();
-        Player.Host.Command("click Window_WaitRoom/WaitRoom_Right/Btn_Shop ShopRoomInvoke OnClickedShopRoomBtn");
+        Player.Host.Command(SHOP);
         Player.Host.Command("click Items3 ShopRoomInvoke OnClickedItemSlot3Btn");
         for (int i = 0; i < 3; i++)
         {
             string strCoins = Character.GetInstance().m_stCharacterInfo.m_sCoInfo;
-            Player.Host.Command("click Window_WaitRoom_Shop/Btn_Buy ShopRoomInvoke OnClickedItemBuyBtn");
+            Player.Host.Command(ITEM_BUY);
             FramesUntil(() => (string)Character.GetInstance().m_stCharacterInfo.m_sCoInfo != strCoins);
         }
         Player.Host.Command("click TitleBar_Money/Btn_Back CenterUIInvoke OnClickedWaitRoomBackBtn");
@@ -240,7 +239,7 @@ public class LobbyTests
         Player.Host.Command(CONFIRM);
         FramesUntil(() => NoticeText() != string.Empty);
         Assert.Equal("Not enough coins.", NoticeText());
-        Player.Host.Command("click Btn_NoticeClose cNoticeInvoke OnClickedCloseBtn");
+        Player.Host.Command(CLOSE);
 
         Player.Host.Frames(AUTOFLY_FRAMES);
         Player.Host.Command("pause");

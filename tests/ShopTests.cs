@@ -10,8 +10,6 @@ using static TestSupport;
 /// </summary>
 public class ShopTests
 {
-    const string Shop = "click Window_WaitRoom/WaitRoom_Right/Btn_Shop ShopRoomInvoke OnClickedShopRoomBtn";
-    const string Confirm = "click Btn_NoticeConfirm cNoticeInvoke OnClickedConfirmBtn";
 
     public ShopTests()
     {
@@ -24,9 +22,9 @@ public class ShopTests
     [Fact]
     public void PlayItemsBoughtRaiseTheirCountsAndTakeTheirPrice()
     {
-        Run(Shop, "click Items2 ShopRoomInvoke OnClickedItemSlot2Btn");
+        Run(SHOP, "click Items2 ShopRoomInvoke OnClickedItemSlot2Btn");
         Assert.Contains("[text: 500]", Dump("Shop_Coin"));
-        Run("click Window_WaitRoom_Shop/Btn_Buy ShopRoomInvoke OnClickedItemBuyBtn");
+        Run(ITEM_BUY);
         FramesUntil(() => Dump("Items2/Label_Num").Contains("+1"));
         Run("click Items6 ShopRoomInvoke OnClickedItemSlot6Btn", "click Window_WaitRoom_Shop/Btn_Buy");
         FramesUntil(() => Dump("Items6/Label_Num").Contains("+1"));
@@ -40,17 +38,17 @@ public class ShopTests
     [Fact]
     public void ShortCoinsLeadToTheCoinShop()
     {
-        Run(Shop, "click Items3 ShopRoomInvoke OnClickedItemSlot3Btn");
+        Run(SHOP, "click Items3 ShopRoomInvoke OnClickedItemSlot3Btn");
         for (int i = 0; i < 4; i++)
         {
             int iSent = Sent().Count;
-            Run("click Window_WaitRoom_Shop/Btn_Buy ShopRoomInvoke OnClickedItemBuyBtn");
+            Run(ITEM_BUY);
             FramesUntil(() => !Waiting() && Sent().Count > iSent);
         }
 
         Assert.Contains("Not enough coins." + String(132), Dump("Label_NoticeMessage"));
         Assert.Equal("0", (string)Character.GetInstance().m_stCharacterInfo.m_sCoInfo);
-        Run(Confirm);
+        Run(CONFIRM);
         FramesUntil(() => Dump("ChargeMoney").Contains("charge_coin01"));
         Assert.Contains("charge_coin01", Dump("ChargeMoney"));
     }
@@ -64,16 +62,16 @@ public class ShopTests
         Run("click ChargeMoney/List/Grid/Money_list(Clone)");
         Assert.Contains("Coin X 1000", Dump("Label_NoticeMessage"));
         Assert.DoesNotContain("buyitem", Sent());
-        Run(Confirm);
+        Run(CONFIRM);
         FramesUntil(() => (string)Character.GetInstance().m_stCharacterInfo.m_sCoInfo == "4000");
 
         Run("click Tab_Charge3 ShopRoomInvoke OnClickedChargeWingBtn");
         FramesUntil(() => Dump("ChargeMoney").Contains("charge_wing01"));
-        Run("frames 1", "click ChargeMoney/List/Grid/Money_list(Clone)", Confirm);
+        Run("frames 1", "click ChargeMoney/List/Grid/Money_list(Clone)", CONFIRM);
         FramesUntil(() => (string)Character.GetInstance().m_stCharacterInfo.m_sStrInfo == "10");
 
         Assert.Equal("8", (string)Character.GetInstance().m_stCharacterInfo.m_sCaInfo);
-        Run("click Btn_NoticeClose cNoticeInvoke OnClickedCloseBtn", "click ChargeMoney/Btn_Close ShopRoomInvoke OnClickedChargeCloseBtn");
+        Run(CLOSE, "click ChargeMoney/Btn_Close ShopRoomInvoke OnClickedChargeCloseBtn");
         Assert.Contains("[text: +5]", Dump("LifeBar/Num_Lift"));
     }
 
@@ -87,12 +85,12 @@ public class ShopTests
         {
             int iSent = Sent().Count;
             UnityEngine.GameObject.Find("ChargeMoney/List/Grid").transform.GetChild(1).gameObject.SendMessage("OnClick");
-            Run(Confirm);
+            Run(CONFIRM);
             FramesUntil(() => Sent().Count > iSent && !Dump("Label_NoticeMessage").Contains("Buy now"));
         }
 
         Assert.Contains("Not enough stars." + String(132), Dump("Label_NoticeMessage"));
-        Run(Confirm);
+        Run(CONFIRM);
         FramesUntil(() => Dump("ChargeMoney").Contains("charge_star01"));
         Assert.Contains("charge_star01", Dump("ChargeMoney"));
     }
@@ -122,7 +120,7 @@ public class ShopTests
     [Fact]
     public void HatchPriceFollowsTheMusicAndLightToggles()
     {
-        Run(Shop, "click Window_WaitRoom_Shop/Btn_EggSpawn ShopRoomInvoke OnClickedEggSpawnBtn");
+        Run(SHOP, "click Window_WaitRoom_Shop/Btn_EggSpawn ShopRoomInvoke OnClickedEggSpawnBtn");
         Assert.Contains("0 Star + 1000 Coin", Dump("Panel_Spawn1/Label_Star"));
         Run("click Panel_Spawn1/Music/Checkbox_Music cSpawnEggMusicInvoke");
         Assert.Contains("1 Star + 2000 Coin", Dump("Panel_Spawn1/Label_Star"));
@@ -152,7 +150,7 @@ public class ShopTests
         Run("click Character_Book1/BookList/List/Grid/BirdBook_list_group1(Clone)/Bird2 CenterUIInvoke OnClickedBirdBookSelectBtn");
         Run("click Character_Book1/BookCharacterInfo/Btn_Buy CenterUIInvoke OnClickedBirdBookBuyBtn");
         Assert.Contains("Hatch Robin for 10 Star?", Dump("Label_NoticeMessage"));
-        Run(Confirm);
+        Run(CONFIRM);
         FramesUntil(() => UIWaitRoom.GetInstance().m_bHatchEgg);
         Run("click Panel_Spawn2/SpawnStep1 cSpawnInvoke OnClickedSpawnEggBtn", "click Panel_Spawn2/SpawnStep3 cSpawnInvoke OnClickedSpawnHatchBtn");
         Assert.Contains("You got Robin!", Dump("Panel_Spawn3/Label_Message"));
@@ -168,7 +166,7 @@ public class ShopTests
     [Fact]
     public void ASecondHatchShowsAndSellsItsOwnPet()
     {
-        Run(Shop, "click Window_WaitRoom_Shop/Btn_EggSpawn ShopRoomInvoke OnClickedEggSpawnBtn", "click Panel_Spawn1/Btn_OK cSpawnInvoke OnClickedSpawnOKBtn");
+        Run(SHOP, "click Window_WaitRoom_Shop/Btn_EggSpawn ShopRoomInvoke OnClickedEggSpawnBtn", "click Panel_Spawn1/Btn_OK cSpawnInvoke OnClickedSpawnOKBtn");
         FramesUntil(() => UIWaitRoom.GetInstance().m_bHatchEgg);
         Run("click Panel_Spawn2/SpawnStep1 cSpawnInvoke OnClickedSpawnEggBtn", "click Panel_Spawn2/SpawnStep3 cSpawnInvoke OnClickedSpawnHatchBtn",
             "click Panel_Spawn3/Btn_Complete cSpawnInvoke OnClickedSpawnCompleteBtn", "click Panel_Spawn1/Btn_OK");
@@ -180,7 +178,7 @@ public class ShopTests
 
         Assert.Equal(String(16) + GlobalGameData.GetInstance().GetPetNameBYSID(sSecond) + String(17), Text("Panel_Spawn3/Label_Message"));
         Assert.Contains("[text: 1,000]", Dump("TopBar_Heve_Coin"));
-        Run("click Panel_Spawn3/Btn_Sell cSpawnInvoke OnClickedSpawnSellBtn", Confirm);
+        Run("click Panel_Spawn3/Btn_Sell cSpawnInvoke OnClickedSpawnSellBtn", CONFIRM);
         FramesUntil(() => listPets.Count == 1);
         Assert.True(PetListed(sFirst) && !PetListed(sSecond));
     }
@@ -194,7 +192,7 @@ public class ShopTests
         Run("click MyCharacter_Sellect/Btn_Book CenterUIInvoke OnClickedBirdBookOpenBtn");
         FramesUntil(() => Dump("Character_Book1").Contains("Swallow"));
         Run("click Character_Book1/BookList/List/Grid/BirdBook_list_group1(Clone)/Bird3 CenterUIInvoke OnClickedBirdBookSelectBtn",
-            "click Character_Book1/BookCharacterInfo/Btn_Buy CenterUIInvoke OnClickedBirdBookBuyBtn", Confirm);
+            "click Character_Book1/BookCharacterInfo/Btn_Buy CenterUIInvoke OnClickedBirdBookBuyBtn", CONFIRM);
         FramesUntil(() => Dump("Label_NoticeMessage").Contains("Not enough stars."));
         Run("click Panel_Notice/Btn_NoticeCancel cNoticeInvoke OnClickedCancelBtn", "click Window_WaitRoom_Shop/Btn_EggSpawn ShopRoomInvoke OnClickedEggSpawnBtn",
             "click Panel_Spawn1/Btn_OK cSpawnInvoke OnClickedSpawnOKBtn");
@@ -251,7 +249,7 @@ public class ShopTests
         Assert.Contains(GlobalGameData.GetInstance().GetPetNameBYSID(sPet), Dump("BirdBaby_Slot1/Slot1_3/BirdBaby_Name1"));
 
         OpenPet();
-        Run("click Panel_BirdBabyInfo/Btn_Sell CenterUIInvoke OnClickedBabySelectSellBtn", Confirm);
+        Run("click Panel_BirdBabyInfo/Btn_Sell CenterUIInvoke OnClickedBabySelectSellBtn", CONFIRM);
         Assert.Contains(String(10), Dump("Label_NoticeMessage"));
         Run("click Panel_BirdBabyInfo/Btn_EquipOff CenterUIInvoke OnClickedBirdSelectEquipOffBtn");
         FramesUntil(() => (string)Character.GetInstance().m_stCharacterInfo.m_sPet1 == "0");
@@ -264,11 +262,11 @@ public class ShopTests
     [Fact]
     public void TheSecondPetSlotIsBoughtWithStars()
     {
-        Run(Shop);
+        Run(SHOP);
         Assert.Equal("-1", (string)Character.GetInstance().m_stCharacterInfo.m_sPet2);
         Run("click BirdBaby_Slot2/Slot2_1 CenterUIInvoke OnClickedBabySlot2BuyBtn");
         Assert.Contains(String(7), Dump("Label_NoticeMessage"));
-        Run(Confirm);
+        Run(CONFIRM);
         FramesUntil(() => (string)Character.GetInstance().m_stCharacterInfo.m_sPet2 == "0");
 
         Assert.Equal("0", (string)Character.GetInstance().m_stCharacterInfo.m_sCaInfo);
@@ -286,7 +284,7 @@ public class ShopTests
         int iCoin = Convert.ToInt32((string)Character.GetInstance().m_stCharacterInfo.m_sCoInfo);
         string sPrice = Text("Panel_BirdBabyInfo/Label_Money").Replace(String(38), string.Empty).Replace(String(14), string.Empty);
 
-        Run("click Panel_BirdBabyInfo/Btn_Sell CenterUIInvoke OnClickedBabySelectSellBtn", Confirm);
+        Run("click Panel_BirdBabyInfo/Btn_Sell CenterUIInvoke OnClickedBabySelectSellBtn", CONFIRM);
         FramesUntil(() => !PetListed(sPet));
 
         Assert.Equal(iCoin + Convert.ToInt32(sPrice), Convert.ToInt32((string)Character.GetInstance().m_stCharacterInfo.m_sCoInfo));
@@ -308,7 +306,7 @@ public class ShopTests
         {
             cGameNetwork.GetInstance().BuyCoinItem("1201");
             FramesUntil(() => Dump("Label_NoticeMessage").Contains(String(89)));
-            Run("click Btn_NoticeClose cNoticeInvoke OnClickedCloseBtn");
+            Run(CLOSE);
         }
         for (int i = 2; i <= 10; i++)
         {
@@ -337,7 +335,7 @@ public class ShopTests
         Assert.Equal(Character.GetInstance().m_stCharacterInfo.m_sBirdID, (string)Character.GetInstance().m_stCharacterInfo.m_sRelayBird);
 
         Assert.Contains("[text: 4]", Dump("MyCharacter_Sellect/Label_Nest_Counter"));
-        Run("click MyCharacter_Sellect/Btn_NestAdd CenterUIInvoke OnClickedBirdNestAddBtn", Confirm);
+        Run("click MyCharacter_Sellect/Btn_NestAdd CenterUIInvoke OnClickedBirdNestAddBtn", CONFIRM);
         FramesUntil(() => Dump("MyCharacter_Sellect/Label_Nest_Counter").Contains("[text: 5]"));
         Assert.Equal("5", (string)Character.GetInstance().m_stCharacterInfo.m_sCaInfo);
     }
@@ -372,14 +370,14 @@ public class ShopTests
         listPets.Add(Pet("901", "2", "Y"));
         listPets.Add(Pet("902", "3", "N"));
         listPets.Add(Pet("903", "4", "N"));
-        Run(Shop, "click BirdBaby_Slot1/Slot1_2 CenterUIInvoke OnclickedBabyStep2Change1Btn");
-        Assert.Equal(3, Shown("Label_BirdBaby_Name"));
+        Run(SHOP, "click BirdBaby_Slot1/Slot1_2 CenterUIInvoke OnclickedBabyStep2Change1Btn");
+        Assert.Equal(3, Listed("Label_BirdBaby_Name"));
         Run("click Tab_BirdBaby2 CenterUIInvoke OnClickedBabySelectSafeBtn", "frames 1");
-        Assert.Equal(1, Shown("Label_BirdBaby_Name"));
+        Assert.Equal(1, Listed("Label_BirdBaby_Name"));
         Assert.Contains("Robin", Dump("BirdBaby_Sellect/List"));
         Run("click Tab_BirdBaby3 CenterUIInvoke OnClickedBabySelectBuyBtn", "frames 1");
 
-        Assert.Equal(2, Shown("Label_BirdBaby_Name"));
+        Assert.Equal(2, Listed("Label_BirdBaby_Name"));
         Assert.DoesNotContain("Robin", Dump("BirdBaby_Sellect/List"));
         Assert.Contains("[text: 3]", Dump("BirdBaby_Sellect/Label_Nest_Counter"));
     }
@@ -399,7 +397,7 @@ public class ShopTests
     // A normal hatch from the shop room, back in the shop room; the new pet's id.
     static string HatchAPet()
     {
-        Run(Shop, "click Window_WaitRoom_Shop/Btn_EggSpawn ShopRoomInvoke OnClickedEggSpawnBtn", "click Panel_Spawn1/Btn_OK cSpawnInvoke OnClickedSpawnOKBtn");
+        Run(SHOP, "click Window_WaitRoom_Shop/Btn_EggSpawn ShopRoomInvoke OnClickedEggSpawnBtn", "click Panel_Spawn1/Btn_OK cSpawnInvoke OnClickedSpawnOKBtn");
         FramesUntil(() => UIWaitRoom.GetInstance().m_bHatchEgg);
         Run("click Panel_Spawn2/SpawnStep1 cSpawnInvoke OnClickedSpawnEggBtn", "click Panel_Spawn2/SpawnStep3 cSpawnInvoke OnClickedSpawnHatchBtn",
             "click Panel_Spawn3/Btn_Complete cSpawnInvoke OnClickedSpawnCompleteBtn", "click Panel_Spawn1/Btn_Cancel cSpawnInvoke OnClickedSpawnCancelBtn", "frames 1");
@@ -413,7 +411,7 @@ public class ShopTests
 
     static void OpenBirdList()
     {
-        Run(Shop, "click WaitRoom_MyCharacter_Shop/MyCharacter_Slot CenterUIInvoke OnClickedCenterChangeMySlotBtn");
+        Run(SHOP, "click WaitRoom_MyCharacter_Shop/MyCharacter_Slot CenterUIInvoke OnClickedCenterChangeMySlotBtn");
     }
 
     // Fifty stars from a store that answers paid.
@@ -431,7 +429,7 @@ public class ShopTests
         }
     }
 
-    static int Shown(string strName)
+    static int Listed(string strName)
     {
         return Dump("BirdBaby_Sellect/List").Split('\n').Count(x => x.Trim().StartsWith(strName));
     }

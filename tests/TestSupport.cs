@@ -11,20 +11,30 @@ using UnityEngine;
 /// </summary>
 public static class TestSupport
 {
+    // Taps that the tests of several jobs make.
+    public const string GUEST_LOGIN = "click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn";
+    public const string KAKAO_LOGIN = "click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn";
+    public const string SHOP = "click Window_WaitRoom/WaitRoom_Right/Btn_Shop ShopRoomInvoke OnClickedShopRoomBtn";
+    public const string ITEM_BUY = "click Window_WaitRoom_Shop/Btn_Buy ShopRoomInvoke OnClickedItemBuyBtn";
+    public const string CONFIRM = "click Btn_NoticeConfirm cNoticeInvoke OnClickedConfirmBtn";
+    public const string CLOSE = "click Btn_NoticeClose cNoticeInvoke OnClickedCloseBtn";
+
     // The local files a start may find; Start deletes those it is not told to keep.
     static readonly string[] s_arrLocalFiles = { "Agreement.xml", "KakaoLogin.xml", "UserInfo.txt", "Tutorial.xml", "SendWingTable.xml", "AutoFly.txt", "Option.xml" };
     static readonly string[] s_arrSession = { "register", "login", "playerinfo" };
 
-    // Frames until the condition holds, ten seconds at most; the short sleep lets the game
-    // server's replies come in.
-    public static void FramesUntil(Func<bool> condition)
+    // Frames until the condition holds: at most iMaxFrames of them, or ten seconds without a
+    // bound; the short sleeps let the game server's replies come in.
+    public static bool FramesUntil(Func<bool> condition, int iMaxFrames = 0)
     {
         DateTime hEnd = DateTime.UtcNow.AddSeconds(10);
-        while (!condition() && DateTime.UtcNow < hEnd)
+        for (int i = 0; !condition() && (iMaxFrames > 0 ? i < iMaxFrames : DateTime.UtcNow < hEnd); i++)
         {
             Player.Host.Frames(1);
-            Thread.Sleep(5);
+            if (iMaxFrames == 0 || i % 4 == 3)
+                Thread.Sleep(iMaxFrames == 0 ? 5 : 1);
         }
+        return condition();
     }
 
     // A new start with no stored login, so Login.Start sends nothing itself, up to the login scene.
@@ -70,7 +80,7 @@ public static class TestSupport
     public static void GuestMember()
     {
         Start("Agreement.xml");
-        Player.Host.Command("click Panel_GameLoading/Btn_GuestLogin LoginInvoke OnClickedGuestLoginBtn");
+        Player.Host.Command(GUEST_LOGIN);
         UntilWaitRoom();
     }
 
@@ -82,7 +92,7 @@ public static class TestSupport
         {
             Start("Agreement.xml");
             FramesUntil(() => Shown("Panel_GameLoading/Btn_KakaoLogin"));
-            Player.Host.Command("click Panel_GameLoading/Btn_KakaoLogin LoginInvoke OnClickedKakaoLoginBtn");
+            Player.Host.Command(KAKAO_LOGIN);
             FramesUntil(() => EngineLoop.LoadedLevelName == "Scene_WaitRoom_And" || EngineLoop.LoadedLevelName == "Scene_Tutorial_And");
             if (EngineLoop.LoadedLevelName == "Scene_WaitRoom_And")
                 break;

@@ -21,7 +21,7 @@ public class WaitRoomTests
     [Fact]
     public void SellingAPetAsksInTheNoticeAndConfirmSendsSellbird()
     {
-        Player.Host.Command("click Window_WaitRoom/WaitRoom_Right/Btn_Shop ShopRoomInvoke OnClickedShopRoomBtn");
+        Player.Host.Command(SHOP);
         Player.Host.Command("click Window_WaitRoom_Shop/Btn_EggSpawn ShopRoomInvoke OnClickedEggSpawnBtn");
         Player.Host.Command("click Panel_Spawn1/Btn_OK cSpawnInvoke OnClickedSpawnOKBtn");
         FramesUntil(() => UIWaitRoom.GetInstance().m_bHatchEgg);
@@ -38,7 +38,7 @@ public class WaitRoomTests
         Assert.Contains(cStringTable.GetInstance().GetUIStringDataByIndex(1).m_sText, Player.Host.Command("dump Label_NoticeMessage"));
         Assert.DoesNotContain("sellbird", RequestsSince(iFirst));
 
-        Player.Host.Command("click Btn_NoticeConfirm cNoticeInvoke OnClickedConfirmBtn");
+        Player.Host.Command(CONFIRM);
         FramesUntil(() => !PetListed(sPet));
 
         Assert.Contains("sellbird", RequestsSince(iFirst));
