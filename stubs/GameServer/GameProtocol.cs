@@ -95,6 +95,9 @@ namespace GameServer
                 "is_goldentime", InHours(GOLDEN_START, GOLDEN_END), "is_burningtime", InHours(BURNING_START, BURNING_END)));
         }
 
+        // The key the result's rank change decrypts the passed friend's name with (UIResult).
+        const string RANK_KEY = "AES_KEY_PLACEHOLDER";
+
         /// <summary>
         /// Books a run that brings its start token: coins, exp, best scores, meters (every 10000 m
         /// pays 100 coins), the rescued pets counted toward the target bird, which joins as a
@@ -159,7 +162,7 @@ namespace GameServer
                     "is_goldentime", InHours(GOLDEN_START, GOLDEN_END), "is_burningtime", InHours(BURNING_START, BURNING_END),
                     "lv_exp_prev", ExpPrev(p), "lv_exp_next", ExpNext(p)),
                 "RANK_DATA", D("pl_rank", iOldRank, "pl_rank_change", hPassed == null ? 0 : iNewRank,
-                    "pl_rank_mbsid", hPassed == null ? "0" : hPassed.m_hMember.m_iSID.ToString(), "pl_rank_mbname", hPassed == null ? string.Empty : Encrypt(hPassed.m_hMember.m_strName),
+                    "pl_rank_mbsid", hPassed == null ? "0" : hPassed.m_hMember.m_iSID.ToString(), "pl_rank_mbname", hPassed == null ? string.Empty : FriendName(p, hPassed, RANK_KEY),
                     "pl_rank_mbscore", hPassed == null ? 0 : hPassed.m_iScore, "pl_rank_mbimg", hPassed == null ? string.Empty : Encrypt(hPassed.m_hMember.m_strImgUrl)),
                 "BIRD_DATA", D("pl_bird_target", strTarget, "pl_bird1_cnt", arrCount[0], "pl_bird1_all", arrNeed[0], "pl_bird2_cnt", arrCount[1], "pl_bird2_all", arrNeed[1],
                     "pl_bird3_cnt", arrCount[2], "pl_bird3_all", arrNeed[2], "pl_bird_target_next", Target(p),

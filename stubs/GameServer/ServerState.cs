@@ -16,6 +16,8 @@ namespace GameServer
         public string m_strName = string.Empty;
         public string m_strImgUrl = string.Empty;
         public string m_strAuthKey = string.Empty;
+        // Logged in with a Kakao access token: the client decrypts friends' names only then.
+        public bool m_bKakao;
         public string m_strMsgBlocked = "N";
         public string m_strGiftBlocked = "N";
         public string m_strPushState = "Y";
@@ -346,6 +348,13 @@ namespace GameServer
         string Encrypt(string strPlain, string strKey = AES_KEY)
         {
             return strPlain == string.Empty ? string.Empty : m_hAes.AES_encrypt(strPlain, strKey);
+        }
+
+        // A friend's name as p's client reads it where it decrypts with strKey: encrypted to a
+        // Kakao session, plain to a guest.
+        string FriendName(PlayerRecord p, PlayerRecord hFriend, string strKey)
+        {
+            return p.m_hMember.m_bKakao ? Encrypt(hFriend.m_hMember.m_strName, strKey) : hFriend.m_hMember.m_strName;
         }
         #endregion
 

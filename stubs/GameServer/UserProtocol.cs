@@ -84,6 +84,7 @@ namespace GameServer
             string strNewDay = m.m_lLastLogin != 0 && Day(m.m_lLastLogin) < Day(lNow) ? "Y" : "N";
             m.m_lLastLogin = lNow;
             m.m_strAuthKey = Guid.NewGuid().ToString("N");
+            m.m_bKakao = Field(f, "m_strAccessToken") != string.Empty;
 
             return Ok(D("MEMBER_DATA", D("mb_sid", m.m_iSID, "mb_state_code", "1", "mb_id", m.m_strID, "mb_name", Encrypt(m.m_strName),
                     "mb_msg_blocked", m.m_strMsgBlocked, "mb_gift_blocked", m.m_strGiftBlocked, "sever_time", lNow,
@@ -407,7 +408,7 @@ namespace GameServer
                 return NoSession();
             }
             return Ok(D("RESULT_DATA", p.m_listMessages.Select(x => D("ms_sid", x.m_iSID, "im_type", x.m_strType,
-                    "pl_sid", x.m_hFrom == null ? "0" : x.m_hFrom.m_iSID.ToString(), "pl_name", x.m_hFrom == null ? string.Empty : Encrypt(x.m_hFrom.m_hMember.m_strName, GIFT_KEY),
+                    "pl_sid", x.m_hFrom == null ? "0" : x.m_hFrom.m_iSID.ToString(), "pl_name", x.m_hFrom == null ? string.Empty : FriendName(p, x.m_hFrom, GIFT_KEY),
                     "im_cnt", x.m_iCount, "ms_date", x.m_lDate, "ms_message", x.m_strText,
                     "ms_imgurl", x.m_hFrom == null ? string.Empty : Encrypt(x.m_hFrom.m_hMember.m_strImgUrl, GIFT_KEY), "ms_url", string.Empty, "ms_recved", "N")).ToList(),
                 "pl_giftcount", p.m_iGiftCount));
