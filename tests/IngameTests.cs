@@ -270,8 +270,8 @@ public class IngameTests
     }
 
     // J18: three runs each rescue the target's baby; the third result shows the baby reward,
-    // then the rank passed, then the way back to the wait room. Ok tapped before the score has
-    // counted up does nothing.
+    // then the friend passed, by name, then the way back to the wait room. Ok tapped before the
+    // score has counted up does nothing.
     [Fact]
     public void BabyRewardAndRankChangeLeadBackToTheWaitRoom()
     {
@@ -305,6 +305,7 @@ public class IngameTests
         Cmd("click Panel_RewardMessage1/Btn_Close ResultInvoke OnclickedCloseRewardBtn");
         Assert.Equal(string.Empty, Cmd("dump Panel_RewardMessage1"));
         Assert.InRange(Number(Label("RankChange_score2")), 7000, Character.GetInstance().TotalGameScore - 1);
+        Assert.Equal(Label("RankChange_score2") == "12000" ? "Hana" : "Dool", Label("RankChange_name2"));
         Assert.StartsWith("Result_RankChange", Cmd("dump Result_RankChange"));
         Cmd("click Result_RankChange/Btn_Close ResultInvoke OnClickedCloseRankBtn");
         Until(() => Scene() == "Scene_WaitRoom_And", 600);

@@ -52,12 +52,17 @@ public class LobbyExtrasTests
         Assert.Contains("[text: +1]", Player.Host.Command("dump LifeBar/Num_Lift"));
     }
 
-    // A friend's wing shows her name to a Kakao member, leaves the list once taken and counts
-    // toward the gift box reward; taking it again gets the server's notice.
-    [Fact]
-    public void AFriendsWingShowsHerNameLeavesTheListAndCannotBeTakenTwice()
+    // A friend's wing shows her name to a guest and to a Kakao member, leaves the list once taken
+    // and counts toward the gift box reward; taking it again gets the server's notice.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void AFriendsWingShowsHerNameLeavesTheListAndCannotBeTakenTwice(bool bKakao)
     {
-        KakaoMember();
+        if (bKakao)
+            KakaoMember();
+        else
+            GuestMember();
         string strWings = Character.GetInstance().m_stCharacterInfo.m_sStrInfo;
         Dictionary<string, string> dicHana = Post("user", "login", "m_strMemberID", "88000002");
         Post("user", "sendfeather", "m_nMemberSID", dicHana["mb_sid"], "m_strAuth_key", dicHana["auth_key"],
