@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Text;
 using UnityEngine;
 
@@ -253,8 +254,19 @@ namespace Player
                         hField.SetValue(null, hField.FieldType.IsValueType ? Activator.CreateInstance(hField.FieldType) : null);
                 }
                 if (hType.TypeInitializer != null)
-                    hType.TypeInitializer.Invoke(null, null);
+                    RunInitializer(hType);
             }
+        }
+
+        // The runtime runs a type initializer once; its body is called again here, as a new Play
+        // runs it.
+        static void RunInitializer(Type hType)
+        {
+            DynamicMethod hCall = new DynamicMethod("Init" + hType.Name, null, Type.EmptyTypes, hType.Module, true);
+            ILGenerator hIL = hCall.GetILGenerator();
+            hIL.Emit(OpCodes.Call, hType.TypeInitializer);
+            hIL.Emit(OpCodes.Ret);
+            hCall.Invoke(null, null);
         }
 
         // Runs one typed command; returns what it printed (the game's log included).
