@@ -357,6 +357,22 @@ namespace GameServer
             return p == null ? NoSession() : b == null ? Fail("BIRD_NOT_EXIST", strMissing) : null;
         }
 
+        // Takes the price from the player, or refuses when stars or coins are short.
+        static string Pay(PlayerRecord p, int iStar, int iCoin)
+        {
+            if (p.m_iStar < iStar)
+            {
+                return NotEnoughStar();
+            }
+            if (p.m_iCoin < iCoin)
+            {
+                return NotEnoughCoin();
+            }
+            p.m_iStar -= iStar;
+            p.m_iCoin -= iCoin;
+            return null;
+        }
+
         // The star price of the bird book; 0: not for sale (UIWaitRoom.OpenSelectBirdBook).
         int PriceOf(Dictionary<string, string> dicCode)
         {
@@ -424,16 +440,11 @@ namespace GameServer
                 Dictionary<string, string> dicPrice = Item((1000 + iOption).ToString());
                 int iStar = iOption == 2 ? HATCH_PRICE : ToInt(Get(dicPrice, "im_code_cash"));
                 int iCoin = ToInt(Get(dicPrice, "im_code_coin"));
-                if (p.m_iStar < iStar)
+                string strRefusal = Pay(p, iStar, iCoin);
+                if (strRefusal != null)
                 {
-                    return NotEnoughStar();
+                    return strRefusal;
                 }
-                if (p.m_iCoin < iCoin)
-                {
-                    return NotEnoughCoin();
-                }
-                p.m_iStar -= iStar;
-                p.m_iCoin -= iCoin;
                 iGrade = m_hRandom.Next(Math.Min(iOption, 4), 5);
             }
 
@@ -685,16 +696,11 @@ namespace GameServer
             int iCount = Math.Max(1, ToInt(Field(f, "m_nItemCnt")));
             int iStar = ToInt(Get(dicItem, "im_code_cash")) * iCount;
             int iCoin = ToInt(Get(dicItem, "im_code_coin")) * iCount;
-            if (p.m_iStar < iStar)
+            string strRefusal = Pay(p, iStar, iCoin);
+            if (strRefusal != null)
             {
-                return NotEnoughStar();
+                return strRefusal;
             }
-            if (p.m_iCoin < iCoin)
-            {
-                return NotEnoughCoin();
-            }
-            p.m_iStar -= iStar;
-            p.m_iCoin -= iCoin;
 
             string strType = Get(dicItem, "im_code_type");
             int iAmount = Math.Max(1, ToInt(Get(dicItem, "im_code_amount"))) * iCount;
