@@ -72,15 +72,13 @@ public class IngameTests
         Assert.Contains("Coin1_1", Cmd("dump GameLevel"));
     }
 
-    // J14: with the bird's fast up-down option, a flick of 150 px or more upwards lifts the bird
-    // at once; a shorter one does not.
+    // J14: the first bird's fast up-down option (1017 in the bird data) shows the run's touch
+    // area; a flick of 150 px or more upwards lifts the bird at once, a shorter one does not.
     [Fact]
     public void UpwardFlickLiftsTheBird()
     {
         RegisterToWaitRoom();
         StartDayRun();
-        Character.GetInstance().m_stCharacterInfo.m_stIngameOffset.m_nFastUpAndDown = 1;
-        Character.GetInstance().CheckFastUpDown();
         cCharacterController hBird = GameObject.Find("MyCharacter").GetComponent<cCharacterController>();
         float fY = hBird.vPos.y;
 
@@ -305,7 +303,9 @@ public class IngameTests
 
     // J18: a run that rescues the target's three babies shows the baby reward on its result,
     // then the friend passed, by name, then the way back to the wait room. Ok tapped before the
-    // score has counted up does nothing.
+    // score has counted up does nothing. Each cage holds a target baby by chance, and none once
+    // the five stages have come round (Character.CreateCageBird), which they have by 3000 frames:
+    // a run left short of three then is exited for another.
     [Fact]
     public void BabyRewardAndRankChangeLeadBackToTheWaitRoom()
     {
@@ -313,7 +313,15 @@ public class IngameTests
         int iFirst = Requests().Count;
         StartDayRun();
         Cmd("press");
-        Assert.True(FramesUntil(() => Character.GetInstance().m_stCharacterInfo.m_sTargetBird1Cnt == "3", 6000));
+        for (int i = 0; !FramesUntil(() => Character.GetInstance().m_stCharacterInfo.m_sTargetBird1Cnt == "3", 3000) && i < 4; i++)
+        {
+            Cmd("click IngamePlay/Btn_Pause IngameInvoke OnClickedPauseBtn");
+            Cmd("click Ingame_Window/Btn_Exit IngameInvoke OnClickedExitBtn");
+            UntilWaitRoom();
+            StartDayRun();
+            Cmd("press");
+        }
+        Assert.Equal("3", Character.GetInstance().m_stCharacterInfo.m_sTargetBird1Cnt);
         Cmd("release");
         DieAndWaitForResult();
         Cmd("click Result_Score/Result1/Btn_Ok ResultInvoke OnClickedOkBtn");

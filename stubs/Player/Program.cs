@@ -12,7 +12,7 @@ namespace Player
         public static void Main(string[] args)
         {
             Host.Boot();
-            Console.WriteLine("[Host] ready; commands: frames N, click PATH [CLASS [TRIGGER]], type PATH TEXT, press, release, key NAME, pause, resume, dump [PATH], scene, quit");
+            Console.WriteLine("[Host] ready; commands: frames N, click PATH [CLASS [TRIGGER]], type PATH TEXT, press [X Y], release, drag X Y, key NAME, pause, resume, dump [PATH], where PATH, scene, quit");
             string strLine;
             while (!Host.HasQuit && !EngineLoop.QuitRequested && (strLine = Console.ReadLine()) != null)
             {
@@ -70,6 +70,11 @@ namespace Player
                     break;
                 case "dump":
                     Console.Write(Dump(arrWords.Length > 1 ? arrWords[1] : null));
+                    break;
+                case "where":
+                    GameObject hShown = Find(arrWords[1]);
+                    Console.WriteLine(hShown == null ? "no object at " + arrWords[1]
+                        : hShown.name + " @ " + hShown.transform.localPosition.x + " " + hShown.transform.localPosition.y);
                     break;
                 case "scene":
                     Console.WriteLine(EngineLoop.LoadedLevelName);
