@@ -318,7 +318,7 @@ public class Character : CharacterBase
             birdinfo = GlobalGameData.GetInstance().GetBirdInfoBYSID(Character.GetInstance().m_stCharacterInfo.m_sRelayBird);
             // Both relay prefabs are loaded now; ChangeRelayBird instantiates one of them at
             // death.
-            m_oRelayBird = Resources.Load("Bird/Character/Char_" + birdinfo.br_code_sid) as GameObject;
+            if (birdinfo != null) m_oRelayBird = Resources.Load("Bird/Character/Char_" + birdinfo.br_code_sid) as GameObject;
             m_sRelayBirdSID = Character.GetInstance().m_stCharacterInfo.m_sRelayBird;
             m_oRelayBird2 = Resources.Load("Bird/Character/Char_1") as GameObject;
         }
@@ -612,7 +612,7 @@ public class Character : CharacterBase
                         result = cOptionCheck.GetInstance().IsExistOption(birdinfo.br_sid, 1037.ToString(), i);
                         if (result > 0)
                         {
-                            cOptionCheck.GetInstance().BirdOptionCheckIngameing(birdinfo.br_sid, 1038.ToString(), i);
+                            cOptionCheck.GetInstance().BirdOptionCheckIngameing(birdinfo.br_sid, 1037.ToString(), i);
                         }
 
                         result = cOptionCheck.GetInstance().IsExistOption(birdinfo.br_sid, 1045.ToString(), i);
