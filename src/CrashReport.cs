@@ -91,7 +91,7 @@ public class CrashReport : MonoBehaviour
             return;
 
         CErrorReportingInfo hErrorReportingInfo = new CErrorReportingInfo();
-        hErrorReportingInfo.m_nMemberSID = Character.GetInstance().m_stCharacterInfo.m_sMemberID.ToString();
+        hErrorReportingInfo.m_nMemberSID = System.Convert.ToString(Character.GetInstance().m_stCharacterInfo.m_sMemberID);
 
         // An empty member ID is sent as "0".
         if (hErrorReportingInfo.m_nMemberSID == string.Empty || hErrorReportingInfo.m_nMemberSID == null)
