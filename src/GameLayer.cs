@@ -2156,7 +2156,7 @@ public class GameLayer : MonoBehaviour
 
                     m_FeverActiveList.Add(m_NextActive);
 
-                    m_bReadyNext = false;
+                    m_bFeverReadyNext = false;
 
                     if (GlobalGameData.GetInstance().bFever)
                     {
@@ -2348,10 +2348,6 @@ public class GameLayer : MonoBehaviour
         {
             return eLayerObjectType.eLayerObjectType_Exp_Default;
         }
-        else if (name.Contains("Exp") == true)
-        {
-            return eLayerObjectType.eLayerObjectType_Exp;
-        }
         else if (name.Contains("Exp2L") == true)
         {
             return eLayerObjectType.eLayerObjectType_Exp_2L;
@@ -2391,6 +2387,10 @@ public class GameLayer : MonoBehaviour
         else if (name.Contains("Change_Exp") == true)
         {
             return eLayerObjectType.eLayerObjectType_ChangeExp;
+        }
+        else if (name.Contains("Exp") == true)
+        {
+            return eLayerObjectType.eLayerObjectType_Exp;
         }
         else if (name.Contains("Change_Silver") == true)
         {

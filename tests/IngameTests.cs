@@ -108,7 +108,10 @@ public class IngameTests
         Assert.True(GlobalGameData.GetInstance().bFever);
         Assert.Equal(1, (int)Character.GetInstance().ChickCount);
         Assert.StartsWith("FeverLevel", Cmd("dump FeverLevel"));
-        Player.Host.Frames((int)(Character.GetInstance().m_fFeverTime * 60) + 30);
+        // New segments keep streaming in as the first ones scroll away.
+        Player.Host.Frames(1000);
+        Assert.True(Cmd("dump FeverLevel").Split('\n').Length > 30);
+        Player.Host.Frames((int)(Character.GetInstance().m_fFeverTime * 60) - 1000 + 30);
         Assert.False(GlobalGameData.GetInstance().bFever);
         Assert.Equal(string.Empty, Cmd("dump FeverLevel"));
         Assert.StartsWith("GameLevel", Cmd("dump GameLevel"));
