@@ -489,7 +489,7 @@ public class Ingame : MonoBehaviour {
 	public void SetRelayTimeCount()
 	{
 		m_fRelayTime = Time.time;
-		StartCoroutine(RelayWaitTime (0.2f));
+		StartCoroutine("RelayWaitTime", 0.2f);
 	}
 	
 	IEnumerator RelayWaitTime(float fTime)
@@ -517,7 +517,7 @@ public class Ingame : MonoBehaviour {
 		else
 		{
 			// Not yet three seconds, so poll again.
-			StartCoroutine(RelayWaitTime (0.2f));						
+			StartCoroutine("RelayWaitTime", 0.2f);						
 		}
 	}
 }

@@ -103,6 +103,12 @@ namespace UnityEngine
             return EngineLoop.StartCoroutine(this, routine);
         }
 
+        // By name: the behaviour's method of that name, given the value, runs as a coroutine.
+        public Coroutine StartCoroutine(string methodName, object value)
+        {
+            return EngineLoop.StartCoroutine(this, EngineLoop.CallMethod(this, methodName, value) as IEnumerator);
+        }
+
         // By name this stops the routines of that method, however they were started.
         public void StopCoroutine(string methodName)
         {
