@@ -51,8 +51,8 @@ public class Layer1 : MonoBehaviour {
 
 	/// <summary>
 	/// iStage is 1-based here (1..5), unlike ChangeStage, which keeps m_iStageCount as a 0-based
-	/// index. After this call m_iStageCount holds iStage, which ChangeStage then reads as the
-	/// 0-based slot after the one just shown.
+	/// index. After this call m_iStageCount holds iStage - 1, the 0-based slot just shown, which
+	/// ChangeStage then hides before advancing.
 	/// </summary>
 	public void EventChangeStage( int iStage )
 	{
@@ -68,7 +68,7 @@ public class Layer1 : MonoBehaviour {
 		// back to y = 0.
 		m_StageBackList[0].transform.localPosition = new Vector3( 0.0f, 700.0f, 0.0f );
 		m_StageBackList[iStage-1].transform.localPosition = new Vector3( 0.0f, 0.0f, 0.0f );
-		m_iStageCount = iStage;
+		m_iStageCount = iStage - 1;
 	}
 
 	public void ChangeStage( int iStage )
