@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
+using System.Globalization;
 using UnityEngine;
 
 using ObscuredInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredInt;
@@ -178,14 +179,14 @@ public class Layer2 : MonoBehaviour {
 				// return null and throws.
 				stObjectData.m_sName = xn["Name"].InnerText;
 				stObjectData.m_iIndex = irand;
-				// float.Parse uses the current culture, so on a device whose culture uses a
-				// decimal comma, values like "1.5" would be misread.
-				stObjectData.m_vPos.x = float.Parse(xn["XPosition"].InnerText);
-				stObjectData.m_vPos.y = float.Parse(xn["YPosition"].InnerText);
-				stObjectData.m_vPos.z = float.Parse(xn["ZPosition"].InnerText);
-				stObjectData.m_vScale.x = float.Parse(xn["XScale"].InnerText);
-				stObjectData.m_vScale.y = float.Parse(xn["YScale"].InnerText);
-				stObjectData.m_vScale.z = float.Parse(xn["ZScale"].InnerText);
+				// float.Parse uses the invariant culture, so values like "1.5" read the same on a
+				// device whose culture uses a decimal comma.
+				stObjectData.m_vPos.x = float.Parse(xn["XPosition"].InnerText, CultureInfo.InvariantCulture);
+				stObjectData.m_vPos.y = float.Parse(xn["YPosition"].InnerText, CultureInfo.InvariantCulture);
+				stObjectData.m_vPos.z = float.Parse(xn["ZPosition"].InnerText, CultureInfo.InvariantCulture);
+				stObjectData.m_vScale.x = float.Parse(xn["XScale"].InnerText, CultureInfo.InvariantCulture);
+				stObjectData.m_vScale.y = float.Parse(xn["YScale"].InnerText, CultureInfo.InvariantCulture);
+				stObjectData.m_vScale.z = float.Parse(xn["ZScale"].InnerText, CultureInfo.InvariantCulture);
 				
 				pLevelXmlData.m_LevelObjectData.Add( stObjectData );
 			}
@@ -272,9 +273,9 @@ public class Layer2 : MonoBehaviour {
 		
 		for( int i = 0; i < imax; ++i )
 		{
-			// Passes Count-1 as an exclusive bound, so the last remaining card is never drawn
-			// while others remain; once one card is left, get_Rand returns 0 and takes it.
-			itmp = get_Rand( card.Count-1 );
+			// Passes Count as an exclusive bound, so every remaining card can be drawn; once one
+			// card is left, get_Rand returns 0 and takes it.
+			itmp = get_Rand( card.Count );
 			m_iCardList[i] = card[itmp];
 			// Remove by value works because the card values are unique.
 			card.Remove( card[itmp] );
@@ -287,7 +288,7 @@ public class Layer2 : MonoBehaviour {
 	int get_Rand(int imax)
 	{
 		int iRand = 0;
-		// Random.Range(0, 0) would also return 0; the early return just makes the single-card case
+		// Random.Range(0, 0) would also return 0; the early return just makes the zero-bound case
 		// explicit.
 		if( imax == 0 ) return iRand;
 		
