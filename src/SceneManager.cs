@@ -714,8 +714,8 @@ public class SceneManager : MonoBehaviour
 		m_fStrengthTime = (float)Convert.ToDouble(Character.GetInstance().m_stCharacterInfo.m_sStrengthTime);
 		#endregion
 			
-		// Each pass overwrites the max, so only the last of the 3 slots decides it: 5, or 5 plus
-		// the item's extra wings.
+		// The first of the 3 slots holding the option decides the max: 5 plus the item's extra
+		// wings, or 5 when no slot has it.
 		for( int i = 0; i < 3; i++ )
 		{
 				int nIndex = 0;
@@ -728,6 +728,7 @@ public class SceneManager : MonoBehaviour
 					m_iStrengthMax = Convert.ToInt32(Character.GetInstance().m_stCharacterInfo.m_stIngameOffset.m_nAddWing);
 					m_iStrengthMax = m_iStrengthMax + 5;
 					Character.GetInstance().m_stCharacterInfo.m_sStrengthMax = m_iStrengthMax.ToString();
+					break;
 				}
 				else
 				{
