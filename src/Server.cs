@@ -88,7 +88,7 @@ public class Server
     {
         CLoginInfoResult hLogin = InternetData.GetInstance().GetJsonData<CLoginInfoResult>(strJSON);
 
-        if (hLogin.RESULT == "SUCCESS")
+        if (hLogin != null && hLogin.RESULT == "SUCCESS")
         {
             m_nMemberSID = hLogin.DATA.MEMBER_DATA.mb_sid;
             m_strAuth_key = hLogin.DATA.MEMBER_DATA.auth_key;
@@ -160,7 +160,7 @@ public class Server
     {
         CPlayerInfoResult hPlayerInfo = InternetData.GetInstance().GetJsonData<CPlayerInfoResult>(strJSON);
 
-        if (hPlayerInfo.RESULT == "SUCCESS")
+        if (hPlayerInfo != null && hPlayerInfo.RESULT == "SUCCESS")
         {
             m_nPlayerSID = hPlayerInfo.DATA.RESULT_DATA.pl_sid;
             // Push info is requested only once the player SID is known. It is not requested after
@@ -212,8 +212,7 @@ public class Server
     {
         CPingPongResult hPingpongResult = InternetData.GetInstance().GetJsonData<CPingPongResult>(strJSON);
 
-        // GetJsonData can return null here, which is why this check exists. The other handlers in
-        // this class read RESULT without such a check.
+        // GetJsonData can return null here, which is why this check exists.
         if (hPingpongResult == null)
         {
             Debug.Log("Unknown Error!");
@@ -456,13 +455,13 @@ public class Server
     /// Merges the results already logged on the device with the new ones from the server, then
     /// rewrites the log. On success the caller gets the merged list in AUTOFLY_RESULT instead of
     /// only the server's batch. On failure the parsed object is turned back into JSON and passed
-    /// on, so the caller never sees the raw response text.
+    /// on. A response that cannot be parsed is passed on as it came.
     /// </summary>
     public void OnCompleteAutoFly(string strJSON)
     {
         CStartAutoFlyInfoResult hStartAutoFlyInfo = InternetData.GetInstance().GetJsonData<CStartAutoFlyInfoResult>(strJSON);
 
-        if (hStartAutoFlyInfo.RESULT == "SUCCESS")
+        if (hStartAutoFlyInfo != null && hStartAutoFlyInfo.RESULT == "SUCCESS")
         {
             // The log lives under persistentDataPath so it outlives app restarts, and it holds the
             // not yet collected auto-flight results as one JSON list on a single line.
@@ -532,7 +531,7 @@ public class Server
         }
         else
         {
-            _OnLoadCompleteAutoFlyRedirect( InternetData.GetInstance().GetJsonText(hStartAutoFlyInfo) );
+            _OnLoadCompleteAutoFlyRedirect( hStartAutoFlyInfo != null ? InternetData.GetInstance().GetJsonText(hStartAutoFlyInfo) : strJSON );
         }
     }
 
