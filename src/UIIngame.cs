@@ -429,6 +429,7 @@ public class UIIngame {
 	
 					m_UIGaugeSlide.GetComponent<UISlider>().value = 0.0f;
 				}
+				m_UIGaugeSlide.GetComponent<UISlider>().value	= (float)Character.GetInstance().FeatherCount / 5.0f;
 			}
 			else
 			{
@@ -998,6 +999,7 @@ public class UIIngame {
 			
 			sStringTemp = string.Empty;
 			
+			sStringNew = string.Empty;
 			cBirdOptionData OptionInfo = GlobalGameData.GetInstance().GetBirdOptionDataByOptionSID((string)BirdInfo.br_code_pet_option2);
 			
 			fFix = (float)System.Convert.ToDouble((string)BirdInfo.br_code_pet_option2_fix);
@@ -1043,6 +1045,7 @@ public class UIIngame {
 			
 			sStringTemp = string.Empty;
 			
+			sStringNew = string.Empty;
 			cBirdOptionData OptionInfo = GlobalGameData.GetInstance().GetBirdOptionDataByOptionSID((string)BirdInfo.br_code_pet_option3);
 			
 			fFix = (float)System.Convert.ToDouble((string)BirdInfo.br_code_pet_option3_fix);
@@ -1198,9 +1201,9 @@ public class UIIngame {
 		int sid = 0;
 		string sTemp = string.Empty;
 		
-		// At night the rescue panel was hidden in SetBabyInfo, so the method returns before any
-		// lookup.
-		if( GlobalGameData.GetInstance().bNight )
+		// At night and for a guest the rescue panel was hidden in SetBabyInfo, so the method
+		// returns before any lookup.
+		if( GlobalGameData.GetInstance().bNight || GlobalGameData.GetInstance().bGuestLogin )
 		{
 			return;
 		}
@@ -1468,6 +1471,7 @@ public class UIIngame {
 		if( !bItem1 )
 		{
 			CloseRelay();
+			return;
 		}
 		
 		GlobalGameData.GetInstance().fTimeScale = 0.0f;

@@ -281,6 +281,23 @@ public class IngameTests
         Assert.Equal(string.Empty, Cmd("dump Relay_Waiting"));
     }
 
+    // With no relay bird and the star relay spent this run, the offer has nothing to show: it
+    // closes, the run ends and play is not left frozen.
+    [Fact]
+    public void WithTheStarRelaySpentTheLastContactEndsTheRun()
+    {
+        RegisterToWaitRoom();
+        StartDayRun();
+        Character.GetInstance().m_stCharacterInfo.m_sRelayBird = "0";
+        Character.GetInstance().m_bUseStarRelay = true;
+
+        Cmd("release");
+        FramesUntil(() => GlobalGameData.GetInstance().bGameOver, 4000);
+
+        Assert.Equal(1f, (float)GlobalGameData.GetInstance().fTimeScale);
+        Assert.Equal(string.Empty, Cmd("dump Relay_Waiting"));
+    }
+
     // Score rules: the add-point bonus, then the fever bonus, each on the boosted score and
     // truncated; the label shows score plus metres.
     [Fact]
