@@ -318,7 +318,7 @@ public class UISpriteAnimationEx : MonoBehaviour
 
 	public bool isPlaying
 	{
-		get { return mActive; }
+		get { return bAutoPlay && !( mLoopCount > 0 && mCurrentLoopCount >= mLoopCount ); }
 	}	
 
 	void Start(){}
@@ -331,6 +331,9 @@ public class UISpriteAnimationEx : MonoBehaviour
 	{		
 		if (mSprite == null ) mSprite = GetComponent<UISprite>();
 
+		mCurrentLoopCount = 0;
+		bAutoPlay = autoplay;
+		bIsPlaying = false;
 		if( !autoplay ) {
 			mSprite.spriteName = "None";		//	garbage sprite..
 		}
@@ -338,9 +341,6 @@ public class UISpriteAnimationEx : MonoBehaviour
 		{	
 			StartCoroutine( StartAnimationEx() );
 		}
-		mCurrentLoopCount = 0;
-		bAutoPlay = autoplay;
-		bIsPlaying = false;
 	}
 
 	/// <summary>
