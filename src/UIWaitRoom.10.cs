@@ -773,13 +773,15 @@ public partial class UIWaitRoom
             }
         }
 
+        temp_d = temp_a;
+
         if (tempCount == 1)
         {
             buyCash = Convert.ToInt32(GlobalGameData.GetInstance().GetItemTableInfoBySID("1000").im_code_cash);
             buyCoin = Convert.ToInt32(GlobalGameData.GetInstance().GetItemTableInfoBySID("1000").im_code_coin);
             // The coin price is lowered by temp_d percent, and the fraction is cut off by the int
-            // cast. For example, 1000 coins at 15 percent give 1000 - 150 = 850. temp_d is never
-            // assigned in this method, so the subtraction here is always 0.
+            // cast. For example, 1000 coins at 15 percent give 1000 - 150 = 850. temp_d holds the
+            // option 1039 value from temp_a, or 0 when no equipped pet carries that option.
             buyCoin = buyCoin - (int)((buyCoin * temp_d) / 100);
             m_iSpawnRate = 1;
 
