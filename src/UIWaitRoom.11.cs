@@ -104,8 +104,9 @@ public partial class UIWaitRoom
 				}
 			}
 		}
-		// The value computed above is never used in the price. coinDiscount stays 0, so each coin
-		// line below subtracts (int)(coin*0/100) = 0 and leaves the table price unchanged.
+		// The value computed above is the coin discount percentage. Each coin line below
+		// subtracts (int)(coin*coinDiscount/100) from the table price.
+		coinDiscount = optionValue;
 		if (hatchLevel == 1)
 		{
 			// Item "1000" is the price row for tier 1. The table stores prices as strings, and
