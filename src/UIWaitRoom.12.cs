@@ -394,9 +394,10 @@ public partial class UIWaitRoom {
     /// </summary>
     public void RecvItemList(List<CItemTableInfo> list, bool bShop, bool bFirst)
     {
-        // Only these four lists are cleared. m_ItemPlayList, which the loop below fills, is not
-        // cleared, so every call appends onto whatever it already holds.
+        // These lists, including m_ItemPlayList which the loop below fills, are cleared before
+        // the table is applied.
         GlobalGameData.GetInstance().m_ItemAllList.Clear();
+        GlobalGameData.GetInstance().m_ItemPlayList.Clear();
         GlobalGameData.GetInstance().m_ItemCoinList.Clear();
         GlobalGameData.GetInstance().m_ItemWingList.Clear();
         GlobalGameData.GetInstance().m_ItemStarList.Clear();
