@@ -298,7 +298,7 @@ public partial class UIWaitRoom {
 		m_UIRewardMessage.m_UIRewardMain = GameObject.Find("Panel_RewardMessage");
 		m_UIRewardMessage.m_UITitle = m_UIRewardMessage.m_UIRewardMain.transform.FindChild("Label_Title").gameObject.GetComponent<UILabel>();
 		m_UIRewardMessage.m_UIMessage1_1 = m_UIRewardMessage.m_UIRewardMain.transform.FindChild("Label_Message1_1").gameObject.GetComponent<UILabel>();
-		m_UIRewardMessage.m_UIMessage1_2 = m_UIRewardMessage.m_UIRewardMain.transform.FindChild("Label_Message1_1").gameObject.GetComponent<UILabel>();
+		m_UIRewardMessage.m_UIMessage1_2 = m_UIRewardMessage.m_UIRewardMain.transform.FindChild("Label_Message1_2").gameObject.GetComponent<UILabel>();
 		m_UIRewardMessage.m_UIMessage2 = m_UIRewardMessage.m_UIRewardMain.transform.FindChild("Label_Message2").gameObject.GetComponent<UILabel>();
 		m_UIRewardMessage.m_UIRewardMain.SetActive(false);
 
