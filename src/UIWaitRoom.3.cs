@@ -568,10 +568,10 @@ public partial class UIWaitRoom
 			if(data.im_cnt == "0")
 			{
 				// With neither a link nor an image there is nothing to show. The waiting overlay
-				// shown above is then left on.
+				// shown above is then turned off.
 				if((data.ms_url == null || data.ms_url == string.Empty) && (data.ms_imgurl == null || data.ms_imgurl == string.Empty))
 				{
-
+					m_UINetworkWaiting.SetActive(false);
 				}
 				else if(data.ms_url != null && data.ms_url != string.Empty)//make image
 				{
