@@ -223,7 +223,7 @@ public partial class UIWaitRoom
 
             bool bInvite = true;
 
-            for (int j = 0; j < GlobalGameData.GetInstance().m_InviteList.RESULT_DATA.Count; j++)
+            for (int j = 0; GlobalGameData.GetInstance().m_InviteList != null && j < GlobalGameData.GetInstance().m_InviteList.RESULT_DATA.Count; j++)
             {
                 if (GlobalGameData.GetInstance().m_InviteList.RESULT_DATA[j].iv_id == friend.userid)
                 {
