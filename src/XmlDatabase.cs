@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.IO;
 using System.Xml;
+using System.Globalization;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 public class XmlDatabase
@@ -168,29 +169,29 @@ public class XmlDatabase
             {
                 if (namednodemap1.Count > 0)
                 {
-                    GlobalGameData.GetInstance().m_fBirdAddOffset = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString());
-                    GlobalGameData.GetInstance().m_fBirdSubOffset = (float)System.Convert.ToDouble(namednodemap1.Item(1).Value.ToString());
+                    GlobalGameData.GetInstance().m_fBirdAddOffset = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString(), CultureInfo.InvariantCulture);
+                    GlobalGameData.GetInstance().m_fBirdSubOffset = (float)System.Convert.ToDouble(namednodemap1.Item(1).Value.ToString(), CultureInfo.InvariantCulture);
                 }
             }
             else if (xnode.Name == "Layer1")
             {
-                GlobalGameData.GetInstance().m_fLayer1Speed = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString());
+                GlobalGameData.GetInstance().m_fLayer1Speed = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString(), CultureInfo.InvariantCulture);
             }
             else if (xnode.Name == "Layer2")
             {
-                GlobalGameData.GetInstance().m_fLayer2Speed = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString());
+                GlobalGameData.GetInstance().m_fLayer2Speed = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString(), CultureInfo.InvariantCulture);
             }
             else if (xnode.Name == "Layer3")
             {
-                GlobalGameData.GetInstance().m_fLayer3Speed = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString());
+                GlobalGameData.GetInstance().m_fLayer3Speed = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString(), CultureInfo.InvariantCulture);
             }
             else if (xnode.Name == "Layer4")
             {
-                GlobalGameData.GetInstance().m_fLayer4Speed = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString());
+                GlobalGameData.GetInstance().m_fLayer4Speed = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString(), CultureInfo.InvariantCulture);
             }
             else if (xnode.Name == "Layer5")
             {
-                GlobalGameData.GetInstance().m_fLayer5Speed = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString());
+                GlobalGameData.GetInstance().m_fLayer5Speed = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString(), CultureInfo.InvariantCulture);
             }
             else if (xnode.Name == "CoinSilver")
             {
@@ -230,15 +231,15 @@ public class XmlDatabase
             }
             else if (xnode.Name == "GameLayer")
             {
-                GlobalGameData.GetInstance().m_fGameLayerSpeed = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString());
+                GlobalGameData.GetInstance().m_fGameLayerSpeed = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString(), CultureInfo.InvariantCulture);
             }
             else if (xnode.Name == "NewObjectMinOffset")
             {
-                GlobalGameData.GetInstance().m_fNewObjectMinOffset = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString());
+                GlobalGameData.GetInstance().m_fNewObjectMinOffset = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString(), CultureInfo.InvariantCulture);
             }
             else if (xnode.Name == "NewObjectMaxOffset")
             {
-                GlobalGameData.GetInstance().m_fNewObjectMaxOffset = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString());
+                GlobalGameData.GetInstance().m_fNewObjectMaxOffset = (float)System.Convert.ToDouble(namednodemap1.Item(0).Value.ToString(), CultureInfo.InvariantCulture);
             }
             else if (xnode.Name == "Layer1Info")
             {
@@ -467,19 +468,19 @@ public class XmlDatabase
                             temp.m_sPath=tempstr;
 
                             tempstr = node["XPosition"].InnerText;
-                            // float.Parse uses the current culture, so the decimal separator in
-                            // the map files must match it.
-                            temp.m_vPos.x = float.Parse(tempstr);
+                            // float.Parse uses the invariant culture, so the map files must use
+                            // a dot as the decimal separator.
+                            temp.m_vPos.x = float.Parse(tempstr, CultureInfo.InvariantCulture);
                             tempstr = node["YPosition"].InnerText;
-                            temp.m_vPos.y = float.Parse(tempstr);
+                            temp.m_vPos.y = float.Parse(tempstr, CultureInfo.InvariantCulture);
                             tempstr = node["ZPosition"].InnerText;
-                            temp.m_vPos.z = float.Parse(tempstr);
+                            temp.m_vPos.z = float.Parse(tempstr, CultureInfo.InvariantCulture);
                             tempstr = node["XScale"].InnerText;
-                            temp.m_vScale.x = float.Parse(tempstr);
+                            temp.m_vScale.x = float.Parse(tempstr, CultureInfo.InvariantCulture);
                             tempstr = node["YScale"].InnerText;
-                            temp.m_vScale.y = float.Parse(tempstr);
+                            temp.m_vScale.y = float.Parse(tempstr, CultureInfo.InvariantCulture);
                             tempstr = node["ZScale"].InnerText;
-                            temp.m_vScale.z = float.Parse(tempstr);
+                            temp.m_vScale.z = float.Parse(tempstr, CultureInfo.InvariantCulture);
 
                             xml.m_LevelObjectData.Add(temp);
                     }
@@ -563,17 +564,17 @@ public class XmlDatabase
                         temp.m_sPath = tempstr;
 
                         tempstr = node["XPosition"].InnerText;
-                        temp.m_vPos.x = float.Parse(tempstr);
+                        temp.m_vPos.x = float.Parse(tempstr, CultureInfo.InvariantCulture);
                         tempstr = node["YPosition"].InnerText;
-                        temp.m_vPos.y = float.Parse(tempstr);
+                        temp.m_vPos.y = float.Parse(tempstr, CultureInfo.InvariantCulture);
                         tempstr = node["ZPosition"].InnerText;
-                        temp.m_vPos.z = float.Parse(tempstr);
+                        temp.m_vPos.z = float.Parse(tempstr, CultureInfo.InvariantCulture);
                         tempstr = node["XScale"].InnerText;
-                        temp.m_vScale.x = float.Parse(tempstr);
+                        temp.m_vScale.x = float.Parse(tempstr, CultureInfo.InvariantCulture);
                         tempstr = node["YScale"].InnerText;
-                        temp.m_vScale.y = float.Parse(tempstr);
+                        temp.m_vScale.y = float.Parse(tempstr, CultureInfo.InvariantCulture);
                         tempstr = node["ZScale"].InnerText;
-                        temp.m_vScale.z = float.Parse(tempstr);
+                        temp.m_vScale.z = float.Parse(tempstr, CultureInfo.InvariantCulture);
 
                         xml.m_LevelObjectData.Add(temp);
                     }
