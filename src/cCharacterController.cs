@@ -599,7 +599,8 @@ public class cCharacterController : MonoBehaviour
                         if ((Character.GetInstance().eState & eCharacterState.eCharacterState_Speed) != 0)
                         {
                             // ADD : 시작시 대쉬 아이템 사용
-                            if((float)Character.GetInstance().m_stCharacterInfo.m_stIngameOffset.m_nStartDash > 0.0f)
+                            if(GlobalGameData.GetInstance().m_bStartDash &&
+                               (float)Character.GetInstance().m_stCharacterInfo.m_stIngameOffset.m_nStartDash > 0.0f)
                             {
                                 // Start dash ends by accumulated m_fStartDashAccum against
                                 // m_nStartDash, not by time.
