@@ -72,7 +72,7 @@ public class cChickController : MonoBehaviour {
 					m_vPos.x += (float)GlobalGameData.GetInstance().fDeltaTime*100.0f;
 					transform.localPosition = m_vPos;
 
-					if(m_fStartY <= m_vPos.y)
+					if(m_vPos.y <= m_fStartY)
 					{
 						eChick = eChickState.eChickState_Free;
 					}
