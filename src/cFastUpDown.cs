@@ -89,6 +89,7 @@ public class cFastUpDown : MonoBehaviour {
 					Vector3 vPos = Character.GetInstance().m_oCharacter.GetComponent<cCharacterController>().vPos;
 					Character.GetInstance().m_oCharacter.GetComponent<cCharacterController>().nAddValue = 10.0f;
 					vPos.y -= 50.0f;
+					Character.GetInstance().m_oCharacter.GetComponent<cCharacterController>().vPos = vPos;
 					m_bCheckDrag = false;
 					m_fCheckDrag = 0.0f;
 				}
