@@ -32,12 +32,13 @@ public class cFileClass
 		
 		if( dsmObj == null ) {
 			return null;}
-		// A zero scale vector means keep the prefab's own scale. The scale is set on the loaded
-		// asset before cloning.
+		// A zero scale vector means keep the prefab's own scale. The scale is set on the clone
+		// after cloning.
+		GameObject newObj = (GameObject)GameObject.Instantiate(dsmObj);
 		if(vscale.x != 0 || vscale.y != 0 || vscale.z != 0)
-		dsmObj.transform.localScale = new Vector3( vscale.x, vscale.y, vscale.z);
+		newObj.transform.localScale = new Vector3( vscale.x, vscale.y, vscale.z);
 		
-		return (GameObject)GameObject.Instantiate(dsmObj);
+		return newObj;
 	}
 
 	public GameObject LoadPrefabData( string Filename )
