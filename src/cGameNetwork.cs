@@ -324,11 +324,11 @@ public class cGameNetwork
 
         if (SceneManager.GetInstance().GetCurScene() == "Scene_WaitRoom")
         {
-            UIWaitRoom.GetInstance().m_UINetworkWaiting.SetActive(true);
+            UIWaitRoom.GetInstance().m_UINetworkWaiting.SetActive(false);
         }
         else if (SceneManager.GetInstance().GetCurScene() == "Scene_Result")
         {
-            UIResult.GetInstance().m_UINetworkWaiting.SetActive(true);
+            UIResult.GetInstance().m_UINetworkWaiting.SetActive(false);
         }
 
 
