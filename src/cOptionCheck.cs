@@ -1333,7 +1333,7 @@ public class cOptionCheck
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddPoint -= getValue;
         } else if (OPTIONID.FASTUP_ADDPLUS.ToString () == sOptionID) {
             float getValue = 0;
-            getValue = CalcOptionValue (data, OPTIONID.FASTUP_ADDPLUS.ToString ());
+            getValue = CalcOptionValueNoPer (data, OPTIONID.FASTUP_ADDPLUS.ToString ());
 
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_nFeatherAddCoin -= getValue;
         } else if (OPTIONID.GETFEATHERADD.ToString () == sOptionID) {
@@ -1483,7 +1483,7 @@ public class cOptionCheck
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_nAllClearBabyCount = 0;
         } else if (OPTIONID.NIGHT_ITEM_RATIO.ToString () == sOptionID) {
             float getValue = 0;
-            getValue = CalcOptionValue (data, OPTIONID.NIGHT_ITEM_RATIO.ToString ());
+            getValue = CalcOptionValueNoPer (data, OPTIONID.NIGHT_ITEM_RATIO.ToString ());
 
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fMagnetItemAddPerArea -= getValue;
 
@@ -1814,6 +1814,28 @@ public class cOptionCheck
     }
 
     /// <summary>
+    /// Value of the first slot holding sOptionID as value × (1 + upgrade/100), without the table
+    /// percent, as computed inline by some mid-run apply branches. Returns 0 if no slot holds it.
+    /// </summary>
+    private float CalcOptionValueNoPer (CBirdListInfoData data, string sOptionID)
+    {
+        float getValue = 0;
+        float sUpgrade = 0;
+
+        if (data.br_option1_sid == sOptionID) {
+            getValue = (float)System.Convert.ToDouble ((string)data.br_option1_val);
+            sUpgrade = (float)System.Convert.ToDouble (data.br_option1_up);
+        } else if (data.br_option2_sid == sOptionID) {
+            getValue = (float)System.Convert.ToDouble ((string)data.br_option2_val);
+            sUpgrade = (float)System.Convert.ToDouble (data.br_option2_up);
+        } else if (data.br_option3_sid == sOptionID) {
+            getValue = (float)System.Convert.ToDouble ((string)data.br_option3_val);
+            sUpgrade = (float)System.Convert.ToDouble (data.br_option3_up);
+        }
+        return getValue + (getValue * (sUpgrade / 100));
+    }
+
+    /// <summary>
     /// Takes back a bird's start-of-run bonuses when a relay bird takes over. Additive fields lose
     /// the recomputed amount. Fields that BirdOptionCheckIngameStart assigned are reset to OFF
     /// outright, which also clears any value another slot or bird put there. Counters lose one ON
@@ -1855,7 +1877,7 @@ public class cOptionCheck
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddPoint -= getValue;
         } else if (OPTIONID.GETFLOWERCOINPLUSUP.ToString () == sOptionID) {
             float getValue = 0;
-            getValue = CalcOptionValue (data, OPTIONID.GETFLOWERCOINPLUS.ToString ());
+            getValue = CalcOptionValue (data, OPTIONID.GETFLOWERCOINPLUSUP.ToString ());
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_nFlowerAddCoin -= getValue;
         } else if (OPTIONID.TOUCHADDBER.ToString () == sOptionID) {
             float getValue = 0;
@@ -1899,7 +1921,7 @@ public class cOptionCheck
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fNoBabyAddPerCoin -= getValue;
         } else if (OPTIONID.ITEM_BOTH_ADD.ToString () == sOptionID || OPTIONID.ITEM_BOTH_ADD2.ToString () == sOptionID) {
             float getValue = 0;
-            getValue = CalcOptionValue (data, OPTIONID.ITEM_BOTH_ADD2.ToString ());
+            getValue = CalcOptionValue (data, sOptionID);
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddItemTime -= getValue;
         } else if (OPTIONID.MORE_SNEEZE.ToString () == sOptionID) {
             float getValue = 0;
@@ -2034,7 +2056,7 @@ public class cOptionCheck
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddPoint -= getValue;
         } else if (OPTIONID.GETFLOWERCOINPLUSUP.ToString () == sOptionID) {
             float getValue = 0;
-            getValue = CalcOptionValue (data, OPTIONID.GETFLOWERCOINPLUS.ToString (), index);
+            getValue = CalcOptionValue (data, OPTIONID.GETFLOWERCOINPLUSUP.ToString (), index);
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_nFlowerAddCoin -= getValue;
         } else if (OPTIONID.TOUCHADDBER.ToString () == sOptionID) {
             float getValue = 0;
