@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Xml;
 using System.IO;
+using System.Globalization;
 using System.Collections.Generic;
 
 /// <summary>
@@ -213,16 +214,16 @@ public class Layer4 : MonoBehaviour {
 					{
 					case "Object":
 						// Only Object nodes are read. Position and scale are parsed with the
-						// current culture's number format.
+						// invariant culture's number format.
 						stLevelObjectData data = new stLevelObjectData();
 						data.m_sName = node["Name"].InnerText;
 						data.m_iIndex =irand;
-						data.m_vPos.x = float.Parse( node[ "XPosition" ].InnerText );
-						data.m_vPos.y = float.Parse( node[ "YPosition" ].InnerText );
-						data.m_vPos.z = float.Parse( node[ "ZPosition" ].InnerText );
-						data.m_vScale.x = float.Parse( node[ "XScale" ].InnerText );
-						data.m_vScale.y = float.Parse( node[ "YScale" ].InnerText );
-						data.m_vScale.z = float.Parse( node[ "ZScale" ].InnerText );
+						data.m_vPos.x = float.Parse( node[ "XPosition" ].InnerText, CultureInfo.InvariantCulture );
+						data.m_vPos.y = float.Parse( node[ "YPosition" ].InnerText, CultureInfo.InvariantCulture );
+						data.m_vPos.z = float.Parse( node[ "ZPosition" ].InnerText, CultureInfo.InvariantCulture );
+						data.m_vScale.x = float.Parse( node[ "XScale" ].InnerText, CultureInfo.InvariantCulture );
+						data.m_vScale.y = float.Parse( node[ "YScale" ].InnerText, CultureInfo.InvariantCulture );
+						data.m_vScale.z = float.Parse( node[ "ZScale" ].InnerText, CultureInfo.InvariantCulture );
 						oLevelXmlData.m_LevelObjectData.Add(data);
 						break;
 					}
