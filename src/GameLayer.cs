@@ -2292,7 +2292,7 @@ public class GameLayer : MonoBehaviour
 
         for (int j = 0; j < imax; ++j)
 		{
-			itmp = get_Rand(card.Count - 1);
+			itmp = get_Rand(card.Count);
 			m_iCardList[j] = card[itmp]; 
 			card.Remove(card[itmp]);
 		}

@@ -1092,7 +1092,7 @@ public class GameLayer2 : MonoBehaviour {
 				}
 	
 				for (int i = 0; i < imax; i++) {
-					itmp = get_Rand (card.Count - 1);
+					itmp = get_Rand (card.Count);
 					m_iCardList [i] = card [itmp];
 					card.Remove (card [itmp]);
 				}
