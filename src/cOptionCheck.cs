@@ -1550,7 +1550,7 @@ public class cOptionCheck
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddPoint -= getValue;
         } else if (OPTIONID.FASTUP_ADDPLUS.ToString () == sOptionID) {
             float getValue = 0;
-            getValue = CalcOptionValue (data, OPTIONID.FASTUP_ADDPLUS.ToString (), index);
+            getValue = CalcOptionValueNoPer (data, OPTIONID.FASTUP_ADDPLUS.ToString ());
 
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_nFeatherAddCoin -= getValue;
         } else if (OPTIONID.GETFEATHERADD.ToString () == sOptionID) {
@@ -1699,7 +1699,7 @@ public class cOptionCheck
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_nAllClearBabyCount = (int)DEFINE.OFF;
         } else if (OPTIONID.NIGHT_ITEM_RATIO.ToString () == sOptionID) {
             float getValue = 0;
-            getValue = CalcOptionValue (data, OPTIONID.NIGHT_ITEM_RATIO.ToString (), index);
+            getValue = CalcOptionValueNoPer (data, OPTIONID.NIGHT_ITEM_RATIO.ToString ());
 
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fMagnetItemAddPerArea -= getValue;
 
@@ -2099,7 +2099,7 @@ public class cOptionCheck
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fNoBabyAddPerCoin -= getValue;
         } else if (OPTIONID.ITEM_BOTH_ADD.ToString () == sOptionID || OPTIONID.ITEM_BOTH_ADD2.ToString () == sOptionID) {
             float getValue = 0;
-            getValue = CalcOptionValue (data, OPTIONID.ITEM_BOTH_ADD2.ToString (), index);
+            getValue = CalcOptionValue (data, sOptionID, index);
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddItemTime -= getValue;
         } else if (OPTIONID.MORE_SNEEZE.ToString () == sOptionID) {
             float getValue = 0;
