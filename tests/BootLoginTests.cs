@@ -10,7 +10,7 @@ using static TestSupport;
 /// </summary>
 public class BootLoginTests
 {
-    // J1: a start reads the local files it finds: the stored options are kept, an agreement skips
+    // A start reads the local files it finds: the stored options are kept, an agreement skips
     // the consent screen, a stored tutorial file marks the tutorial as seen.
     [Fact]
     public void BootKeepsTheStoredOptionsAndSkipsTheConsentOnceAgreed()
@@ -30,7 +30,7 @@ public class BootLoginTests
         Assert.False(Shown("Agreement"));
     }
 
-    // J2: a scene change goes through the loading scene, then the target scene's start class
+    // A scene change goes through the loading scene, then the target scene's start class
     // runs.
     [Fact]
     public void SceneChangeGoesThroughTheLoadingScene()
@@ -65,7 +65,7 @@ public class BootLoginTests
         Assert.InRange(FramesToScene("Scene_Ingame", "Scene_Ingame_And"), 1, 179);
     }
 
-    // J3: both agreements save Agreement.xml and show the login buttons; tapping one agreement
+    // Both agreements save Agreement.xml and show the login buttons; tapping one agreement
     // twice is not consent to both; the two "more" buttons open the terms.
     [Fact]
     public void BothAgreementsSaveTheConsentAndShowTheLoginButtons()
@@ -93,7 +93,7 @@ public class BootLoginTests
         Assert.Contains("Btn_KakaoLogin", Player.Host.Command("dump Panel_GameLoading"));
     }
 
-    // J4: the guest button registers a new member, logs it in and asks for the player (a second
+    // The guest button registers a new member, logs it in and asks for the player (a second
     // tap sends nothing more); KakaoLogin.xml and the member id are stored. Logged out on a later
     // start, the button logs the stored member in.
     [Fact]
@@ -120,7 +120,7 @@ public class BootLoginTests
         Assert.Equal(strMember, (string)Character.GetInstance().m_stCharacterInfo.m_sUniqueID);
     }
 
-    // J4, J33: after a logout the consent is asked again and the guest button logs the member in
+    // After a logout the consent is asked again and the guest button logs the member in
     // anew, bird list and all; the music switched off and saved stays off.
     [Fact]
     public void AfterALogoutTheGuestButtonLogsInAgain()
@@ -145,7 +145,7 @@ public class BootLoginTests
         Assert.False(GlobalGameData.GetInstance().m_bOptionMusic);
     }
 
-    // J5: with KakaoLogin.xml the start logs the stored member in by itself. A stored member the
+    // With KakaoLogin.xml the start logs the stored member in by itself. A stored member the
     // server does not know is registered anew and logged in; the next start logs that one in.
     [Fact]
     public void StartWithAStoredLoginLogsInByItself()
@@ -169,7 +169,7 @@ public class BootLoginTests
         Assert.Equal(strMember, (string)Character.GetInstance().m_stCharacterInfo.m_sUniqueID);
     }
 
-    // J6, J7: the Kakao button for a Kakao user the server does not know: the loading background
+    // The Kakao button for a Kakao user the server does not know: the loading background
     // while the server login runs ("INTERNAL_SERVER_LOGIN_ING"), register and login, and player
     // info sends the new member to the intro tutorial and its Kakao friends to the server; a
     // second tap meanwhile sends nothing. On the next start the same Kakao user is known and goes
@@ -203,7 +203,7 @@ public class BootLoginTests
         Assert.Equal(new[] { "login", "playerinfo" }, SessionSince(iFirst));
     }
 
-    // J8: the six intro slides one tap each, then the tutorial run; a tap after the last one
+    // The six intro slides one tap each, then the tutorial run; a tap after the last one
     // starts nothing more.
     [Fact]
     public void SixIntroSlidesLeadToTheTutorialRun()
@@ -230,7 +230,7 @@ public class BootLoginTests
         Assert.Equal("Scene_Ingame_And", UnityEngine.EngineLoop.LoadedLevelName);
     }
 
-    // J34: Escape opens the exit popup alone; Escape again and its cancel close it; its confirm
+    // Escape opens the exit popup alone; Escape again and its cancel close it; its confirm
     // quits, and quitting sends the logout.
     [Fact]
     public void EscapeOpensTheExitPopupAndItsConfirmQuitsWithALogout()
@@ -254,7 +254,7 @@ public class BootLoginTests
         Assert.Equal(new[] { "logout" }, RequestsSince(iFirst));
     }
 
-    // J34: a request to a stopped server shows the disconnect notice; OK while it is still down
+    // A request to a stopped server shows the disconnect notice; OK while it is still down
     // shows it again; once the server is back, OK resends the request and the login goes on.
     [Fact]
     public void DisconnectNoticeResendsTheRequestOnceTheServerIsBack()
@@ -285,7 +285,7 @@ public class BootLoginTests
         Assert.Equal(new[] { "register", "login", "playerinfo" }, SessionSince(iFirst));
     }
 
-    // J34: a maintenance reply shows the maintenance notice with its title, text (its "\n" a line
+    // A maintenance reply shows the maintenance notice with its title, text (its "\n" a line
     // break), second line and progress; the request's own handler does not run.
     [Fact]
     public void MaintenanceReplyShowsTheNoticeWithTitleTextAndProgress()
@@ -313,7 +313,7 @@ public class BootLoginTests
         Assert.False(Shown("DisconnectNotice"));
     }
 
-    // J35: each exception logged sends an error report, no more than three; the reply to one is
+    // Each exception logged sends an error report, no more than three; the reply to one is
     // kept as the last report's text.
     [Fact]
     public void LoggedExceptionsSendAtMostThreeErrorReports()

@@ -17,7 +17,7 @@ public class IngameTests
         BootToLogin();
     }
 
-    // J13: the start button in the shop room, tapped twice by mistake, sends one startgame; the
+    // The start button in the shop room, tapped twice by mistake, sends one startgame; the
     // reply's token and wings are kept, the wing vanishes and the loading scene leads to the run.
     [Fact]
     public void StartButtonInTheShopRoomStartsOneRun()
@@ -42,7 +42,7 @@ public class IngameTests
         Assert.False(GlobalGameData.GetInstance().bNight);
     }
 
-    // J14: holding the touch lifts the bird up to the ceiling and no further, letting go drops
+    // Holding the touch lifts the bird up to the ceiling and no further, letting go drops
     // it to the floor; the map streams in stage after stage while distance, score and coins rise.
     [Fact]
     public void FlyingMovesTheBirdWithinItsBoundsAndStreamsTheMap()
@@ -72,7 +72,7 @@ public class IngameTests
         Assert.Contains("Coin1_1", Cmd("dump GameLevel"));
     }
 
-    // J14: the first bird's fast up-down option (1017 in the bird data) shows the run's touch
+    // The first bird's fast up-down option (1017 in the bird data) shows the run's touch
     // area; a flick of 150 px or more upwards lifts the bird at once, a shorter one does not.
     [Fact]
     public void UpwardFlickLiftsTheBird()
@@ -90,7 +90,7 @@ public class IngameTests
         Assert.Equal(fY + 40f, hBird.vPos.y);
     }
 
-    // J14: a fourth rescued baby with three in line starts the fever, which runs its own map and
+    // A fourth rescued baby with three in line starts the fever, which runs its own map and
     // ends after the fever time.
     [Fact]
     public void FourthBabyStartsTheFeverWhichEndsAfterItsTime()
@@ -133,7 +133,7 @@ public class IngameTests
         Assert.True(Number(Label("Label_Rescue")) > 0);
     }
 
-    // J15: the items bought in the shop are offered in the run; rocket, baby-plus and shield are
+    // The items bought in the shop are offered in the run; rocket, baby-plus and shield are
     // used (useitem, counts drop), the relay item revives the bird, and the star relay, tapped
     // twice by mistake, buys 1110 once.
     [Fact]
@@ -185,7 +185,7 @@ public class IngameTests
         Assert.Equal(1f, (float)GlobalGameData.GetInstance().fTimeScale);
     }
 
-    // J16: the pause button and Escape stop the run (a touch then moves nothing), continue lets
+    // The pause button and Escape stop the run (a touch then moves nothing), continue lets
     // it go on after one second, and exit leaves for the wait room without a result.
     [Fact]
     public void PauseContinueEscapeAndExitWithoutAResult()
@@ -232,7 +232,7 @@ public class IngameTests
         Assert.DoesNotContain("gameresult", Requests().Skip(iFirst));
     }
 
-    // J17: landing on the enemies with no baby in line offers the relay; closing the offer
+    // Landing on the enemies with no baby in line offers the relay; closing the offer
     // ends the run, gameresult books the run's score, coins and exp with its token once, and the
     // result window counts the score up.
     [Fact]
@@ -321,7 +321,7 @@ public class IngameTests
         Assert.Equal(string.Format("{0:n0}", iShown), Label("Score_Num"));
     }
 
-    // J18: a run that rescues the target's three babies shows the baby reward on its result,
+    // A run that rescues the target's three babies shows the baby reward on its result,
     // then the friend passed, by name, then the way back to the wait room. Ok tapped before the
     // score has counted up does nothing. Each cage holds a target baby by chance, and none once
     // the five stages have come round (Character.CreateCageBird), which they have by 3000 frames:
@@ -362,7 +362,7 @@ public class IngameTests
         Assert.DoesNotContain("errorreporting", Requests().Skip(iFirst));
     }
 
-    // J19: boasting to a friend from the result's ranking asks first and sends boastscore on
+    // Boasting to a friend from the result's ranking asks first and sends boastscore on
     // confirm, paying coins; a boast whose ranking panel was closed before the confirm sends
     // nothing.
     [Fact]
@@ -398,7 +398,7 @@ public class IngameTests
         Assert.StartsWith("100", Label("Label_NoticeMessage"));
     }
 
-    // J20, J21: a night map above the player's level is refused (string 52, nothing sent); map 1
+    // A night map above the player's level is refused (string 52, nothing sent); map 1
     // (distance) is flown and cleared, gameresult_nightmap pays it and the night result shows it;
     // Next starts map 2 (score), cleared too; map 3 (no contact) fails on the first contact and
     // Retry starts it again.
@@ -450,7 +450,7 @@ public class IngameTests
         Assert.DoesNotContain("errorreporting", Requests().Skip(iFirst));
     }
 
-    // J22: a new member sees the intro slides, then the tutorial run's texts one step at a time
+    // A new member sees the intro slides, then the tutorial run's texts one step at a time
     // (Next works only once it shows), and is back in the wait room at the end; the run started
     // after it is a normal run, with no tutorial text stopping it.
     [Fact]

@@ -42,7 +42,7 @@ public class KakaoTests
         Assert.DoesNotContain("login", RequestsSince(iFirst));
     }
 
-    // J25: in the wait room a star item goes to the store, which answers unpaid: the cancel
+    // In the wait room a star item goes to the store, which answers unpaid: the cancel
     // notice, and no charge is sent.
     [Fact]
     public void UnpaidStarPurchaseTakesTheCancelPath()

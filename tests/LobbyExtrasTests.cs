@@ -21,7 +21,7 @@ public class LobbyExtrasTests
     const string OPTION_CLOSE = "click TitleBar_Setting/Btn_Back OptionInvoke OnClickedOptionCloseBtn";
     const string EVENT_OPEN = "click Window_WaitRoom/WaitRoom_Right/Btn_Event CenterUIInvoke OnClickedEventOpenBtn";
 
-    // J31: the gift box lists a new member's three gifts; each one taken adds its coins, stars or
+    // The gift box lists a new member's three gifts; each one taken adds its coins, stars or
     // wing, and its buttons go so it cannot be taken again.
     [Fact]
     public void GiftBoxListsTheGiftsAndEachTakenAddsItsCoinsStarsOrWing()
@@ -84,7 +84,7 @@ public class LobbyExtrasTests
         Assert.Equal((int.Parse(strWings) + 1).ToString(), (string)Character.GetInstance().m_stCharacterInfo.m_sStrInfo);
     }
 
-    // J32: a Kakao member's invite screen lists the friends who can be invited (not the one who
+    // A Kakao member's invite screen lists the friends who can be invited (not the one who
     // blocks messages); an invite asks first and sends invitefriend on confirm; the join reward
     // is refused while nobody joined and paid once the invited friend joined.
     [Fact]
@@ -125,7 +125,7 @@ public class LobbyExtrasTests
         Assert.Contains("[text: Friends joined: 1 so far]", Player.Host.Command("dump Invite_Info/Label_PlayNum"));
     }
 
-    // J33: music, effect and push switched in the options are written to Option.xml when the
+    // Music, effect and push switched in the options are written to Option.xml when the
     // window is left (push also tells the server) and read back on the next start.
     [Fact]
     public void OptionsAreSavedToOptionXmlAndReadBackOnTheNextStart()
@@ -155,7 +155,7 @@ public class LobbyExtrasTests
         Assert.Contains("[value: False]", Player.Host.Command("dump Push_Checkbox"));
     }
 
-    // J33: music switched off and saved stays off at the next start: the music object is not
+    // Music switched off and saved stays off at the next start: the music object is not
     // turned on again in the wait room.
     [Fact]
     public void SavedMusicOffStaysOffAtTheNextStart()
@@ -170,7 +170,7 @@ public class LobbyExtrasTests
         Assert.False(Shown("SoundObject/Sound_Music"));
     }
 
-    // J33: a good coupon pays its coins once; used again or unknown it gets the server's notice
+    // A good coupon pays its coins once; used again or unknown it gets the server's notice
     // and pays nothing.
     [Fact]
     public void ACouponPaysOnceAndAUsedOrUnknownCodeGetsANotice()
@@ -187,7 +187,7 @@ public class LobbyExtrasTests
         Assert.Equal((iCoin + 500).ToString(), (string)Character.GetInstance().m_stCharacterInfo.m_sCoInfo);
     }
 
-    // J33: the member id goes to the copy buffer and the help page gets the encrypted id; logout
+    // The member id goes to the copy buffer and the help page gets the encrypted id; logout
     // deletes the login files and goes back to the login scene.
     [Fact]
     public void CopyHelpAndLogoutBackToTheLogin()
@@ -209,7 +209,7 @@ public class LobbyExtrasTests
         Assert.False(File.Exists(Local("Agreement.xml")));
     }
 
-    // J33: member-out asks first; on confirm a guest's local files go, a Kakao member is
+    // Member-out asks first; on confirm a guest's local files go, a Kakao member is
     // unregistered, the files go and the app quits, so the next start is at the login.
     [Fact]
     public void MemberOutAsksThenDeletesTheLocalFiles()
@@ -237,7 +237,7 @@ public class LobbyExtrasTests
         Assert.DoesNotContain(new[] { "KakaoLogin.xml", "Agreement.xml", "Option.xml" }, x => File.Exists(Local(x)));
     }
 
-    // J36: the event list's moon entry sends getmoonmeter and shows the distances and the
+    // The event list's moon entry sends getmoonmeter and shows the distances and the
     // players' meters; a claim before the goal gets the server's notice; the night map, timed
     // and link entries open their windows; back closes the list and the night maps.
     [Fact]
@@ -278,7 +278,7 @@ public class LobbyExtrasTests
         Assert.True(Shown("Window_WaitRoom"));
     }
 
-    // J36: the burning and golden times are on while the server's hour (UTC+9) is within their
+    // The burning and golden times are on while the server's hour (UTC+9) is within their
     // start and end hours, end excluded; either one turns the event button's animation on.
     [Fact]
     public void BurningAndGoldenTimesFollowTheServersHours()
@@ -317,7 +317,7 @@ public class LobbyExtrasTests
         Assert.False(Shown("Btn_Event/BtnPumpkin_ani"));
     }
 
-    // J37: the day's first login brings the login events one after another: a text-only one as a
+    // The day's first login brings the login events one after another: a text-only one as a
     // notice, whose close brings the linked one's window with View; the next login that day none.
     [Fact]
     public void LoginEventsFollowOneAnotherOnTheDaysFirstLoginOnly()

@@ -21,7 +21,7 @@ public class LobbyTests
     const string AUTO_NOW = "click AutoPlay/Btn_Complete CenterUIInvoke OnClickedAutoFlyCompleteBtn";
     const int AUTOFLY_FRAMES = 300 * 60 + 120;
 
-    // J9: the stored member's start asks for the ranking, all birds and the item table and shows
+    // The stored member's start asks for the ranking, all birds and the item table and shows
     // them; an auto flight left running is asked for again on the next start.
     [Fact]
     public void WaitRoomSetsUpAndResumesAPendingAutoFlyOnTheNextStart()
@@ -50,7 +50,7 @@ public class LobbyTests
         Assert.True(UIWaitRoom.GetInstance().bCheckAutoFly);
     }
 
-    // J10: the ranking is drawn with the send times SendWingTable.xml keeps: a time still ahead
+    // The ranking is drawn with the send times SendWingTable.xml keeps: a time still ahead
     // counts down on the row, one gone by offers the button again.
     [Fact]
     public void RankingRowsTakeTheirSendTimesFromSendWingTable()
@@ -69,7 +69,7 @@ public class LobbyTests
         Assert.Matches("^00:(10:00|09:5[0-9])$", Row("Dool").transform.Find("Get_Off1").GetComponent<UILabel>().text);
     }
 
-    // J10: Hana played last week; back in a new week (as her login tells) she sees last week's
+    // Hana played last week; back in a new week (as her login tells) she sees last week's
     // top three and her own place first; closing it ends the new week.
     [Fact]
     public void ANewWeekOpensLastWeeksRankingUntilItIsClosed()
@@ -89,7 +89,7 @@ public class LobbyTests
         Assert.False(GlobalGameData.GetInstance().m_bNewWeek);
     }
 
-    // J11: a wing for Hana asks first and goes out on confirm; her row counts down and
+    // A wing for Hana asks first and goes out on confirm; her row counts down and
     // SendWingTable.xml keeps the time. Dool's button tapped twice before the reply: the second
     // wing is refused as too early and said so.
     [Fact]
@@ -144,7 +144,7 @@ public class LobbyTests
         Assert.True(Row("Hana").transform.Find("Get_On").gameObject.activeSelf);
     }
 
-    // J12: a friend's profile shows the row's player with the gift button and closes again; the
+    // A friend's profile shows the row's player with the gift button and closes again; the
     // player's own profile has only the confirm button. Dool plays here.
     [Fact]
     public void AFriendsProfileOpensAndCloses()
@@ -172,7 +172,7 @@ public class LobbyTests
         Assert.False(Shown("Panel_UserInfo"));
     }
 
-    // J29: auto flights started from the auto-fly screen; coming back to the app asks for the
+    // Auto flights started from the auto-fly screen; coming back to the app asks for the
     // flights done meanwhile, whose log AutoFly.txt gathers and whose coins are added; stopping
     // deletes the log, and the screen closes to the wait room.
     [Fact]
@@ -212,7 +212,7 @@ public class LobbyTests
         Assert.Contains("Heve_Coin [text: " + string.Format("{0:n0}", iCoins) + "]", Player.Host.Command("dump Window_WaitRoom/WaitRoom_Right"));
     }
 
-    // J29: while the flights run their time left counts down; finishing them now costs 3 coins a
+    // While the flights run their time left counts down; finishing them now costs 3 coins a
     // flight left: the server refuses a player short of coins, and with enough books every flight
     // left and its reward.
     [Fact]
@@ -261,7 +261,7 @@ public class LobbyTests
         Assert.Equal((iCoins - 12 + listDone.Skip(1).Sum(x => Convert.ToInt32(x.pl_coin_rec))).ToString(), (string)Character.GetInstance().m_stCharacterInfo.m_sCoInfo);
     }
 
-    // J30: below the most wings the wait room counts down to the next one; when it is due it asks
+    // Below the most wings the wait room counts down to the next one; when it is due it asks
     // checkwing and shows the wing the server gave back.
     [Fact]
     public void AWingIsCountedDownAndCheckedWhenDue()

@@ -5,7 +5,7 @@ using Xunit;
 using static TestSupport;
 
 /// <summary>
-/// The shop room, the charge room, hatching, birds and pets and the bird book (J23-J28), from the
+/// The shop room, the charge room, hatching, birds and pets and the bird book, from the
 /// wait room of a new member, tapped as the Player taps them.
 /// </summary>
 public class ShopTests
@@ -18,7 +18,7 @@ public class ShopTests
         s_iFirst = GameServer.ServerHost.Requests.Count;
     }
 
-    // J23: a chosen play item is bought at the price the shop shows; its count and the coins follow.
+    // A chosen play item is bought at the price the shop shows; its count and the coins follow.
     [Fact]
     public void PlayItemsBoughtRaiseTheirCountsAndTakeTheirPrice()
     {
@@ -34,7 +34,7 @@ public class ShopTests
         Assert.Equal(2, Sent().Count(x => x == "buyitem"));
     }
 
-    // J23: when the coins run short the notice asks to go to the shop, whose confirm opens the coin tab.
+    // When the coins run short the notice asks to go to the shop, whose confirm opens the coin tab.
     [Fact]
     public void ShortCoinsLeadToTheCoinShop()
     {
@@ -53,7 +53,7 @@ public class ShopTests
         Assert.Contains("charge_coin01", Dump("ChargeMoney"));
     }
 
-    // J24: a coin pack and a wing pack are bought with stars only after the notice's confirm.
+    // A coin pack and a wing pack are bought with stars only after the notice's confirm.
     [Fact]
     public void CoinsAndWingsAreBoughtWithStarsAfterTheConfirm()
     {
@@ -75,7 +75,7 @@ public class ShopTests
         Assert.Contains("[text: +5]", Dump("LifeBar/Num_Lift"));
     }
 
-    // J24: a coin chest the stars cannot pay for asks to go to the star shop.
+    // A coin chest the stars cannot pay for asks to go to the star shop.
     [Fact]
     public void CoinChestWithoutTheStarsLeadsToTheStarShop()
     {
@@ -95,7 +95,7 @@ public class ShopTests
         Assert.Contains("charge_star01", Dump("ChargeMoney"));
     }
 
-    // J25: only a store that answers paid leads to the charge; its stars are then the player's.
+    // Only a store that answers paid leads to the charge; its stars are then the player's.
     [Fact]
     public void PaidStarPurchaseIsChargedAndAddsTheStars()
     {
@@ -116,7 +116,7 @@ public class ShopTests
         Assert.Contains(String(87), Dump("Label_NoticeMessage"));
     }
 
-    // J26: the music and light toggles pick the price tier; the hatch is paid at that tier.
+    // The music and light toggles pick the price tier; the hatch is paid at that tier.
     [Fact]
     public void HatchPriceFollowsTheMusicAndLightToggles()
     {
@@ -140,7 +140,7 @@ public class ShopTests
         Assert.Equal("9", (string)Character.GetInstance().m_stCharacterInfo.m_sCaInfo);
     }
 
-    // J26 and J28: a bird chosen in the book hatches for its stars, and the book comes back.
+    // A bird chosen in the book hatches for its stars, and the book comes back.
     [Fact]
     public void AChosenBirdHatchesFromTheBookForItsStars()
     {
@@ -161,7 +161,7 @@ public class ShopTests
         Assert.StartsWith("Character_Book1", Dump("Character_Book1"));
     }
 
-    // J26: a second egg right after the first waits for its own reply: it shows the pet the server
+    // A second egg right after the first waits for its own reply: it shows the pet the server
     // sent and the coins it left, and Sell sells that pet.
     [Fact]
     public void ASecondHatchShowsAndSellsItsOwnPet()
@@ -183,7 +183,7 @@ public class ShopTests
         Assert.True(PetListed(sFirst) && !PetListed(sSecond));
     }
 
-    // J26: after a chosen bird refused for stars and the notice's Cancel, the normal egg hatches for
+    // After a chosen bird refused for stars and the notice's Cancel, the normal egg hatches for
     // its coins.
     [Fact]
     public void ANormalEggAfterARefusedChosenHatchHatchesForCoins()
@@ -203,7 +203,7 @@ public class ShopTests
         Assert.Equal("10", (string)Character.GetInstance().m_stCharacterInfo.m_sCaInfo);
     }
 
-    // J26: the bird with the egg-a-day option hatches one egg a day; the second try is refused.
+    // The bird with the egg-a-day option hatches one egg a day; the second try is refused.
     [Fact]
     public void TheDailyEggHatchesOnceADay()
     {
@@ -237,7 +237,7 @@ public class ShopTests
         Assert.Equal("11", (string)Character.GetInstance().m_stCharacterInfo.m_sCaInfo);
     }
 
-    // J27: a pet goes into a slot from its panel and comes out with Equip-off; a pet in a slot is
+    // A pet goes into a slot from its panel and comes out with Equip-off; a pet in a slot is
     // not sold.
     [Fact]
     public void APetGoesIntoASlotAndComesOutAgain()
@@ -258,7 +258,7 @@ public class ShopTests
         Assert.Contains("Slot1_2", Dump("BirdBaby_Slot1"));
     }
 
-    // J27: the second pet slot is locked until bought; slot 1 is open already.
+    // The second pet slot is locked until bought; slot 1 is open already.
     [Fact]
     public void TheSecondPetSlotIsBoughtWithStars()
     {
@@ -273,7 +273,7 @@ public class ShopTests
         Assert.Contains("Slot2_2", Dump("BirdBaby_Slot2"));
     }
 
-    // J27: a level-up raises the price the panel shows, and the sale after the confirm pays it.
+    // A level-up raises the price the panel shows, and the sale after the confirm pays it.
     [Fact]
     public void ALevelledPetSellsForThePriceItsPanelShows()
     {
@@ -291,7 +291,7 @@ public class ShopTests
         Assert.Contains("sellbird", Sent());
     }
 
-    // J27: a pet grows into a bird at level 10 only; the new bird is listed and equipped.
+    // A pet grows into a bird at level 10 only; the new bird is listed and equipped.
     [Fact]
     public void APetGrowsIntoABirdAtLevelTen()
     {
@@ -322,7 +322,7 @@ public class ShopTests
         Assert.Contains(Character.GetInstance().m_stCharacterInfo.m_MyBirdList, x => x.br_sid == sPet);
     }
 
-    // J27: the relay bird is picked in the bird list, and the bird nest grows by one for stars.
+    // The relay bird is picked in the bird list, and the bird nest grows by one for stars.
     [Fact]
     public void TheRelayBirdIsPickedAndTheNestGrows()
     {
@@ -340,7 +340,7 @@ public class ShopTests
         Assert.Equal("5", (string)Character.GetInstance().m_stCharacterInfo.m_sCaInfo);
     }
 
-    // J28: the book opened from the bird list goes back to it; opened from the shop (price list) it
+    // The book opened from the bird list goes back to it; opened from the shop (price list) it
     // goes back to the shop. A bird priced 0 is not for sale.
     [Fact]
     public void TheBirdBookReturnsToWhereItWasOpened()
