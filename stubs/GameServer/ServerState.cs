@@ -93,7 +93,7 @@ namespace GameServer
         public const int SEND_WING_COOLDOWN = 3600;
         // Hours of the events on the clock the client compares them with (UTC+9).
         const int GOLDEN_START = 12, GOLDEN_END = 13, BURNING_START = 21, BURNING_END = 22;
-        // The key the client decrypts names and image URLs with (Login.cs, UIWaitRoom.13.cs).
+        // The key the client decrypts names and image URLs with (Login.cs, UIWaitRoom.FriendsEventsCharge.cs).
         const string AES_KEY = "YOUR_AES256_KEY_PLACEHOLDER_32B!";
 
         List<MemberRecord> m_listMembers = new List<MemberRecord>();
