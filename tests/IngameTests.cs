@@ -73,9 +73,10 @@ public class IngameTests
     }
 
     // The first bird's fast up-down option (1017 in the bird data) shows the run's touch
-    // area; a flick of 150 px or more upwards lifts the bird at once, a shorter one does not.
+    // area; a flick of 150 px or more upwards lifts the bird at once, a shorter one does not,
+    // and one downwards lowers it.
     [Fact]
-    public void UpwardFlickLiftsTheBird()
+    public void FlickLiftsOrLowersTheBird()
     {
         RegisterToWaitRoom();
         StartDayRun();
@@ -88,6 +89,10 @@ public class IngameTests
         Cmd("drag 400 260");
 
         Assert.Equal(fY + 40f, hBird.vPos.y);
+        Cmd("release");
+        Cmd("press 400 400");
+        Cmd("drag 400 240");
+        Assert.Equal(fY - 10f, hBird.vPos.y);
     }
 
     // A fourth rescued baby with three in line starts the fever, which runs its own map and
