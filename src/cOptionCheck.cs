@@ -802,25 +802,12 @@ public class cOptionCheck
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddPoint += getValue;
         } else if (OPTIONID.FASTUP_ADDPLUS.ToString () == sOptionID) {
             float getValue = 0;
-            float sUpgrade = 0;
 
             // This branch leaves out the br_option_per scaling that CalcOptionValue applies: the
             // value is simply value × (1 + upgrade/100). For example, value 4 with upgrade 50
             // gives 6. The slot is found by matching the id, first slot first, and the result is 0
             // if none matches.
-            if (data.br_option1_sid == sOptionID) {
-                getValue = (float)System.Convert.ToDouble ((string)data.br_option1_val);
-                sUpgrade = (float)System.Convert.ToDouble (data.br_option1_up);
-                getValue = getValue + (getValue * (sUpgrade / 100));
-            } else if (data.br_option2_sid == sOptionID) {
-                getValue = (float)System.Convert.ToDouble ((string)data.br_option2_val);
-                sUpgrade = (float)System.Convert.ToDouble (data.br_option2_up);
-                getValue = getValue + (getValue * (sUpgrade / 100));
-            } else if (data.br_option3_sid == sOptionID) {
-                getValue = (float)System.Convert.ToDouble ((string)data.br_option3_val);
-                sUpgrade = (float)System.Convert.ToDouble (data.br_option3_up);
-                getValue = getValue + (getValue * (sUpgrade / 100));
-            }
+            getValue = CalcOptionValueNoPer (data, sOptionID);
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_nFeatherAddCoin += getValue;
         } else if (OPTIONID.GETFEATHERADD.ToString () == sOptionID) {
             float getValue = 0;
@@ -971,24 +958,11 @@ public class cOptionCheck
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_nAllClearBabyCount = 1;
         } else if (OPTIONID.NIGHT_ITEM_RATIO.ToString () == sOptionID) {
             float getValue = 0;
-            float sUpgrade = 0;
 
             // Computed without the table percent: value × (1 + upgrade/100), so value 8 with
             // upgrade 25 gives 10. The first matching slot wins, and the result is 0 if none
             // matches.
-            if (data.br_option1_sid == sOptionID) {
-                getValue = (float)System.Convert.ToDouble ((string)data.br_option1_val);
-                sUpgrade = (float)System.Convert.ToDouble (data.br_option1_up);
-                getValue = getValue + (getValue * (sUpgrade / 100));
-            } else if (data.br_option2_sid == sOptionID) {
-                getValue = (float)System.Convert.ToDouble ((string)data.br_option2_val);
-                sUpgrade = (float)System.Convert.ToDouble (data.br_option2_up);
-                getValue = getValue + (getValue * (sUpgrade / 100));
-            } else if (data.br_option3_sid == sOptionID) {
-                getValue = (float)System.Convert.ToDouble ((string)data.br_option3_val);
-                sUpgrade = (float)System.Convert.ToDouble (data.br_option3_up);
-                getValue = getValue + (getValue * (sUpgrade / 100));
-            }
+            getValue = CalcOptionValueNoPer (data, sOptionID);
 
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fMagnetItemAddPerArea += getValue;
 
@@ -1062,23 +1036,10 @@ public class cOptionCheck
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddPoint += getValue;
         } else if (OPTIONID.FASTUP_ADDPLUS.ToString () == sOptionID) {
             float getValue = 0;
-            float sUpgrade = 0;
 
             // For this option the slot is found by matching the id, first slot first; index is not
             // consulted.
-            if (data.br_option1_sid == sOptionID) {
-                getValue = (float)System.Convert.ToDouble ((string)data.br_option1_val);
-                sUpgrade = (float)System.Convert.ToDouble (data.br_option1_up);
-                getValue = getValue + (getValue * (sUpgrade / 100));
-            } else if (data.br_option2_sid == sOptionID) {
-                getValue = (float)System.Convert.ToDouble ((string)data.br_option2_val);
-                sUpgrade = (float)System.Convert.ToDouble (data.br_option2_up);
-                getValue = getValue + (getValue * (sUpgrade / 100));
-            } else if (data.br_option3_sid == sOptionID) {
-                getValue = (float)System.Convert.ToDouble ((string)data.br_option3_val);
-                sUpgrade = (float)System.Convert.ToDouble (data.br_option3_up);
-                getValue = getValue + (getValue * (sUpgrade / 100));
-            }
+            getValue = CalcOptionValueNoPer (data, sOptionID);
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_nFeatherAddCoin += getValue;
         } else if (OPTIONID.GETFEATHERADD.ToString () == sOptionID) {
             float getValue = 0;
@@ -1359,23 +1320,10 @@ public class cOptionCheck
             }
         } else if (OPTIONID.BABYDIE_GETCOINAD.ToString () == sOptionID) {
             float getValue = 0;
-            float sUpgrade = 0;
 
-            // Computed inline without the table percent: value × (1 + upgrade/100), taken from the
-            // first slot whose id matches.
-            if (data.br_option1_sid == sOptionID) {
-                getValue = (float)System.Convert.ToDouble ((string)data.br_option1_val);
-                sUpgrade = (float)System.Convert.ToDouble (data.br_option1_up);
-                getValue = getValue + (getValue * (sUpgrade / 100));
-            } else if (data.br_option2_sid == sOptionID) {
-                getValue = (float)System.Convert.ToDouble ((string)data.br_option2_val);
-                sUpgrade = (float)System.Convert.ToDouble (data.br_option2_up);
-                getValue = getValue + (getValue * (sUpgrade / 100));
-            } else if (data.br_option3_sid == sOptionID) {
-                getValue = (float)System.Convert.ToDouble ((string)data.br_option3_val);
-                sUpgrade = (float)System.Convert.ToDouble (data.br_option3_up);
-                getValue = getValue + (getValue * (sUpgrade / 100));
-            }
+            // Computed without the table percent: value × (1 + upgrade/100), taken from the first
+            // slot whose id matches.
+            getValue = CalcOptionValueNoPer (data, sOptionID);
 
             Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddCoin -= getValue;
         } else if (OPTIONID.GETFLOWERCOINPLUS.ToString () == sOptionID) {
@@ -1815,7 +1763,7 @@ public class cOptionCheck
 
     /// <summary>
     /// Value of the first slot holding sOptionID as value × (1 + upgrade/100), without the table
-    /// percent, as computed inline by some mid-run apply branches. Returns 0 if no slot holds it.
+    /// percent, as some options take it when applied and removed. Returns 0 if no slot holds it.
     /// </summary>
     private float CalcOptionValueNoPer (CBirdListInfoData data, string sOptionID)
     {
