@@ -426,8 +426,6 @@ public class UIIngame {
 					// This path sets the count to 0 and drops any excess over the threshold.
 					// EndMoveFeather subtracts 5 and keeps the remainder.
 					Character.GetInstance().FeatherCount = 0.0f;
-	
-					m_UIGaugeSlide.GetComponent<UISlider>().value = 0.0f;
 				}
 				m_UIGaugeSlide.GetComponent<UISlider>().value	= (float)Character.GetInstance().FeatherCount / 5.0f;
 			}
