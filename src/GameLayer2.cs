@@ -190,13 +190,16 @@ public class GameLayer2 : MonoBehaviour {
 
 	/// <summary>
 	/// Places at most two objects of the current fever pattern per run and then schedules itself
-	/// again after 0.02 s, so a pattern streams in across frames.
+	/// again after 0.02 s, so a pattern streams in across frames while fever lasts. Started by
+	/// name, so the StopCoroutine below leaves one chain running.
 	/// </summary>
 	IEnumerator LoadFeverStreaming(float fTime)
 	{
 		yield return new WaitForSeconds(fTime);
 		
 		StopCoroutine("LoadFeverStreaming");
+		if(!GlobalGameData.GetInstance().bFever)
+			yield break;
 		
 		cLayerStageBackXmlData backstagedata = GlobalGameData.GetInstance().m_LayerFeverLevelData.m_LevelStageXmlList[0];
 		
@@ -449,8 +452,14 @@ public class GameLayer2 : MonoBehaviour {
 				
 			}
 			
-			// Every streamed object joins the one shared fever group, so all of them are released
-			// together once that group scrolls 1600 units past.
+			// Streamed objects join the current fever group, released together once it scrolls
+			// 1600 units past; after that a new group starts at the root's x.
+			if(m_FeverActive.m_ActiveObject == null)
+			{
+				m_FeverActive = new cActiveList();
+				m_FeverActive.m_fStartPosition = m_oNextRoot.transform.localPosition.x;
+				m_ActiveList.Add(m_FeverActive);
+			}
 			m_FeverActive.m_ActiveObject.Add(gameobject);
 			
 			m_iFeverCurCount++;
@@ -466,7 +475,7 @@ public class GameLayer2 : MonoBehaviour {
 		flaylayerobject.m_bStart = true;
 		
 
-		StartCoroutine(LoadFeverStreaming(0.02f));
+		StartCoroutine("LoadFeverStreaming", 0.02f);
 	}
 
 	
@@ -747,7 +756,7 @@ public class GameLayer2 : MonoBehaviour {
 		m_ActiveList.Add(m_FeverActive);
 		m_iFeverCurIndex = UnityEngine.Random.Range(0, backdata.m_LayerLevelData.Count);
 
-		StartCoroutine(LoadFeverStreaming(0.02f));
+		StartCoroutine("LoadFeverStreaming", 0.02f);
 	}
 	
 	/// <summary>
@@ -1078,9 +1087,8 @@ public class GameLayer2 : MonoBehaviour {
 	}
 	
 		/// <summary>
-		/// Fills m_iCardList with a random order of 0 to imax-1. Each draw comes from a
-		/// Random.Range with an exclusive top, so the last remaining card is not picked while two
-		/// or more are left.
+		/// Fills m_iCardList with a random order of 0 to imax-1, each draw taken from all the
+		/// cards still left.
 		/// </summary>
 		public void MapShuffle(int imax)
 		{
@@ -1150,10 +1158,6 @@ public class GameLayer2 : MonoBehaviour {
 		{
 			return eLayerObjectType.eLayerObjectType_Exp_Default;
 		} 
-		else if (name.Contains ("Exp")) 
-		{
-			return eLayerObjectType.eLayerObjectType_Exp;
-		} 
 		else if (name.Contains ("Feather")) 
 		{
 			return eLayerObjectType.eLayerObjectType_Feather;
@@ -1179,6 +1183,10 @@ public class GameLayer2 : MonoBehaviour {
 		{
 			return eLayerObjectType.eLayerObjectType_ChangeExp;
 		}
+		else if (name.Contains ("Exp")) 
+		{
+			return eLayerObjectType.eLayerObjectType_Exp;
+		} 
 		else if (name.Contains ("Change_Silver")) 
 		{
 			return eLayerObjectType.eLayerObjectType_ChangeSilver;

@@ -33,6 +33,13 @@ public class Layer1 : MonoBehaviour {
 
 		m_fSpeed = (float)GlobalGameData.GetInstance().m_fLayer5Speed;
 
+		// Level roots made by LoadLevelData go under the layer's Panel, as in the other layers.
+		Transform[] ts = GameObject.Find( "Layer1Root" ).GetComponentsInChildren<Transform>();
+		foreach(Transform target in ts)
+		{
+			if( target.name == "Panel" ) { m_oGameObject = target.gameObject; }
+		}
+
 		// The guard keeps a second call from appending the five backdrops again; EventChangeStage
 		// repeats the same fill so it works if it runs before Start.
 		if( m_StageBackList.Count == 0 )

@@ -75,6 +75,10 @@ public class Layer3 : MonoBehaviour {
 
 		int v_iCurStage = (int)GlobalGameData.GetInstance().m_iCurStage;
 
+		// The layer-3 root is set up idle: it loads and moves once CheckNext3Active is called.
+		m_oNext3Root = GameObject.Find( "Game3Level" );
+		Next3LevelInit( m_iCurr3Level, m_iNext3Index );
+
 		m_oNext4Root = GameObject.Find( "Game4Level" );
 		int iCount = GlobalGameData.GetInstance().m_LayerLevel4Data.m_LevelStageXmlList[v_iCurStage-1].m_LevelXmlList[m_iCurr4Level].m_LayerLevelData.Count;
 		// The first two segments are drawn from 1..iCount-1, so index 0 never opens a stage; with

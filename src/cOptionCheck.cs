@@ -1795,8 +1795,12 @@ public class cOptionCheck
 
         if (OPTIONID.NIGHT_BER_ADD2.ToString () == sOptionID) {
 
-            float getValue = CalcOptionValue (data, OPTIONID.NIGHT_BER_ADD2.ToString ());
-            Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddPoint -= getValue;
+            // Taken back only inside the 15-to-22 hour window in which the start added it.
+            DateTime date = TimeManager.DateTimeFromUnixTimestamp (TimeManager.GetCurrentTimestamp ());
+            if (date.Hour >= 15 && date.Hour < 23) {
+                float getValue = CalcOptionValue (data, OPTIONID.NIGHT_BER_ADD2.ToString ());
+                Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddPoint -= getValue;
+            }
 
         } else if (OPTIONID.SAFE_LIFE_FEATHER.ToString () == sOptionID) {
             // Reset outright, so the flag ends OFF even if another slot also set it.
@@ -1976,8 +1980,12 @@ public class cOptionCheck
 
         if (OPTIONID.NIGHT_BER_ADD2.ToString () == sOptionID) {
 
-            float getValue = CalcOptionValue (data, OPTIONID.NIGHT_BER_ADD2.ToString (), index);
-            Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddPoint -= getValue;
+            // Taken back only inside the 15-to-22 hour window in which the start added it.
+            DateTime date = TimeManager.DateTimeFromUnixTimestamp (TimeManager.GetCurrentTimestamp ());
+            if (date.Hour >= 15 && date.Hour < 23) {
+                float getValue = CalcOptionValue (data, OPTIONID.NIGHT_BER_ADD2.ToString (), index);
+                Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddPoint -= getValue;
+            }
 
         } else if (OPTIONID.SAFE_LIFE_FEATHER.ToString () == sOptionID) {
             // Reset outright, so any other source of this flag is cleared too.
