@@ -147,10 +147,9 @@ public class cOptionCheck
 
         } else if (OPTIONID.NIGHT_BER_ADD2.ToString () == sOptionID) {
 
-            DateTime date = TimeManager.DateTimeFromUnixTimestamp (TimeManager.GetCurrentTimestamp ());
             // A wider window than NIGHT_BER_ADD: hours 15 through 22 inclusive, checked once at
             // call time like above.
-            if (date.Hour >= 15 && date.Hour < 23) {
+            if (InNightBerAdd2Hours ()) {
                 float getValue = CalcOptionValue (data, OPTIONID.NIGHT_BER_ADD2.ToString ());
                 Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddPoint += getValue;
             }
@@ -480,9 +479,8 @@ public class cOptionCheck
 
         } else if (OPTIONID.NIGHT_BER_ADD2.ToString () == sOptionID) {
 
-            DateTime date = TimeManager.DateTimeFromUnixTimestamp (TimeManager.GetCurrentTimestamp ());
             // Hours 15 through 22 inclusive, checked once when called.
-            if (date.Hour >= 15 && date.Hour < 23) {
+            if (InNightBerAdd2Hours ()) {
                 float getValue = CalcOptionValue (data, OPTIONID.NIGHT_BER_ADD2.ToString (), index);
                 Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddPoint += getValue;
             }
@@ -1762,6 +1760,16 @@ public class cOptionCheck
     }
 
     /// <summary>
+    /// Whether the current hour is in NIGHT_BER_ADD2's window, 15 through 22 inclusive (UTC), in
+    /// which its start adds the bonus and its relay removal takes it back.
+    /// </summary>
+    private bool InNightBerAdd2Hours ()
+    {
+        DateTime date = TimeManager.DateTimeFromUnixTimestamp (TimeManager.GetCurrentTimestamp ());
+        return date.Hour >= 15 && date.Hour < 23;
+    }
+
+    /// <summary>
     /// Value of the first slot holding sOptionID as value × (1 + upgrade/100), without the table
     /// percent, as some options take it when applied and removed. Returns 0 if no slot holds it.
     /// </summary>
@@ -1796,8 +1804,7 @@ public class cOptionCheck
         if (OPTIONID.NIGHT_BER_ADD2.ToString () == sOptionID) {
 
             // Taken back only inside the 15-to-22 hour window in which the start added it.
-            DateTime date = TimeManager.DateTimeFromUnixTimestamp (TimeManager.GetCurrentTimestamp ());
-            if (date.Hour >= 15 && date.Hour < 23) {
+            if (InNightBerAdd2Hours ()) {
                 float getValue = CalcOptionValue (data, OPTIONID.NIGHT_BER_ADD2.ToString ());
                 Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddPoint -= getValue;
             }
@@ -1981,8 +1988,7 @@ public class cOptionCheck
         if (OPTIONID.NIGHT_BER_ADD2.ToString () == sOptionID) {
 
             // Taken back only inside the 15-to-22 hour window in which the start added it.
-            DateTime date = TimeManager.DateTimeFromUnixTimestamp (TimeManager.GetCurrentTimestamp ());
-            if (date.Hour >= 15 && date.Hour < 23) {
+            if (InNightBerAdd2Hours ()) {
                 float getValue = CalcOptionValue (data, OPTIONID.NIGHT_BER_ADD2.ToString (), index);
                 Character.GetInstance ().m_stCharacterInfo.m_stIngameOffset.m_fAddPoint -= getValue;
             }
