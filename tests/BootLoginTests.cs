@@ -193,7 +193,7 @@ public class BootLoginTests
 
         Assert.Equal(new[] { "login", "register", "login", "playerinfo" }, SessionSince(iFirst));
         Assert.Equal(KakaoLocalUser.Instance.userId, (string)Character.GetInstance().m_stCharacterInfo.m_sUniqueID);
-        Assert.Contains("setfriendinfo", RequestsSince(iFirst));
+        Assert.True(FramesUntil(() => RequestsSince(iFirst).Contains("setfriendinfo")));
 
         Start("Agreement.xml");
         iFirst = GameServer.ServerHost.Requests.Count;
